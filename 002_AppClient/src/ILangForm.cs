@@ -1,0 +1,10 @@
+namespace AppClient
+{
+    interface ILangForm
+    {
+        /// <summary>
+        /// Applies the current language to the form's text.
+        /// </summary>
+        void SetLanguage();
+    }
+}
