@@ -131,7 +131,7 @@ namespace AppClient
             // bands. Example: i=4 and i=5 are both at j=2, y = 2*28 = 56.
             for (int i = 0; i < 31; i++)
             {
-                MyEqControl eqc = new MyEqControl();
+                EqControl eqc = new EqControl();
                 string s = AppCommon.GetText("C0029");
                 eqc.SetLableText(s);
                 eqc.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
@@ -144,11 +144,11 @@ namespace AppClient
                 eqc.Coefficient = 0.91F;
                 if (dm.InPeqCount == 31)
                 {
-                    eqc.HLSLVStep = MyEqControl.SLVStep.timestep;
+                    eqc.HLSLVStep = EqControl.SLVStep.Tow;
                 }
                 else
                 {
-                    eqc.HLSLVStep = MyEqControl.SLVStep.FrancStep;
+                    eqc.HLSLVStep = EqControl.SLVStep.One;
                 }
                 // Takes only the first matching row of the defaults table. If no row matches,
                 // drg[0] throws.
@@ -180,7 +180,7 @@ namespace AppClient
         /// </summary>
         /// <param name="eqc"></param>
         /// <param name="dm"></param>
-        private void RefreshPeq(MyEqControl eqc, DevMess dm)
+        private void RefreshPeq(EqControl eqc, DevMess dm)
         {
             eqc.FreqValue = dm.PeqList[_Chn][eqc.EqIndex].Peq.Fc;
             eqc.GainValue = dm.PeqList[_Chn][eqc.EqIndex].Peq.Gain;
@@ -205,9 +205,9 @@ namespace AppClient
             DevMess dm = _dr["mess"] as DevMess;
             foreach (Control c in pnl.Controls)
             {
-                if (!(c is MyEqControl))
+                if (!(c is EqControl))
                     continue;
-                MyEqControl eqc = c as MyEqControl;
+                EqControl eqc = c as EqControl;
                 string name = eqc.Name;
                 // A row is shown only when its index is below both the channel's band count and
                 // the chosen visible count. Row 0 is made active and scrolled into view.
@@ -254,7 +254,7 @@ namespace AppClient
         /// </summary>
         /// <param name="dm"></param>
         /// <param name="eqc"></param>
-        private void SendData(DevMess dm, MyEqControl eqc, bool IsSend)
+        private void SendData(DevMess dm, EqControl eqc, bool IsSend)
         {
             int eqnums = eqc.EqIndex;
             eqc.ByPassValue = dm.PeqList[_Chn][eqnums].Peq.Bypass;
@@ -274,12 +274,12 @@ namespace AppClient
         public void SetActivity(int eqIndex)
         {
             Eq.CurrEqIndex = eqIndex;
-            MyEqControl eqc;
+            EqControl eqc;
             foreach (Control c in pnl.Controls)
             {
-                if (c is MyEqControl)
+                if (c is EqControl)
                 {
-                    eqc = c as MyEqControl;
+                    eqc = c as EqControl;
 
                     if (eqc.EqIndex == eqIndex)
                     {
@@ -303,7 +303,7 @@ namespace AppClient
         {
             DevMess dm = _dr["mess"] as DevMess;
             int index = Eq.CurrEqIndex;
-            MyEqControl eqc = this.pnl.Controls["eqc_" + (index + 1)] as MyEqControl;
+            EqControl eqc = this.pnl.Controls["eqc_" + (index + 1)] as EqControl;
             // Row 0 of Eq.PeqList is the curve's own copy of the bands. It is copied into the
             // device model before SendData, because SendData fills the editing row from the model.
             dm.PeqList[_Chn][index].Peq.Bypass = Eq.PeqList[0][index].Bypass;
@@ -321,7 +321,7 @@ namespace AppClient
         private void Eq_EqPressed(object sender, EventArgs e)
         {
             int index = Eq.CurrEqIndex;
-            MyEqControl eqc = this.pnl.Controls["eqc_" + (index + 1)] as MyEqControl;
+            EqControl eqc = this.pnl.Controls["eqc_" + (index + 1)] as EqControl;
             SetActivity(index);
         }
 
@@ -330,7 +330,7 @@ namespace AppClient
         {
             DevMess dm = _dr["mess"] as DevMess;
             int index = Eq.CurrEqIndex;
-            MyEqControl eqc = this.pnl.Controls["eqc_" + (index + 1)] as MyEqControl;
+            EqControl eqc = this.pnl.Controls["eqc_" + (index + 1)] as EqControl;
             dm.PeqList[_Chn][index].Peq.Bypass = Eq.PeqList[0][index].Bypass;
             dm.PeqList[_Chn][index].Peq.Fc = Eq.PeqList[0][index].Fc;
             dm.PeqList[_Chn][index].Peq.Gain = Eq.PeqList[0][index].Gain;
@@ -357,7 +357,7 @@ namespace AppClient
         private void eqc_ValueChanged(object sender, EventArgs e)
         {
             DevMess dm = _dr["mess"] as DevMess;
-            MyEqControl eqc = sender as MyEqControl;
+            EqControl eqc = sender as EqControl;
             dm.PeqList[_Chn][eqc.EqIndex].Peq.Fc = Convert.ToUInt32(eqc.FreqValue);
             dm.PeqList[_Chn][eqc.EqIndex].Peq.Bypass = eqc.ByPassValue;
             dm.PeqList[_Chn][eqc.EqIndex].Peq.Gain = eqc.GainValue;
@@ -368,7 +368,7 @@ namespace AppClient
                      dm.PeqList[_Chn][eqc.EqIndex].Peq.Q, dm.PeqList[_Chn][eqc.EqIndex].Peq.Bypass);
             // The all-bypass state is checked again only when the bypass box changed. Other edits
             // cannot change it.
-            if (eqc.ChangeValue == MyEqControl.ValueType.Check)
+            if (eqc.ChangeValue == EqControl.ValueType.ByPass)
             {
                 bool bAll = true;
                 for (int i = 0; i < _showNum; i++)
@@ -387,7 +387,7 @@ namespace AppClient
         // eqc获取焦点时
         private void eqc_Click(object sender, EventArgs e)
         {
-            MyEqControl eqc = sender as MyEqControl;
+            EqControl eqc = sender as EqControl;
             SetActivity(eqc.EqIndex);//设置和EQ关联的当前均衡值
         }
 
@@ -429,7 +429,7 @@ namespace AppClient
             string[] freqs = dr[0]["defvalue"].ToString().Split(',');
             for (int i = 0; i < _showNum; i++)
             {
-                MyEqControl eqc = pnl.Controls["eqc_" + (i + 1)] as MyEqControl;
+                EqControl eqc = pnl.Controls["eqc_" + (i + 1)] as EqControl;
                 eqc.QEnable = true;
                 DataRow[] dr1 = dt.Select(cmd + " and parmname='Bypass'");
                 dm.PeqList[_Chn][i].Peq.Bypass = Convert.ToByte(dr1[0]["defvalue"].ToString());
@@ -458,7 +458,7 @@ namespace AppClient
             DevMess dm = _dr["mess"] as DevMess;
             for (int i = 0; i < _showNum; i++)
             {
-                MyEqControl eqc = pnl.Controls["eqc_" + (i + 1)] as MyEqControl;
+                EqControl eqc = pnl.Controls["eqc_" + (i + 1)] as EqControl;
                 // Flips every visible band to the opposite of the current all-bypass state, sends
                 // each one, then flips the state itself. Hidden bands are left unchanged.
                 if (Eq.AllByPass)
@@ -569,12 +569,12 @@ namespace AppClient
         {
             AppCommon.SetContextMenuStripText(this, CMenu);
             AppCommon.SetText(this);
-            MyEqControl mc;
+            EqControl mc;
             foreach (Control c in this.pnl.Controls)
             {
-                if (!(c is MyEqControl))
+                if (!(c is EqControl))
                     continue;
-                mc = c as MyEqControl;
+                mc = c as EqControl;
                 string s = AppCommon.GetText("C0029");
                 mc.SetLableText(s);
             }

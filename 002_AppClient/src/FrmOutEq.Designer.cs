@@ -565,7 +565,6 @@ namespace AppClient
             eqItem1.Name = "0";
             eqItem1.NorImage = null;
             eqItem1.Q = 0F;
-            eqItem1.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem1.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem1.Rectangle")));
             eqItem1.SelectedHoverImage = null;
             eqItem1.SelectedImage = null;
@@ -583,7 +582,6 @@ namespace AppClient
             eqItem2.Name = "1";
             eqItem2.NorImage = null;
             eqItem2.Q = 0F;
-            eqItem2.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem2.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem2.Rectangle")));
             eqItem2.SelectedHoverImage = null;
             eqItem2.SelectedImage = null;
@@ -601,7 +599,6 @@ namespace AppClient
             eqItem3.Name = "2";
             eqItem3.NorImage = null;
             eqItem3.Q = 0F;
-            eqItem3.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem3.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem3.Rectangle")));
             eqItem3.SelectedHoverImage = null;
             eqItem3.SelectedImage = null;
@@ -619,7 +616,6 @@ namespace AppClient
             eqItem4.Name = "3";
             eqItem4.NorImage = null;
             eqItem4.Q = 0F;
-            eqItem4.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem4.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem4.Rectangle")));
             eqItem4.SelectedHoverImage = null;
             eqItem4.SelectedImage = null;
@@ -637,7 +633,6 @@ namespace AppClient
             eqItem5.Name = "4";
             eqItem5.NorImage = null;
             eqItem5.Q = 0F;
-            eqItem5.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem5.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem5.Rectangle")));
             eqItem5.SelectedHoverImage = null;
             eqItem5.SelectedImage = null;
@@ -654,7 +649,6 @@ namespace AppClient
             eqItem6.Name = "5";
             eqItem6.NorImage = null;
             eqItem6.Q = 0F;
-            eqItem6.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem6.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem6.Rectangle")));
             eqItem6.SelectedHoverImage = null;
             eqItem6.SelectedImage = null;
@@ -672,7 +666,6 @@ namespace AppClient
             eqItem7.Name = "6";
             eqItem7.NorImage = null;
             eqItem7.Q = 0F;
-            eqItem7.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem7.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem7.Rectangle")));
             eqItem7.SelectedHoverImage = null;
             eqItem7.SelectedImage = null;
@@ -690,7 +683,6 @@ namespace AppClient
             eqItem8.Name = "7";
             eqItem8.NorImage = null;
             eqItem8.Q = 0F;
-            eqItem8.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem8.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem8.Rectangle")));
             eqItem8.SelectedHoverImage = null;
             eqItem8.SelectedImage = null;
@@ -708,7 +700,6 @@ namespace AppClient
             eqItem9.Name = "8";
             eqItem9.NorImage = null;
             eqItem9.Q = 0F;
-            eqItem9.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem9.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem9.Rectangle")));
             eqItem9.SelectedHoverImage = null;
             eqItem9.SelectedImage = null;
@@ -726,7 +717,6 @@ namespace AppClient
             eqItem10.Name = "9";
             eqItem10.NorImage = null;
             eqItem10.Q = 0F;
-            eqItem10.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem10.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem10.Rectangle")));
             eqItem10.SelectedHoverImage = null;
             eqItem10.SelectedImage = null;
@@ -744,7 +734,6 @@ namespace AppClient
             eqItem11.Name = "10";
             eqItem11.NorImage = null;
             eqItem11.Q = 0F;
-            eqItem11.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem11.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem11.Rectangle")));
             eqItem11.SelectedHoverImage = null;
             eqItem11.SelectedImage = null;
@@ -762,7 +751,6 @@ namespace AppClient
             eqItem12.Name = "11";
             eqItem12.NorImage = null;
             eqItem12.Q = 0F;
-            eqItem12.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem12.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem12.Rectangle")));
             eqItem12.SelectedHoverImage = null;
             eqItem12.SelectedImage = null;
@@ -780,7 +768,6 @@ namespace AppClient
             eqItem13.Name = "12";
             eqItem13.NorImage = null;
             eqItem13.Q = 0F;
-            eqItem13.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem13.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem13.Rectangle")));
             eqItem13.SelectedHoverImage = null;
             eqItem13.SelectedImage = null;
@@ -798,7 +785,6 @@ namespace AppClient
             eqItem14.Name = "13";
             eqItem14.NorImage = null;
             eqItem14.Q = 0F;
-            eqItem14.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem14.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem14.Rectangle")));
             eqItem14.SelectedHoverImage = null;
             eqItem14.SelectedImage = null;
@@ -816,7 +802,6 @@ namespace AppClient
             eqItem15.Name = "14";
             eqItem15.NorImage = null;
             eqItem15.Q = 0F;
-            eqItem15.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem15.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem15.Rectangle")));
             eqItem15.SelectedHoverImage = null;
             eqItem15.SelectedImage = null;
@@ -834,7 +819,6 @@ namespace AppClient
             eqItem16.Name = "15";
             eqItem16.NorImage = null;
             eqItem16.Q = 0F;
-            eqItem16.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem16.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem16.Rectangle")));
             eqItem16.SelectedHoverImage = null;
             eqItem16.SelectedImage = null;
@@ -852,7 +836,6 @@ namespace AppClient
             eqItem17.Name = "16";
             eqItem17.NorImage = null;
             eqItem17.Q = 0F;
-            eqItem17.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem17.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem17.Rectangle")));
             eqItem17.SelectedHoverImage = null;
             eqItem17.SelectedImage = null;
@@ -870,7 +853,6 @@ namespace AppClient
             eqItem18.Name = "17";
             eqItem18.NorImage = null;
             eqItem18.Q = 0F;
-            eqItem18.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem18.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem18.Rectangle")));
             eqItem18.SelectedHoverImage = null;
             eqItem18.SelectedImage = null;
@@ -888,7 +870,6 @@ namespace AppClient
             eqItem19.Name = "18";
             eqItem19.NorImage = null;
             eqItem19.Q = 0F;
-            eqItem19.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem19.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem19.Rectangle")));
             eqItem19.SelectedHoverImage = null;
             eqItem19.SelectedImage = null;
@@ -906,7 +887,6 @@ namespace AppClient
             eqItem20.Name = "19";
             eqItem20.NorImage = null;
             eqItem20.Q = 0F;
-            eqItem20.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem20.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem20.Rectangle")));
             eqItem20.SelectedHoverImage = null;
             eqItem20.SelectedImage = null;
@@ -923,7 +903,6 @@ namespace AppClient
             eqItem21.Name = "20";
             eqItem21.NorImage = null;
             eqItem21.Q = 0F;
-            eqItem21.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem21.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem21.Rectangle")));
             eqItem21.SelectedHoverImage = null;
             eqItem21.SelectedImage = null;
@@ -941,7 +920,6 @@ namespace AppClient
             eqItem22.Name = "21";
             eqItem22.NorImage = null;
             eqItem22.Q = 0F;
-            eqItem22.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem22.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem22.Rectangle")));
             eqItem22.SelectedHoverImage = null;
             eqItem22.SelectedImage = null;
@@ -959,7 +937,6 @@ namespace AppClient
             eqItem23.Name = "22";
             eqItem23.NorImage = null;
             eqItem23.Q = 0F;
-            eqItem23.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem23.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem23.Rectangle")));
             eqItem23.SelectedHoverImage = null;
             eqItem23.SelectedImage = null;
@@ -977,7 +954,6 @@ namespace AppClient
             eqItem24.Name = "23";
             eqItem24.NorImage = null;
             eqItem24.Q = 0F;
-            eqItem24.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem24.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem24.Rectangle")));
             eqItem24.SelectedHoverImage = null;
             eqItem24.SelectedImage = null;
@@ -995,7 +971,6 @@ namespace AppClient
             eqItem25.Name = "24";
             eqItem25.NorImage = null;
             eqItem25.Q = 0F;
-            eqItem25.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem25.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem25.Rectangle")));
             eqItem25.SelectedHoverImage = null;
             eqItem25.SelectedImage = null;
@@ -1013,7 +988,6 @@ namespace AppClient
             eqItem26.Name = "25";
             eqItem26.NorImage = null;
             eqItem26.Q = 0F;
-            eqItem26.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem26.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem26.Rectangle")));
             eqItem26.SelectedHoverImage = null;
             eqItem26.SelectedImage = null;
@@ -1031,7 +1005,6 @@ namespace AppClient
             eqItem27.Name = "26";
             eqItem27.NorImage = null;
             eqItem27.Q = 0F;
-            eqItem27.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem27.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem27.Rectangle")));
             eqItem27.SelectedHoverImage = null;
             eqItem27.SelectedImage = null;
@@ -1049,7 +1022,6 @@ namespace AppClient
             eqItem28.Name = "27";
             eqItem28.NorImage = null;
             eqItem28.Q = 0F;
-            eqItem28.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem28.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem28.Rectangle")));
             eqItem28.SelectedHoverImage = null;
             eqItem28.SelectedImage = null;
@@ -1067,7 +1039,6 @@ namespace AppClient
             eqItem29.Name = "28";
             eqItem29.NorImage = null;
             eqItem29.Q = 0F;
-            eqItem29.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem29.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem29.Rectangle")));
             eqItem29.SelectedHoverImage = null;
             eqItem29.SelectedImage = null;
@@ -1085,7 +1056,6 @@ namespace AppClient
             eqItem30.Name = "29";
             eqItem30.NorImage = null;
             eqItem30.Q = 0F;
-            eqItem30.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem30.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem30.Rectangle")));
             eqItem30.SelectedHoverImage = null;
             eqItem30.SelectedImage = null;
@@ -1103,7 +1073,6 @@ namespace AppClient
             eqItem31.Name = "30";
             eqItem31.NorImage = null;
             eqItem31.Q = 0F;
-            eqItem31.Rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem31.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem31.Rectangle")));
             eqItem31.SelectedHoverImage = null;
             eqItem31.SelectedImage = null;
@@ -1147,7 +1116,7 @@ namespace AppClient
             this.Eq.FontColor = System.Drawing.SystemColors.ControlText;
             this.Eq.FormStyle = AppControl.MyEqualizer.EqStyle.Normal;
             hlpItem1.BackColor = System.Drawing.Color.Gold;
-            hlpItem1.Bypass = ((byte)(0));
+            hlpItem1.Enable = ((byte)(0));
             hlpItem1.Fc = ((ushort)(0));
             hlpItem1.HlpIndex = 0;
             hlpItem1.HorL = "H";
@@ -1161,7 +1130,7 @@ namespace AppClient
             hlpItem1.Type = ((byte)(0));
             hlpItem1.Visible = true;
             hlpItem2.BackColor = System.Drawing.Color.Gold;
-            hlpItem2.Bypass = ((byte)(0));
+            hlpItem2.Enable = ((byte)(0));
             hlpItem2.Fc = ((ushort)(0));
             hlpItem2.HlpIndex = 0;
             hlpItem2.HorL = "L";
