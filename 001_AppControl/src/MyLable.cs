@@ -1,11 +1,12 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 
 namespace AppControl
 {
     /// <summary>
-    /// 标签控件
+    /// 标签控件；文本行比控件高时也照常绘制
     /// </summary>
     public class MyLable : Label
     {
@@ -25,14 +26,33 @@ namespace AppControl
             }
         }
 
+        private static StringAlignment Align(int value)
+        {
+            return value == 0 ? StringAlignment.Near : value == 1 ? StringAlignment.Center : StringAlignment.Far;
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
-            if (_textStyle == TextStyle.Normal)
-            {
-                e.Graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
-            }
+            Graphics g = e.Graphics;
+            g.TextRenderingHint = _textStyle == TextStyle.Normal ? TextRenderingHint.AntiAliasGridFit : TextRenderingHint.SystemDefault;
 
-            base.OnPaint(e);
+            // ContentAlignment的值按 左中右 × 上中下 排列：1,2,4 / 16,32,64 / 256,512,1024
+            int align = (int)TextAlign;
+            int row = align >= 256 ? 2 : align >= 16 ? 1 : 0;
+            int column = align >> (row * 4);
+            using (StringFormat format = new StringFormat())
+            using (SolidBrush brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
+            {
+                format.Alignment = Align(column == 1 ? 0 : column == 2 ? 1 : 2);
+                format.LineAlignment = Align(row);
+                format.HotkeyPrefix = UseMnemonic ? HotkeyPrefix.Show : HotkeyPrefix.None;
+                if (AutoSize)
+                {
+                    format.FormatFlags = StringFormatFlags.NoWrap;
+                }
+                Rectangle rect = new Rectangle(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical);
+                g.DrawString(Text, Font, brush, rect, format);
+            }
         }
     }
 }

@@ -70,7 +70,7 @@ namespace AppClient
             this.lbl_ver.Size = new System.Drawing.Size(35, 12);
             this.lbl_ver.TabIndex = 1;
             this.lbl_ver.Text = "1.0.1";
-            this.lbl_ver.TextStyle = AppControl.TextStyle.Nomal;
+            this.lbl_ver.TextStyle = AppControl.TextStyle.Normal;
             // 
             // myLable1
             // 
@@ -80,7 +80,7 @@ namespace AppClient
             this.myLable1.Size = new System.Drawing.Size(221, 12);
             this.myLable1.TabIndex = 0;
             this.myLable1.Text = "Copyright © 2014 All Rights Reserved";
-            this.myLable1.TextStyle = AppControl.TextStyle.Nomal;
+            this.myLable1.TextStyle = AppControl.TextStyle.Normal;
             // 
             // btn_Close
             // 
@@ -138,7 +138,7 @@ namespace AppClient
             this.myLable4.Size = new System.Drawing.Size(53, 12);
             this.myLable4.TabIndex = 7;
             this.myLable4.Text = "Version:";
-            this.myLable4.TextStyle = AppControl.TextStyle.Nomal;
+            this.myLable4.TextStyle = AppControl.TextStyle.Normal;
             // 
             // myLable9
             // 
@@ -148,7 +148,7 @@ namespace AppClient
             this.myLable9.Size = new System.Drawing.Size(89, 12);
             this.myLable9.TabIndex = 13;
             this.myLable9.Text = "DA3048,DA3088]";
-            this.myLable9.TextStyle = AppControl.TextStyle.Nomal;
+            this.myLable9.TextStyle = AppControl.TextStyle.Normal;
             // 
             // myPanel2
             // 
@@ -182,7 +182,7 @@ namespace AppClient
             this.myLable8.Size = new System.Drawing.Size(233, 12);
             this.myLable8.TabIndex = 12;
             this.myLable8.Text = "DA3013A,DA3022A,DA3024A,DA3044,DA3046,";
-            this.myLable8.TextStyle = AppControl.TextStyle.Nomal;
+            this.myLable8.TextStyle = AppControl.TextStyle.Normal;
             // 
             // myPanel1
             // 
@@ -223,7 +223,7 @@ namespace AppClient
             this.lbl_HwVer.Size = new System.Drawing.Size(35, 12);
             this.lbl_HwVer.TabIndex = 10;
             this.lbl_HwVer.Text = "1.0.1";
-            this.lbl_HwVer.TextStyle = AppControl.TextStyle.Nomal;
+            this.lbl_HwVer.TextStyle = AppControl.TextStyle.Normal;
             // 
             // myLable11
             // 
@@ -235,7 +235,7 @@ namespace AppClient
             this.myLable11.TabIndex = 11;
             this.myLable11.Text = "Hardware Version:";
             this.myLable11.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.myLable11.TextStyle = AppControl.TextStyle.Nomal;
+            this.myLable11.TextStyle = AppControl.TextStyle.Normal;
             // 
             // myPanel3
             // 
@@ -260,7 +260,7 @@ namespace AppClient
             this.lbl_ver1.Size = new System.Drawing.Size(35, 12);
             this.lbl_ver1.TabIndex = 10;
             this.lbl_ver1.Text = "1.0.1";
-            this.lbl_ver1.TextStyle = AppControl.TextStyle.Nomal;
+            this.lbl_ver1.TextStyle = AppControl.TextStyle.Normal;
             // 
             // myLable7
             // 
@@ -272,7 +272,7 @@ namespace AppClient
             this.myLable7.TabIndex = 11;
             this.myLable7.Text = "DA Studio Pro Version:";
             this.myLable7.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.myLable7.TextStyle = AppControl.TextStyle.Nomal;
+            this.myLable7.TextStyle = AppControl.TextStyle.Normal;
             // 
             // myLable6
             // 
@@ -282,7 +282,7 @@ namespace AppClient
             this.myLable6.Size = new System.Drawing.Size(365, 12);
             this.myLable6.TabIndex = 9;
             this.myLable6.Text = "============================================================";
-            this.myLable6.TextStyle = AppControl.TextStyle.Nomal;
+            this.myLable6.TextStyle = AppControl.TextStyle.Normal;
             // 
             // myLable5
             // 
@@ -292,7 +292,7 @@ namespace AppClient
             this.myLable5.Size = new System.Drawing.Size(365, 12);
             this.myLable5.TabIndex = 8;
             this.myLable5.Text = "============================================================";
-            this.myLable5.TextStyle = AppControl.TextStyle.Nomal;
+            this.myLable5.TextStyle = AppControl.TextStyle.Normal;
             // 
             // myLable3
             // 
@@ -302,7 +302,7 @@ namespace AppClient
             this.myLable3.Size = new System.Drawing.Size(221, 12);
             this.myLable3.TabIndex = 6;
             this.myLable3.Text = "For DA3000 [DA3013B,DA3022B,DA3024B,";
-            this.myLable3.TextStyle = AppControl.TextStyle.Nomal;
+            this.myLable3.TextStyle = AppControl.TextStyle.Normal;
             // 
             // myLable2
             // 
@@ -312,7 +312,7 @@ namespace AppClient
             this.myLable2.Size = new System.Drawing.Size(227, 12);
             this.myLable2.TabIndex = 5;
             this.myLable2.Text = "DA Studio Windows Control Application";
-            this.myLable2.TextStyle = AppControl.TextStyle.Nomal;
+            this.myLable2.TextStyle = AppControl.TextStyle.Normal;
             // 
             // FrmAbout
             // 

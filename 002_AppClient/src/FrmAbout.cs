@@ -6,7 +6,7 @@ using System.IO;
 
 namespace AppClient
 {
-    public partial class FrmAbout : Win8.Win8Base
+    public partial class FrmAbout : Win8Base
     {
         public FrmAbout()
         {

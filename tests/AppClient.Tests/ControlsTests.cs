@@ -91,5 +91,131 @@ namespace AppClient.Tests
             Assert.Equal(15f, txt.Value);
             Assert.Equal(1, changed);
         }
+
+        [Fact]
+        public void ComboBoxTakesStringItemsAndReportsEveryTextChange()
+        {
+            MyComboBox cob = new MyComboBox();
+            cob.Items = null;
+            Assert.Equal(-1, cob.SelectedIndex);
+            cob.Items = new string[] { "PEQ", "LSLV", "HSLV" };
+            int changed = 0;
+            cob.MyTextChanged += (s, e) => changed++;
+
+            // EqControl依赖代码赋值Text也触发MyTextChanged
+            cob.Text = cob.Items[1];
+            Assert.Equal(1, changed);
+            Assert.Equal(1, cob.SelectedIndex);
+            cob.SelectedIndex = 2;
+            Assert.Equal("HSLV", cob.Text);
+            Assert.Equal(2, changed);
+            cob.Text = "9600 bps";
+            Assert.Equal(-1, cob.SelectedIndex);
+        }
+
+        [Fact]
+        public void TextBoxInputtypeFiltersTypedCharacters()
+        {
+            MyTextBox txt = new MyTextBox();
+            TextBox box = Inner(txt);
+            int forwarded = 0;
+            txt.KeyPress += (s, e) => forwarded++;
+
+            Func<char, bool> typed = c =>
+            {
+                KeyPressEventArgs e = new KeyPressEventArgs(c);
+                Raise(box, "OnKeyPress", e);
+                return !e.Handled;
+            };
+
+            txt.InputTypeSet = MyBaseTextBox.Inputtype.自由输入;
+            Assert.True(typed('中'));
+            txt.InputTypeSet = MyBaseTextBox.Inputtype.Normal;
+            Assert.False(typed('中'));
+            Assert.True(typed('a'));
+            Assert.True(typed('\b'));
+            txt.InputTypeSet = MyBaseTextBox.Inputtype.Text;
+            Assert.False(typed('/'));
+            Assert.Equal(3, forwarded);
+
+            MyUpDownText num = new MyUpDownText();
+            KeyPressEventArgs letter = new KeyPressEventArgs('x');
+            Raise(Inner(num), "OnKeyPress", letter);
+            Assert.True(letter.Handled);
+        }
+
+        [Fact]
+        public void ButtonListClickSelectsAndRaisesButtonClick()
+        {
+            MyButtonList list = new MyButtonList();
+            list.Size = new System.Drawing.Size(300, 25);
+            list.ItemSize = new System.Drawing.Size(90, 25);
+            foreach (string name in new[] { "IGain", "OGain", "Delay" })
+            {
+                list.Items.Add(new ButtonItem { Name = name, Text = name });
+            }
+            ButtonItem clicked = null;
+            list.ButtonClick += (s, e) => clicked = ((MyButtonList)s).SelectedItem;
+            Action<int> click = x =>
+            {
+                MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, 10, 0);
+                Raise(list, "OnMouseDown", e);
+                Raise(list, "OnMouseUp", e);
+            };
+
+            // 代码选择不触发事件
+            list.SelectedName = "IGain";
+            Assert.Null(clicked);
+            Assert.True(list.Items[0].IsSelect);
+
+            // 单选：点击的按钮选中，其余取消
+            click(100);
+            Assert.Same(list.Items[1], clicked);
+            Assert.False(list.Items[0].IsSelect);
+            Assert.True(list.Items[1].IsSelect);
+            Assert.Equal(1, list.SelectedIndex);
+
+            // 不可用的按钮不能点击
+            list.Items[2].Enable = false;
+            click(190);
+            Assert.Same(list.Items[1], clicked);
+            Assert.False(list.Items[2].IsSelect);
+
+            // 多选：点击切换选中
+            list.MutiSelect = true;
+            click(10);
+            click(100);
+            Assert.True(list.Items[0].IsSelect);
+            Assert.False(list.Items[1].IsSelect);
+            Assert.Same(list.Items[1], clicked);
+        }
+
+        [Fact]
+        public void Win8BaseKeepsContentInsideItsFrameAndClosesFromItsBox()
+        {
+            Win8Base form = new Win8Base();
+            form.BorderWidth = 8;
+            form.CanResize = false;
+            form.CaptionHeight = 25;
+            form.ClientSize = new System.Drawing.Size(675, 351);
+            form.ControlBoxOffset = new System.Drawing.Point(8, 0);
+            form.MaximizeBox = false;
+            form.MinimizeBox = false;
+            MyPanel pnl = new MyPanel();
+            pnl.Dock = DockStyle.Fill;
+            form.Controls.Add(pnl);
+            bool closed = false;
+            form.FormClosed += (s, e) => closed = true;
+            form.Show();
+            Application.DoEvents();
+            Assert.Equal(new System.Drawing.Rectangle(8, 25, 659, 318), pnl.Bounds);
+
+            // 关闭按钮在右上角、标题栏内
+            MouseEventArgs box = new MouseEventArgs(MouseButtons.Left, 1, form.Width - 8 - 15, 10, 0);
+            Raise(form, "OnMouseDown", box);
+            Raise(form, "OnMouseUp", box);
+            Application.DoEvents();
+            Assert.True(closed);
+        }
     }
 }
