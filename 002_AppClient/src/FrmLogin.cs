@@ -16,7 +16,7 @@ namespace AppClient
         private void FrmLogin_Load(object sender, EventArgs e)
         {
             // Any language other than Simplified Chinese gets the English captions.
-            if (LanguageHelper.AppLanguage == LanguageHelper.Language.ChineseSimple)
+            if (LanguageHelper.AppLanguage == LanguageHelper.Language.ZH)
             {
                 this.Text = "版本选择";
                 btn_NetWorking.Text = "网络版";
