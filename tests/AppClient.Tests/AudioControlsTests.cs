@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using AppControl;
 using Xunit;
@@ -26,6 +28,31 @@ namespace AppClient.Tests
                 OnMouseMove(new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
                 OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
             }
+        }
+
+        /// <summary>
+        /// 在子控件c上按下、移到to再松开鼠标
+        /// </summary>
+        private static void Mouse(Control c, Point from, Point to)
+        {
+            Invoke(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+            Invoke(c, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+            Invoke(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+        }
+
+        private static void Invoke(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+        }
+
+        private static T Child<T>(Control parent, string name = null) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && (name == null || c.Name == name))
+                    return (T)c;
+            }
+            return null;
         }
 
         private static void Paint(Control c)
@@ -103,6 +130,104 @@ namespace AppClient.Tests
             Point rateAt = new Point(227, (int)(222 - 93 * scale));
             crt.Drag(rateAt, new Point(227, (int)(222 - 84 * scale)));
             Assert.Equal(4f, ratio, 1);
+        }
+
+        [Fact]
+        public void HighLowBarMapsSlopeCodeToItsIndex()
+        {
+            MyHighLowTextBar bar = new MyHighLowTextBar();
+            bar.SlopeItems = new string[] { "Butter 12dB", "Bessel 12dB", "Linkwitz 12dB", "Butter 24dB", "Bessel 24dB", "Linkwitz 24dB" };
+            bar.SlopeValues = new byte[] { 0x10, 0x11, 0x12, 0x20, 0x21, 0x22 };
+            // 曲线上拖动高通点后，窗体把代码赋给SlopeValue，再把SlopeId存入模型
+            bar.SlopeValue = 0x21;
+            Assert.Equal(4, bar.SlopeId);
+            bar.SlopeId = 2;
+            Assert.Equal(0x12, bar.SlopeValue);
+            // 未知代码不改变当前斜率
+            bar.SlopeValue = 0x33;
+            Assert.Equal(2, bar.SlopeId);
+        }
+
+        [Fact]
+        public void NoiseControlRaisesEventsOnlyForUserChanges()
+        {
+            MyNoiseControl nc = new MyNoiseControl { GainMaxValue = 6, GainMinValue = -40, GainSmallChange = 0.1f };
+            string seen = "";
+            nc.PowerChanged += (s, e) => seen += "P" + nc.OnOff;
+            nc.ValueChanged += (s, e) => seen += "V";
+            nc.BarMouseUp += (s, e) => seen += "U";
+            nc.OnOff = 1;
+            nc.GainValue = 10;
+            Assert.Equal(6f, nc.GainValue);
+            Assert.Equal("", seen);
+            Invoke(Child<MyBaseButton>(nc), "OnClick", EventArgs.Empty);
+            MyNewTrackBar tb = Child<MyNewTrackBar>(nc);
+            // 拖到拉杆最左端为下限
+            Mouse(tb, new Point(tb.Width / 2, 15), new Point(-50, 15));
+            Assert.Matches("^P0V+U$", seen);
+            Assert.Equal(-40f, nc.GainValue);
+        }
+
+        [Fact]
+        public void SineFrequencyBarIsLogarithmic()
+        {
+            MySineNoise sn = new MySineNoise { FreqMaxValue = 20000, FreqMinValue = 20, FreqSmallChange = 1, FreqValue = 1000 };
+            int changed = 0;
+            sn.ValueChanged += (s, e) => changed++;
+            MyNewTrackBar freq = Child<MyNewTrackBar>(sn);
+            // 拉杆正中为20Hz与20kHz的几何中点，约632Hz
+            Mouse(freq, new Point(0, 15), new Point(freq.Width / 2, 15));
+            Assert.True(changed > 0);
+            Assert.InRange(sn.FreqValue, 560f, 710f);
+            Assert.Equal(sn.FreqValue, (float)Math.Round(sn.FreqValue));
+        }
+
+        [Fact]
+        public void MixerGainBarSnapsToStep()
+        {
+            MyNiceTextBar tb = new MyNiceTextBar { MaxValue = 6, MinValue = -40, SmallChange = 1, Value = -40 };
+            float seen = float.NaN;
+            bool up = false;
+            tb.ValueChanged += (s, e) => seen = tb.Value;
+            tb.BarMouseUp += (s, e) => up = true;
+            MyNewTrackBar bar = Child<MyNewTrackBar>(tb);
+            Mouse(bar, new Point(20, bar.Height), new Point(20, bar.Height / 2));
+            Assert.True(up);
+            Assert.Equal(tb.Value, seen);
+            Assert.Equal((float)Math.Round(seen), seen);
+            Assert.InRange(seen, -22f, -12f);
+        }
+
+        [Fact]
+        public void DelayControlsEditOnlyWithDelayBlock()
+        {
+            InDelayControl idc = new InDelayControl();
+            // 没有延时模块的输入保持只读
+            Assert.True(idc.ReadOnly);
+            Assert.False(Child<MyBaseButton>(idc).Enabled);
+            OutDelayControl odc = new OutDelayControl { StepValue = 0.01f, MinValue = 0, MaxValue = 1000 };
+            int clicks = 0;
+            odc.ByPassButtonClick += (s, e) => clicks++;
+            odc.Value = 1234.567f;
+            Assert.Equal(1000f, odc.Value);
+            Invoke(Child<MyBaseButton>(odc), "OnClick", EventArgs.Empty);
+            Assert.True(odc.IsByPass);
+            Assert.Equal(1, clicks);
+        }
+
+        [Fact]
+        public void RoutingRowTogglesInputRoutes()
+        {
+            RoutingControl rc = new RoutingControl { OutputName = "Out1", InputNum = 3 };
+            rc.RouteList = new List<string> { "In0-Out1", "In2-Out1", "In1-Out0" };
+            Assert.Equal(new[] { true, false, true }, rc.ButtonList.Items.ConvertAll(i => i.IsSelect).ToArray());
+            object sender = null;
+            rc.ButtonClick += (s, e) => sender = s;
+            // 点第二个按钮（In1）
+            Mouse(rc.ButtonList, new Point(25, 10), new Point(25, 10));
+            Assert.Same(rc, sender);
+            Assert.Equal("In1", rc.ButtonList.SelectedItem.Name);
+            Assert.True(rc.ButtonList.SelectedItem.IsSelect);
         }
     }
 }
