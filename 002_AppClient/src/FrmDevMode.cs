@@ -67,6 +67,7 @@ namespace AppClient
             Initi();
             _cMenu.Items["cm_DevName"].Text = _devRow["devname"] + " - " + _devRow["unit"];
             BindCMenu(pnl_Main);
+            _cMenu.Opening += CMenu_Opening;
         }
 
         /// <summary>
@@ -235,6 +236,7 @@ namespace AppClient
             MyLightButton btn = sender as MyLightButton;
             FrmMixGain fm = new FrmMixGain(_devRow, btn.Name) { Text = AppCommon.GetText("C0011") };
             fm.ShowDialog();
+            CSysMess.Saved = false;
         }
         /// <summary>
         /// Tips are refreshed after the modal dialog closes, so they show the values the dialog
@@ -279,6 +281,7 @@ namespace AppClient
                 Text = "<" + _devRow["xh"] + "> " + _devRow["devname"]
             };
             fa.ShowDialog();
+            CSysMess.Saved = false;
         }
         /// <summary>
         /// 设置输入相关按钮提示

@@ -38,10 +38,23 @@ namespace AppClient
             // empty id.
             CSysMess.TextDt = CSysMess.DB.ExecSql("select * from SysLang where langid='" + ("" + CSysMess.SysLang).Replace("'", "''") + "' order by cname", true);
 
-            // PersonalColor is used directly as an index into ColorList, so a stored value outside
-            // the list's range throws before the main window opens.
-            AppControl.ControlMess.AppColor =  ControlMess.ColorList[CSysMess.SystemSet.PersonalColor];
-            Application.Run(new FrmMainSingle());
+            // The edition's colour is used directly as an index into ColorList, so a stored value
+            // outside the list's range throws before the main window opens.
+            AppControl.ControlMess.AppColor =  ControlMess.ColorList[CSysMess.SystemSet.Edition == 2 ? CSysMess.SystemSet.NetWorkColor : CSysMess.SystemSet.PersonalColor];
+            Application.Run(MainForm());
+        }
+
+        /// <summary>
+        /// 按保存的版本选择主窗口：1单机版，2网络版，未选择时先选择版本
+        /// </summary>
+        internal static Form MainForm()
+        {
+            switch (CSysMess.SystemSet.Edition)
+            {
+                case 1: return new FrmMainSingle();
+                case 2: return new FrmMain();
+                default: return new FrmLogin();
+            }
         }
     }
 }
