@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
@@ -48,8 +49,9 @@ namespace AppHelper
                 da.Fill(dt);
                 return dt;
             }
-            catch
+            catch (Exception ex)
             {
+                LogHelper.WriteLog(sql, ex);
                 return null;
             }
         }
@@ -80,8 +82,9 @@ namespace AppHelper
                 tran.Commit();
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                LogHelper.WriteLog(_connString, ex);
                 if (tran != null)
                     tran.Rollback();
                 return false;

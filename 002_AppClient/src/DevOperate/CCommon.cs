@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
@@ -98,6 +99,56 @@ namespace DevOperate
                 LogHelper.WriteLog(CSysMess.DBConnecting, ex);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// 按数据表未提交的修改生成INSERT/UPDATE/DELETE语句，值作参数附在语句后（见DbOleCtrl.ParamSplit）
+        /// </summary>
+        /// <param name="table">数据库表名</param>
+        /// <param name="dt">数据表</param>
+        /// <param name="keyColumns">主键列，逗号分隔</param>
+        /// <returns>语句列表，交给DbOleCtrl.NoExecSqlList</returns>
+        public static List<string> AutoSql(string table, DataTable dt, string keyColumns)
+        {
+            List<string> sqls = new List<string>();
+            DataTable changes = dt.GetChanges();
+            if (changes == null)
+                return sqls;
+            // Hidden columns (the grid's SelectBox) are not in the database.
+            string[] cols = dt.Columns.Cast<DataColumn>().Where(c => c.ColumnMapping != MappingType.Hidden).Select(c => c.ColumnName).ToArray();
+            string[] keys = keyColumns.Split(',');
+            foreach (DataRow dr in changes.Rows)
+            {
+                // Each value becomes a ? and is appended to values in the order of the ?s; DBNull is
+                // written as NULL.
+                string values = "";
+                Func<object, string> param = v =>
+                {
+                    if (v == DBNull.Value)
+                        return "NULL";
+                    values += DbOleCtrl.ParamSplit + Convert.ToString(v, CultureInfo.InvariantCulture);
+                    return "?";
+                };
+                string sql;
+                if (dr.RowState == DataRowState.Added)
+                {
+                    sql = "insert into " + table + " (" + string.Join(",", cols) + ") values (" + string.Join(",", cols.Select(c => param(dr[c]))) + ")";
+                }
+                else
+                {
+                    sql = dr.RowState == DataRowState.Modified
+                        ? "update " + table + " set " + string.Join(",", cols.Select(c => c + "=" + param(dr[c])))
+                        : "delete from " + table;
+                    // Rows are found by their keys as loaded, so a changed key still finds its row.
+                    sql += " where " + string.Join(" and ", keys.Select(k =>
+                    {
+                        object v = dr[k, DataRowVersion.Original];
+                        return v == DBNull.Value ? k + " is null" : k + "=" + param(v);
+                    }));
+                }
+                sqls.Add(sql + values);
+            }
+            return sqls;
         }
 
         /// <summary>

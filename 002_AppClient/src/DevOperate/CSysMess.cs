@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using AppHelper;
 
 namespace DevOperate
 {
@@ -28,6 +29,10 @@ namespace DevOperate
         /// 数据库连接字符串
         /// </summary>
         public static string DBConnecting;
+        /// <summary>
+        /// 数据库操作
+        /// </summary>
+        public static DbOleCtrl DB;
         /// <summary>
         /// 界面文本表
         /// </summary>
