@@ -350,6 +350,12 @@ namespace AppControl
         [Category("附加属性"), Description("点击反相按钮时触发")]
         public event EventHandler PhaseButtonClick;
 
+        /// <summary>
+        /// 点击静音按钮时触发，MuteValue已是新值
+        /// </summary>
+        [Category("附加属性"), Description("点击静音按钮时触发")]
+        public event EventHandler MuteButtonClick;
+
         private void gain_ValueChanged(object sender, EventArgs e)
         {
             if (ValueChanged != null)
@@ -372,6 +378,8 @@ namespace AppControl
         private void btn_Mute_Click(object sender, EventArgs e)
         {
             MuteValue = (byte)(_muteValue == 1 ? 0 : 1);
+            if (MuteButtonClick != null)
+                MuteButtonClick(this, e);
         }
 
         #endregion

@@ -108,6 +108,8 @@ namespace AppClient
             curfrm = f;
             f.TopLevel = false;
             f.FormBorderStyle = FormBorderStyle.None;
+            // Manual, or Mono's Show centres the page on the screen instead.
+            f.StartPosition = FormStartPosition.Manual;
             // Centres the page in the panel. A page larger than the panel gets a negative offset.
             f.Top = (pnl.Height - f.Height) / 2;
             f.Left = (pnl.Width - f.Width) / 2;

@@ -156,9 +156,9 @@ namespace AppClient
 
         private void pBox_Paint(object sender, PaintEventArgs e)
         {
-            // Paint rebuilds the indicator buttons each time; clearing first keeps them from
-            // piling up on every repaint.
-            pBox.Controls.Clear();
+            // The indicator buttons are added on the first paint only: adding or removing child
+            // controls on every paint makes the box repaint without end.
+            bool addLights = pBox.Controls.Count == 0;
             Graphics g = e.Graphics;
 
             Color fc = ControlMess.AppColor;
@@ -181,7 +181,7 @@ namespace AppClient
                 a.BorderColor = Color.Green;
                 a.Enabled = false;
                 a.Location = new Point(Decimal.ToInt32(linespan) * i - capturewidth / 2, c.Top + c.Height / 2 - capturewidth / 2);
-                pBox.Controls.Add(a);
+                if (addLights) pBox.Controls.Add(a);
                 g.DrawLine(new Pen(Color.FromArgb(153, 153, 153), 2), 0, c.Top + c.Height / 2, Decimal.ToInt32(linespan) * i, c.Top + c.Height / 2);
             }
             int lightwidth = 12;
@@ -221,7 +221,7 @@ namespace AppClient
                     a.BorderColor = Color.FromArgb(200, 50, 162, 228);
                     a.Enabled = false;
                     a.Location = new Point(Decimal.ToInt32(linespan) * (cp + 1) - lightwidth / 2, c.Top + c.Height / 2 - lightwidth / 2);
-                    pBox.Controls.Add(a);
+                    if (addLights) pBox.Controls.Add(a);
                 }
                 // The output's horizontal line runs from its leftmost routed input's vertical to
                 // the right edge. With no routes maxx stays 0, and the line starts at the first

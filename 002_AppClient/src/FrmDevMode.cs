@@ -78,6 +78,7 @@ namespace AppClient
             _inputlist = (List<string>)_devRow["inputlist"];
             _outputlist = (List<string>)_devRow["outputlist"];
             _routelist = (List<string>)_devRow["routelist"];
+            pBox.Controls.Clear();
             DevMess dm = _devRow["mess"] as DevMess;
             int area = 4;
             bool isOutLarge = false;
@@ -164,9 +165,9 @@ namespace AppClient
         /// </summary>
         private void pBox_Paint(object sender, PaintEventArgs e)
         {
-            // Paint rebuilds the crosspoint buttons each time, so old ones are cleared first or
-            // they would pile up.
-            pBox.Controls.Clear();
+            // The crosspoint buttons are added on the first paint after Initi only: adding or
+            // removing child controls on every paint makes the box repaint without end.
+            bool addLights = pBox.Controls.Count == 0;
             Graphics g = e.Graphics;
             Color color = Color.FromArgb(153, 153, 153);
             // Column spacing for the input lines; integer division, so with 123px and 3 inputs
@@ -187,7 +188,7 @@ namespace AppClient
                 mlb.BorderColor = Color.Black;
                 mlb.Enabled = false;
                 mlb.Location = new Point(Convert.ToInt32(lineindex + index * i - lightButton / 2), (con.Top + con.Height / 2) - lightButton / 2);
-                pBox.Controls.Add(mlb);
+                if (addLights) pBox.Controls.Add(mlb);
                 g.DrawLine(new Pen(color, 2), 0, con.Top + con.Height / 2, index * i, con.Top + con.Height / 2);
             }
 
@@ -222,7 +223,7 @@ namespace AppClient
                     mlb.BorderColor = Color.Black;
                     mlb.Location = new Point(Convert.ToInt32(lineindex + index * (_inputlist.IndexOf(clist[j - 1]) + 1) - (mixGainButton / 2)), (outcon.Top + outcon.Height / 2) - (mixGainButton / 2));
                     mlb.Click += new EventHandler(btn_Click);
-                    pBox.Controls.Add(mlb);
+                    if (addLights) pBox.Controls.Add(mlb);
                 }
                 // When no route reaches this output, lightindex stays 0 and the line starts at the
                 // first input column.

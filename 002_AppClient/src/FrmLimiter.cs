@@ -63,7 +63,7 @@ namespace AppClient
                     comp.Text = mess.OutputNames[chn];
                     comp.ButtonVisible = false; comp.Height = AppCommon.CHeight;
                     comp.BorderStyle = BorderStyle.FixedSingle;
-                    comp.TickType = MyDrcControl.TickMode.Dual;
+                    comp.TickType = MyDrcControl.TickMode.Precision;
                     comp.TickStyle = TickStyle.TopLeft; comp.TickFrequency = 15;
                     comp.TickStep = 3;
                     string condition1 = "module='COMP' and chntype='Out'";
@@ -152,7 +152,7 @@ namespace AppClient
                 if (mess.CompList.ContainsKey(chn))
                 {
                     clip.Text = AppCommon.GetText("C0040");
-                    clip.TextColor = Color.Black; clip.TitleType = MyDrcControl.TitleMode.NoTitle;
+                    clip.TextColor = Color.Black; clip.TitleType = MyDrcControl.TitleMode.Line;
                     clip.TextFont = new Font("宋体", 9.0f, FontStyle.Regular);
                     clip.ShowtBar = false; clip.ShowLable = false; clip.ShowThrdLable = false;
                     // With a compressor present, the limiter is drawn as a short panel under the
@@ -176,7 +176,7 @@ namespace AppClient
                 }
                 else
                 {
-                    clip.TickType = MyDrcControl.TickMode.Dual;
+                    clip.TickType = MyDrcControl.TickMode.Precision;
                     clip.TickStyle = TickStyle.TopLeft; clip.TickFrequency = 15;
                     clip.TickStep = 3;
                     clip.Text = mess.OutputNames[chn]; clip.Height = AppCommon.CHeight;
@@ -357,7 +357,7 @@ namespace AppClient
                 // GetValidValue snaps to an allowed step in the direction of the edit ("+" up, "-"
                 // down, "=" unchanged). The direction comes from comparing against the stored
                 // value, so this must run before the values below are written back.
-                if (dc.Logo == MyDrcControl.DrcLogo.Part || dc.Logo == MyDrcControl.DrcLogo.Pro)
+                if (dc.Logo == MyDrcControl.DrcLogo.Attack || dc.Logo == MyDrcControl.DrcLogo.Release)
                 {
                     string satrt2 = "=", satrt3 = "=";
                     if (dc.AttackValue > mess.CompList[dc.ChannelName].RmsDrc.Attack)  satrt2 = "+";
@@ -390,9 +390,9 @@ namespace AppClient
             }
             else
             {
-                // Only Pro strips snap the limiter release. The compressor branch also snaps for
-                // Part.
-                if (dc.Logo == MyDrcControl.DrcLogo.Pro)
+                // Only a release edit snaps the limiter release. The compressor branch also snaps
+                // on an attack edit.
+                if (dc.Logo == MyDrcControl.DrcLogo.Release)
                 {
                     string satrt2 = "=";
                     if (dc.ReleaseValue > mess.ClipList[dc.ChannelName].PeakDrc.Release)

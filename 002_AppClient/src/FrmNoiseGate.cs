@@ -85,7 +85,7 @@ namespace AppClient {
                     Width = AppCommon.CWidth,
                     Height = AppCommon.CHeight,
                     BorderStyle = BorderStyle.FixedSingle,
-                    TickType = MyDrcControl.TickMode.Both,
+                    TickType = MyDrcControl.TickMode.Precision,
                     TickStyle = TickStyle.TopLeft,
                     TickFrequency = 10,
                     TickStep = 2
@@ -196,7 +196,7 @@ namespace AppClient {
             mess.NoiseGateList[dc.Name].RmsDrc.Thrd = dc.ThrdValue;
             // Direction is found by comparing against the stored values before they are
             // overwritten below. Moving this after the assignments would always yield "=".
-            if (dc.Logo == MyDrcControl.DrcLogo.Expand || dc.Logo == MyDrcControl.DrcLogo.DeEsser) {
+            if (dc.Logo == MyDrcControl.DrcLogo.Attack || dc.Logo == MyDrcControl.DrcLogo.Release) {
                 string s1 = "=", s2 = "=";
                 if (dc.AttackValue > mess.NoiseGateList[dc.Name].RmsDrc.Attack) s1 = "+";
                 else if (dc.AttackValue < mess.NoiseGateList[dc.Name].RmsDrc.Attack) s1 = "-";

@@ -1,9 +1,6 @@
 namespace AppClient
 {
-    using AppCommon;
-    using AppAttribute;
     using AppControl;
-    using AppGlobal;
     using AppHelper;
     using DevOperate;
     using System;
