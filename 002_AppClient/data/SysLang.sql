@@ -104,6 +104,7 @@ INSERT INTO SysLang (langid, frm, cname, ctext, texttype, ctype) VALUES
 ('L003', 'FrmMessBox', 'M0047', 'The unit did not confirm its new address.', 2, 'MessageBox'),
 ('L003', 'FrmMessBox', 'M0048', 'The address has been changed. Add another unit?', 2, 'MessageBox'),
 ('L003', 'FrmMessBox', 'M0054', 'Parameters are still being sent. Close anyway?', 2, 'MessageBox'),
+('L003', 'FrmMessBox', 'M0055', 'Please select at least one target channel.', 2, 'MessageBox'),
 ('L003', 'FrmMessBox', 'M0056', 'Delete the selected preset?', 2, 'MessageBox'),
 ('L003', 'FrmMessBox', 'M0057', 'A preset with this name already exists.', 2, 'MessageBox'),
 ('L003', 'FrmMessBox', 'M0058', 'Another memory already has this name.', 2, 'MessageBox');

@@ -316,7 +316,7 @@ namespace AppClient
             // is selected on either tab.
             if (tv_In.Nodes.Count == 0 && tv_Out.Nodes.Count == 0)
             {
-                AppCommon.ShowTips("M055");
+                AppCommon.ShowTips("M0055");
                 return;
             }
 
