@@ -129,6 +129,8 @@ namespace AppClient
                 f.Dispose();
             }
             ShowDevMode(row);
+            // The new window takes the old one's place.
+            if (f != null) DevForm(guid).Location = f.Location;
             SetState(guid);
             foreach (string key in AppCommon.OpenForm.Keys)
             {
@@ -271,6 +273,9 @@ namespace AppClient
                 AppCommon.InilitiEqForm(row);
             }
             SetEnable(CSysMess.ProjectDt.Rows.Count > 0);
+            // Every unit of an opened project starts offline.
+            CSysMess.Connected = false;
+            SetStatus();
             CSysMess.Saved = true;
             CSysMess.SavePath = path;
             return true;
@@ -293,19 +298,19 @@ namespace AppClient
         }
 
         /// <summary>
-        /// 有未保存的修改时询问是否保存；选择取消时返回false
+        /// 有未保存的修改时询问是否保存；选择取消或没有保存时返回false
         /// </summary>
-        private bool AskSave()
+        private bool AskSave(bool canCancel)
         {
             if (CSysMess.Saved || CSysMess.ProjectDt == null || CSysMess.ProjectDt.Rows.Count == 0) return true;
-            DialogResult dr = AppCommon.ShowYesNoCancelAndQuestion("M0049");
+            DialogResult dr = canCancel ? AppCommon.ShowYesNoCancelAndQuestion("M0049") : AppCommon.ShowYesNoQuestion("M0049");
             if (dr == DialogResult.Cancel) return false;
             return dr == DialogResult.No || SaveProject(CSysMess.SavePath);
         }
 
         private void mi_Open_Click(object sender, EventArgs e)
         {
-            if (!AskSave()) return;
+            if (!AskSave(true)) return;
             OpenFileDialog ofd = new OpenFileDialog { Filter = FileFilter };
             if (ofd.ShowDialog() != DialogResult.OK) return;
             OpenProject(ofd.FileName);
@@ -328,7 +333,10 @@ namespace AppClient
 
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (!AskSave()) e.Cancel = true;
+            // Under Mono, Application.Restart (FrmLogin) starts the new process even when the
+            // closing is cancelled, so that closing is asked without Cancel.
+            if (e.CloseReason == CloseReason.ApplicationExitCall) AskSave(false);
+            else if (!AskSave(true)) e.Cancel = true;
         }
 
         #endregion
@@ -395,9 +403,14 @@ namespace AppClient
             pl.Channel = chn;
             pl.OpenName = openName;
             pl.DevGuid = row["guid"].ToString();
-            pl.Initi();
-            pl.OpenAudioFrm(chn);
-            new FrmSingle { OpenForm = pl, Text = "<" + row["xh"] + "> " + row["devname"] }.ShowDialog();
+            FrmSingle fs = new FrmSingle { OpenForm = pl, Text = "<" + row["xh"] + "> " + row["devname"] };
+            // The page is built once it sits in the window, as FrmAudioCtl builds it in its Load.
+            fs.Load += (s, e) =>
+            {
+                pl.Initi();
+                pl.OpenAudioFrm(chn);
+            };
+            fs.ShowDialog();
             CSysMess.Saved = false;
             RefreshDev(row);
         }
@@ -420,7 +433,9 @@ namespace AppClient
 
         private void mi_Edition_Click(object sender, EventArgs e)
         {
-            new FrmLogin().ShowDialog();
+            // Not modal: under Mono, Application.Restart from a modal dialog leaves this window
+            // running beside the new one.
+            new FrmLogin().Show();
         }
 
         private void mi_About_Click(object sender, EventArgs e)

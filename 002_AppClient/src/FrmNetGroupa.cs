@@ -335,7 +335,30 @@ namespace AppClient
 
         private void btn_Ok_Click(object sender, EventArgs e)
         {
-           
+            FillNetChannel(fp_In, _inNetChannelDt);
+            FillNetChannel(fp_Out, _outNetChannelDt);
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        /// <summary>
+        /// 把卡片中的通道写入网络通道列表：每个通道一行（设备guid、通道、通道名称）
+        /// </summary>
+        private void FillNetChannel(Control fp, DataTable dt)
+        {
+            dt.Reset();
+            dt.Columns.Add("guid");
+            dt.Columns.Add("channel");
+            dt.Columns.Add("name");
+            foreach (Control control in fp.Controls)
+            {
+                NetChannel netChannel = control as NetChannel;
+                if (netChannel == null) continue;
+                foreach (KeyValuePair<string, string> kv in netChannel.ChannelList)
+                {
+                    dt.Rows.Add(netChannel.DevId, kv.Key, kv.Value);
+                }
+            }
         }
     }
 }
