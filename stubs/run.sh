@@ -16,3 +16,5 @@ while [ ! -e "$tmp/unit" ] || [ ! -e "$port" ]; do sleep 0.1; done
 mono "$tmp/DspUnit.exe" "$tmp/unit" "${@:-DA3024A}" &
 cd 002_AppClient/bin/Debug/net48
 MONO_IOMAP=all LD_PRELOAD="$tmp/ptyshim.so" mono AppClient.exe
+# Choosing the edition restarts the program (Application.Restart): the new process is waited for too.
+while pgrep -f "$PWD/AppClient.exe" >/dev/null; do sleep 1; done

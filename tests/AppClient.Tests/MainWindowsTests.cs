@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AppControl;
+using AppHelper;
+using DevOperate;
+using Xunit;
+
+namespace AppClient.Tests
+{
+    [Collection("Forms")]
+    public class MainWindowsTests : IDisposable
+    {
+        private readonly List<string> _asked = new List<string>();
+        private readonly System.Windows.Forms.Timer _answer = new System.Windows.Forms.Timer { Interval = 50 };
+        private DialogResult _reply = DialogResult.Yes;
+
+        /// <summary>
+        /// 与Program.Main相同的启动数据；提示框由定时器按_reply回答，并记下它的文本
+        /// </summary>
+        public MainWindowsTests()
+        {
+            CSysMess.ModuleDt = AppCommon.LoadModuleDt();
+            CSysMess.DefValueDt = AppCommon.LoadDefValueDt();
+            CSysMess.SystemSet = new SystemSet { SysLang = "L003", BaudRate = 115200 };
+            CSysMess.Port = "";
+            CSysMess.ProjectDt = null;
+            CSysMess.Saved = true;
+            CSysMess.SavePath = null;
+            CSysMess.DB = new DbOleCtrl(DbOpt.GetDBTypeString("", AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb", "", "", DataBaseUseType.Ole));
+            CSysMess.TextDt = CSysMess.DB.ExecSql("select * from SysLang where langid='L003' order by cname", true);
+            _answer.Tick += (s, e) =>
+            {
+                foreach (FrmMessBox box in Application.OpenForms.OfType<FrmMessBox>().ToList())
+                {
+                    _asked.Add(Find<MyLable>(box).Text);
+                    box.DialogResult = _reply;
+                }
+            };
+            _answer.Start();
+        }
+
+        public void Dispose()
+        {
+            _answer.Dispose();
+            CSysMess.Saved = true;
+            foreach (Form f in Application.OpenForms.OfType<Form>().ToList())
+                f.Dispose();
+        }
+
+        private static void Pump()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        private static T Find<T>(Control parent, string name = null) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && (name == null || c.Name == name))
+                    return (T)c;
+                T found = Find<T>(c, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>
+        /// 在控件上点右键（WM_CONTEXTMENU），弹出它的右键菜单
+        /// </summary>
+        private static void RightClick(Control c)
+        {
+            Point p = c.PointToScreen(new Point(5, 5));
+            Message m = Message.Create(c.Handle, 0x7B, c.Handle, (IntPtr)((p.Y << 16) | p.X));
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { m });
+            Pump();
+        }
+
+        private static FrmDevMode DevWindow(FrmMain main)
+        {
+            return main.MdiChildren.OfType<FrmDevMode>().Single();
+        }
+
+        /// <summary>
+        /// 主窗口中开向导，选择页按默认型号（DA3024A）点下一步
+        /// </summary>
+        private static FrmBiultNet AddUnit(FrmMain main)
+        {
+            CSysMess.Port = "/dev/null";
+            FrmBiultNet wizard = new FrmBiultNet();
+            wizard.Show();
+            Pump();
+            Field<MyBaseButton>(wizard, "btn_Next").PerformClick();
+            Pump();
+            return wizard;
+        }
+
+        [Fact]
+        public void ProgramOpensTheSavedEditionOrAsksForOne()
+        {
+            CSysMess.SystemSet.Edition = 0;
+            using (Form f = Program.MainForm())
+                Assert.IsType<FrmLogin>(f);
+            CSysMess.SystemSet.Edition = 1;
+            using (Form f = Program.MainForm())
+            {
+                Assert.IsType<FrmMainSingle>(f);
+                f.Show();
+                Pump();
+                Assert.Equal(0, CSysMess.ProMode);
+                Assert.False(((FrmMain)f).tv.Visible);
+            }
+            CSysMess.SystemSet.Edition = 2;
+            using (Form f = Program.MainForm())
+            {
+                Assert.Equal(typeof(FrmMain), f.GetType());
+                f.Show();
+                Pump();
+                Assert.Equal(1, CSysMess.ProMode);
+            }
+        }
+
+        [Fact]
+        public void WizardUnitJoinsTheTreeWithItsWindowAndCancelTakesBothAway()
+        {
+            FrmMain main = new FrmMain();
+            main.Show();
+            FrmBiultNet wizard = AddUnit(main);
+            DataRow row = CSysMess.ProjectDt.Rows[0];
+            TreeNode node = main.tv.Nodes[row["guid"].ToString()];
+            Assert.Equal("<1> Device 1", node.Text);
+            Assert.Same(row, DevWindow(main).DevRow);
+            Assert.True(Field<ToolStripMenuItem>(main, "mi_Save").Enabled);
+
+            Field<MyBaseButton>(wizard, "btn_Cancel").PerformClick();
+            Pump();
+            Assert.Equal(new[] { AppCommon.GetText("FrmMessBox", "M0041") }, _asked);
+            Assert.Empty(main.tv.Nodes);
+            Assert.Empty(main.MdiChildren);
+            Assert.Equal(0, CSysMess.ProjectDt.Rows.Count);
+            Assert.False(Field<ToolStripMenuItem>(main, "mi_Save").Enabled);
+        }
+
+        [Fact]
+        public void SavedProjectOpensAgainWithItsUnitsAndValues()
+        {
+            string path = Path.GetTempFileName();
+            FrmMain main = new FrmMain();
+            main.Show();
+            AddUnit(main).Dispose();
+            DataRow row = CSysMess.ProjectDt.Rows[0];
+            string guid = row["guid"].ToString();
+            DevMess dm = row["mess"] as DevMess;
+            row["devname"] = "Stage";
+            dm.GainList["Out1"].Gain.Value = -7.5f;
+            dm.PeqList["In0"][3].Peq.Gain = 4.5f;
+            dm.MixerList["In1-Out0"].Mixer.Mute = 0;
+            DevHelper.InitlRoute(row);
+            CSysMess.SavePath = path;
+            CSysMess.Saved = false;
+            typeof(FrmMain).GetMethod("mi_Save_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
+            Assert.True(CSysMess.Saved);
+
+            // Opening twice must not trip over the EQ pages cached for the same guid.
+            Assert.True(main.OpenProject(path));
+            Assert.True(main.OpenProject(path));
+            DataRow opened = CSysMess.ProjectDt.Rows.Cast<DataRow>().Single();
+            DevMess om = opened["mess"] as DevMess;
+            Assert.Equal("<1> Stage", main.tv.Nodes.Cast<TreeNode>().Single(n => n.Name == guid).Text);
+            Assert.Same(opened, DevWindow(main).DevRow);
+            Assert.Equal(-7.5f, om.GainList["Out1"].Gain.Value);
+            Assert.Equal(4.5f, om.PeqList["In0"][3].Peq.Gain);
+            Assert.Equal(0, om.MixerList["In1-Out0"].Mixer.Mute);
+            Assert.Contains("In1-Out0", (List<string>)opened["routelist"]);
+            Assert.Same(opened, (AppCommon.OpenForm[guid + "_InPeq"] as IForm).DevRow);
+
+            // A file that is no project leaves the open one as it is.
+            File.WriteAllText(path, "no project");
+            Assert.False(main.OpenProject(path));
+            Assert.Equal(AppCommon.GetText("FrmMessBox", "M0050"), _asked.Last());
+            Assert.Same(opened, DevWindow(main).DevRow);
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void ClosingWithUnsavedChangesAsksAndCancelKeepsTheWindow()
+        {
+            FrmMain main = new FrmMain();
+            main.Show();
+            AddUnit(main).Dispose();
+            CSysMess.Saved = false;
+            _reply = DialogResult.Cancel;
+            main.Close();
+            Pump();
+            Assert.Equal(new[] { AppCommon.GetText("FrmMessBox", "M0049") }, _asked);
+            Assert.True(main.Visible);
+            _reply = DialogResult.No;
+            main.Close();
+            Pump();
+            Assert.False(main.Visible);
+        }
+
+        [Fact]
+        public void OutputChannelPastesTheCopiedValuesAndSendsThem()
+        {
+            FrmMain main = new FrmMain();
+            main.Show();
+            AddUnit(main).Dispose();
+            DataRow row = CSysMess.ProjectDt.Rows[0];
+            DevMess dm = row["mess"] as DevMess;
+            FrmDevMode dev = DevWindow(main);
+            dm.GainList["Out0"].Gain.Value = -3f;
+            dm.DelayList["Out0"].Delay.Time = 12;
+            dm.HpfList["Out0"].Hlpf.Fc = 120;
+            dm.PeqList["Out0"][2].Peq.Gain = -6f;
+            MyContextMenuStrip cm = dev.CMenu;
+            ToolStripItem paste = cm.Items["cm_PasteOutChannel"];
+            Assert.False(paste.Enabled);
+
+            RightClick(Find<MyBaseButton>(Find<OutputModel>(dev, "Out0"), "OPEQ"));
+            cm.Items["cm_CopyOutChannel"].PerformClick();
+            cm.Close();
+            int queued = DataSend.DevFrameList.ContainsKey(row["guid"].ToString()) ? DataSend.DevFrameList[row["guid"].ToString()].Count : 0;
+            dev = DevWindow(main);
+            cm = dev.CMenu;
+            RightClick(Find<MyBaseButton>(Find<OutputModel>(dev, "Out1"), "OPEQ"));
+            Assert.True(cm.Items["cm_PasteOutChannel"].Enabled);
+            cm.Items["cm_PasteOutChannel"].PerformClick();
+            Pump();
+
+            Assert.Equal(-3f, dm.GainList["Out1"].Gain.Value);
+            Assert.Equal(12f, dm.DelayList["Out1"].Delay.Time);
+            Assert.Equal(120u, dm.HpfList["Out1"].Hlpf.Fc);
+            Assert.Equal(-6f, dm.PeqList["Out1"][2].Peq.Gain);
+            // The target keeps its own place on the unit and gets its own copy.
+            Assert.Equal(0x11, dm.GainList["Out1"].Channel);
+            Assert.NotSame(dm.GainList["Out0"].Gain, dm.GainList["Out1"].Gain);
+            Assert.False(CSysMess.Saved);
+            Assert.True(DataSend.DevFrameList[row["guid"].ToString()].Count > queued);
+        }
+    }
+}
