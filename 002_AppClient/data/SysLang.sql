@@ -22,7 +22,7 @@ CREATE TABLE SysLang (
 -- Shared texts (AppCommon.GetText(textNo)).
 INSERT INTO SysLang (langid, frm, cname, ctext, texttype, ctype) VALUES
 ('L003', 'Control', 'C0011', 'Mixer Gain', 2, 'MessageBox'),
-('L003', 'Control', 'C0012', 'NoiseGate|Noise Gate;IPEQ|PEQ;Delay|Delay;Gain|Gain;Mute|Mute', 2, 'MessageBox'),
+('L003', 'Control', 'C0012', 'NoiseGate|Gate;IPEQ|PEQ;Delay|Delay;Gain|Gain;Mute|Mute', 2, 'MessageBox'),
 ('L003', 'Control', 'C0013', 'Limiter|Limiter;OPEQ|PEQ;Delay|Delay;Gain|Gain;Mute|Mute', 2, 'MessageBox'),
 ('L003', 'Control', 'C0014', ' Curve Preset', 2, 'MessageBox'),
 ('L003', 'Control', 'C0015', 'Unit offline:', 2, 'MessageBox'),

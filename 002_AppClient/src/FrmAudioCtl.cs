@@ -249,7 +249,8 @@ namespace AppClient
 
         /// <summary>
         /// A form must stop being top level before it can be added as a child control; Dock Fill
-        /// then overrides the centring done just above.
+        /// then overrides the centring done just above. The page is given the panel's size first,
+        /// because its Load lays out its strips before the docking takes effect.
         /// </summary>
         private void ControlAdd(Form f)
         {
@@ -257,6 +258,7 @@ namespace AppClient
             f.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             f.Top = (pnl.Height - f.Height) / 2;
             f.Left = (pnl.Width - f.Width) / 2;
+            f.Size = pnl.DisplayRectangle.Size;
             f.Dock = System.Windows.Forms.DockStyle.Fill;
             pnl.Controls.Add(f);
             f.Show();

@@ -331,7 +331,7 @@ namespace AppClient
             }
             else
             {
-                btnDelay.Tag = dm.DelayList[im.Name].Delay.Time + "dB";
+                btnDelay.Tag = dm.DelayList[im.Name].Delay.Time + "ms";
             }
         }
         /// <summary>
@@ -381,7 +381,7 @@ namespace AppClient
             }
             else
             {
-                btnDelay.Tag = dm.DelayList[om.Name].Delay.Time + "dB";
+                btnDelay.Tag = dm.DelayList[om.Name].Delay.Time + "ms";
             }
             MyBaseButton btnLimiter = om.Controls["Limiter"] as MyBaseButton;
             if (dm.ClipBypassList[om.Name].Bypass.BpValue == 1)

@@ -382,7 +382,7 @@ namespace AppClient
                 if (clip.ThrdValue < dc.ThrdValue)
                 {
                     dc.ThrdValue = clip.ThrdValue;
-                    mess.ClipList[dc.ChannelName].PeakDrc.Thrd = clip.ThrdValue;
+                    mess.CompList[dc.ChannelName].RmsDrc.Thrd = dc.ThrdValue;
                 }
                 SetCrtData(dc);
                 // 0 tells tm_Elapsed to send the compressor block.
@@ -481,16 +481,14 @@ namespace AppClient
         }
 
         /// <summary>
-        /// Threshold dragged on the curve goes the same way as ratio.
+        /// Threshold dragged on the curve goes into the strip, whose range and the limiter rule
+        /// then apply as for an edit on the strip itself.
         /// </summary>
         private void Crt_ButtonThdMoved(object sender, EventArgs e)
         {
-            DevMess mess = _dr["mess"] as DevMess;
             MyDrcControl dc = (MyDrcControl)this.pnl_limit.Controls["Comp_" + Crt.ChannelName];
             dc.ThrdValue = this.Crt.Threshold;
-            mess.CompList[dc.ChannelName].RmsDrc.Thrd = this.Crt.Threshold;
-            tm.Channel = dc.ChannelName; tm.EqIndex = 0;
-            tm.Enabled = true;
+            dc_ValueChanged(dc, e);
         }
         /// <summary>
         /// Runs once, 150 ms after an edit that enabled the timer. Disabling first turns the

@@ -16,7 +16,9 @@ namespace AppClient
 		        
             InitializeComponent();
 
-            this._toolTip = new ToolTip { };
+            // ShowAlways: Mono otherwise shows a tip only while the strip's own form is the active
+            // form, which the unit window, an MDI child, never is (so for OutputModel too).
+            this._toolTip = new ToolTip { ShowAlways = true };
 
             // Only the MyBaseButton children get these handlers. The label and the line take no
             // clicks, tooltips or pass-through.

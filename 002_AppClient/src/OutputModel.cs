@@ -12,7 +12,7 @@ namespace AppClient
         public OutputModel()
         {
             InitializeComponent();
-            _toolTip = new ToolTip();
+            _toolTip = new ToolTip { ShowAlways = true };
             // Only direct child buttons are wired; this loop does not look into nested containers.
             foreach (var item in this.Controls)
             {

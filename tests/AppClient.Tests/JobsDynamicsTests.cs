@@ -1,0 +1,347 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AppControl;
+using AppHelper;
+using DevOperate;
+using Xunit;
+
+namespace AppClient.Tests
+{
+    /// <summary>
+    /// 方框图、噪声门、压缩限幅和延时：在向导加入的单元上，经窗体自己的处理程序
+    /// </summary>
+    [Collection("Forms")]
+    public class JobsDynamicsTests : IDisposable
+    {
+        private readonly FrmMain _main = new FrmMain();
+        private readonly DataRow _row;
+        private readonly DevMess _dm;
+
+        /// <summary>
+        /// 与Program.Main相同的启动数据，主窗口中由向导加入一台DA3024A
+        /// </summary>
+        public JobsDynamicsTests()
+        {
+            CSysMess.ModuleDt = AppCommon.LoadModuleDt();
+            CSysMess.DefValueDt = AppCommon.LoadDefValueDt();
+            CSysMess.SystemSet = new SystemSet { SysLang = "L003", BaudRate = 115200 };
+            CSysMess.SysLang = "L003";
+            CSysMess.DB = new DbOleCtrl(DbOpt.GetDBTypeString("", AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb", "", "", DataBaseUseType.Ole));
+            CSysMess.TextDt = CSysMess.DB.ExecSql("select * from SysLang where langid='L003' order by cname", true);
+            _main.Show();
+            using (FrmBiultNet wizard = new FrmBiultNet { DevInf = new ProDevInf(), DevBaseMode = new BaseMode() })
+            {
+                MethodInfo add = typeof(FrmBiultNet).GetMethod("AddNewDevice", BindingFlags.NonPublic | BindingFlags.Instance);
+                _row = (DataRow)add.Invoke(wizard, new object[] { CCommon.BuiltNewKey(), 0x01020301u, "DA3024A", _main });
+            }
+            _dm = (DevMess)_row["mess"];
+        }
+
+        public void Dispose()
+        {
+            CSysMess.Saved = true;
+            foreach (FrmAudioCtl f in Application.OpenForms.OfType<FrmAudioCtl>().ToList())
+                f.Dispose();
+            _main.Dispose();
+        }
+
+        private static void Pump()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        private static void Invoke(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+        }
+
+        private static T Find<T>(Control parent, string name = null) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && (name == null || c.Name == name))
+                    return (T)c;
+                T found = Find<T>(c, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 方框图中按钮所打开的音频窗口页
+        /// </summary>
+        private FrmAudioCtl Open(string page, string chn)
+        {
+            FrmAudioCtl audio = new FrmAudioCtl
+            {
+                DevRow = _row, Channel = chn, OpenName = page,
+                InputList = (List<string>)_row["inputlist"], OutputList = (List<string>)_row["outputlist"], RouteList = (List<string>)_row["routelist"]
+            };
+            audio.Show();
+            Pump();
+            return audio;
+        }
+
+        /// <summary>
+        /// 在控件中名为box的数值框键入文本并离开
+        /// </summary>
+        private static void TypeIn(Control strip, string box, string text)
+        {
+            TextBox txt = Find<TextBox>(Find<MyUpDownText>(strip, box));
+            txt.Text = text;
+            Invoke(txt, "OnLeave", EventArgs.Empty);
+        }
+
+        private int Queued()
+        {
+            Queue<DataFrame> q;
+            return DataSend.DevFrameList.TryGetValue(_row["guid"].ToString(), out q) ? q.Count : 0;
+        }
+
+        /// <summary>
+        /// 等（定时器）把单元的帧放到count帧，返回最后count - from帧
+        /// </summary>
+        private DataFrame[] Frames(int from, int count)
+        {
+            for (int i = 0; i < 100 && Queued() < count; i++)
+                Pump();
+            Assert.Equal(count, Queued());
+            return DataSend.DevFrameList[_row["guid"].ToString()].Skip(from).ToArray();
+        }
+
+        private static object[] Head(DataFrame df)
+        {
+            return new object[] { df.Fun, (AudioModule)df.Module, df.Channel };
+        }
+
+        /// <summary>
+        /// 在控件上点右键（WM_CONTEXTMENU），弹出它的右键菜单
+        /// </summary>
+        private static void RightClick(Control c)
+        {
+            Point p = c.PointToScreen(new Point(5, 5));
+            Message m = Message.Create(c.Handle, 0x7B, c.Handle, (IntPtr)((p.Y << 16) | p.X));
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { m });
+            Pump();
+        }
+
+        /// <summary>
+        /// 鼠标移到按钮上时所显示的提示
+        /// </summary>
+        private static string Tip(UserControl strip, string button)
+        {
+            Control btn = strip.Controls[button];
+            Invoke(btn, "OnMouseEnter", EventArgs.Empty);
+            ToolTip tip = (ToolTip)strip.GetType().GetField("_toolTip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(strip);
+            return tip.GetToolTip(btn);
+        }
+
+        [Fact]
+        public void BlockDiagramShowsStripsRoutesTipsLampAndMenu()
+        {
+            FrmDevMode dev = _main.MdiChildren.OfType<FrmDevMode>().Single();
+            InputModel[] ins = Find<Panel>(dev, "pnl_In").Controls.OfType<InputModel>().ToArray();
+            OutputModel[] outs = Find<Panel>(dev, "pnl_Out").Controls.OfType<OutputModel>().ToArray();
+            Assert.Equal(new[] { "In0", "In1" }, ins.Select(m => m.Name));
+            Assert.Equal(new[] { "Out0", "Out1", "Out2", "Out3" }, outs.Select(m => m.Name));
+            // The 45 px gate button takes its caption from SysLang.
+            Assert.Equal("Gate", ins[0].Controls["NoiseGate"].Text);
+            using (Bitmap b = new Bitmap(dev.pBox.Width, dev.pBox.Height))
+                dev.pBox.DrawToBitmap(b, new Rectangle(Point.Empty, b.Size));
+            MyLightButton[] lights = dev.pBox.Controls.OfType<MyLightButton>().ToArray();
+            Assert.Equal(((List<string>)_row["routelist"]).OrderBy(k => k), lights.Where(l => l.Enabled).Select(l => l.Name).OrderBy(k => k));
+            Assert.Equal(ins.Length, lights.Count(l => !l.Enabled));
+
+            _dm.DelayList["Out1"].Delay.Time = 2.5f;
+            _dm.ClipBypassList["Out0"].Bypass.BpValue = 1;
+            _dm.CompList["Out2"].RmsDrc.Thrd = -6;
+            _dm.CompList["Out2"].RmsDrc.Ratio = 4;
+            _dm.GainList["In1"].Gain.Mute = 1;
+            _dm.NoiseGateList["In0"].RmsDrc.Thrd = -50;
+            dev.RefreshTips();
+            Assert.Equal(new[] { "2.5ms", "Bypass", "-6dB @ 4:1", "Mute", "-50dB" },
+                new[] { Tip(outs[1], "Delay"), Tip(outs[0], "Limiter"), Tip(outs[2], "Limiter"), Tip(ins[1], "IGain"), Tip(ins[0], "NoiseGate") });
+            Assert.Equal("Mute", ins[1].Controls["IGain"].Text);
+
+            MyLightButton lamp = Find<MyLightButton>(dev, "btn_State");
+            _dm.Online = false;
+            dev.SetState(_row["guid"].ToString());
+            Assert.Equal(Color.Red, lamp.NormalColor);
+            _dm.Online = true;
+            dev.SetState(_row["guid"].ToString());
+            Assert.Equal(Color.FromArgb(0, 255, 0), lamp.NormalColor);
+
+            // The menu's copy items follow the button it opens on; the unit has input sources.
+            MyContextMenuStrip cm = dev.CMenu;
+            RightClick(ins[0].Controls["IPEQ"]);
+            Assert.Equal(new[] { true, false, false, true }, new[] { "cm_CopyInFilters", "cm_CopyOutFilters", "cm_CopyOutChannel", "cm_InputMode" }
+                .Select(n => n == "cm_InputMode" ? cm.Items[n].Available : cm.Items[n].Enabled));
+            cm.Close();
+            RightClick(ins[0].Controls["NoiseGate"]);
+            Assert.False(cm.Items["cm_CopyInFilters"].Enabled);
+            cm.Close();
+        }
+
+        [Fact]
+        public void GatePageStoresAndSendsTheThresholdOfTheChosenInput()
+        {
+            FrmAudioCtl audio = Open("NoiseGate", "In1");
+            MyDrcControl gate = Find<MyDrcControl>(audio, "In1");
+            Assert.True(gate.Activity);
+            int sent = Queued();
+
+            TypeIn(gate, "txt_Thrd", "-40");
+            DataFrame df = Frames(sent, sent + 1).Single();
+            Assert.Equal(-40f, _dm.NoiseGateList["In1"].RmsDrc.Thrd);
+            Assert.Equal(new object[] { (ushort)5, AudioModule.NG, (byte)1 }, Head(df));
+            Assert.Equal(-40f, BitConverter.ToSingle(df.Data, 0));
+            audio.Close();
+        }
+
+        [Fact]
+        public void LimiterPageStoresAndSendsTheCompressorOfTheChosenOutput()
+        {
+            FrmAudioCtl audio = Open("Limiter", "Out1");
+            MyDrcControl comp = Find<MyDrcControl>(audio, "Comp_Out1");
+            MyCompRatio curve = Find<MyCompRatio>(audio);
+            Assert.Equal("Out1", curve.ChannelName);
+            Assert.Equal(4, Find<FrmLimiter>(audio).Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<MyDrcControl>()).Count(c => c.Name.StartsWith("Clip_")));
+            // The row captions on the left stand level with the strips' rows in the page's final size.
+            Control ratio = Find<MyUpDownText>(comp, "txt_Ratio");
+            Assert.InRange(Find<Label>(audio, "Ratio").PointToScreen(Point.Empty).Y - ratio.PointToScreen(Point.Empty).Y, -10, 10);
+            int sent = Queued();
+
+            TypeIn(comp, "txt_Ratio", "4");
+            DataFrame df = Frames(sent, sent + 1).Single();
+            Assert.Equal(4f, _dm.CompList["Out1"].RmsDrc.Ratio);
+            Assert.Equal(4f, curve.Ratio);
+            Assert.Equal(new object[] { (ushort)AudioModule.DRC, AudioModule.COMP, (byte)0x11 }, Head(df));
+            Assert.Equal(4f, BitConverter.ToSingle(df.Data, 4));
+            audio.Close();
+        }
+
+        [Fact]
+        public void DelayPageStoresAndSendsTypedAndSteppedTimesWithinTheTableRange()
+        {
+            FrmAudioCtl audio = Open("Delay", "Out0");
+            FrmDelay page = Find<FrmDelay>(audio);
+            OutDelayControl out2 = Find<OutDelayControl>(audio, "Out2");
+            int sent = Queued();
+
+            TypeIn(out2, null, "12.34");
+            DataFrame df = Frames(sent, sent + 1).Single();
+            Assert.Equal(12.34f, _dm.DelayList["Out2"].Delay.Time);
+            Assert.Equal(new object[] { (ushort)5, AudioModule.DELAY, (byte)0x12 }, Head(df));
+            Assert.Equal(12.34f, BitConverter.ToSingle(df.Data, 0));
+
+            // Up and Down step the last clicked output by the chosen step, kept within 0 to 1000 ms.
+            Find<MyRadioButton>(page, "rb_10").Checked = true;
+            TypeIn(out2, null, "999.5");
+            Invoke(out2, "OnClick", EventArgs.Empty);
+            Find<MyBaseButton>(page, "btn_Up").PerformClick();
+            Assert.Equal(1000f, _dm.DelayList["Out2"].Delay.Time);
+            Invoke(Find<OutDelayControl>(audio, "Out3"), "OnClick", EventArgs.Empty);
+            Find<MyBaseButton>(page, "btn_Down").PerformClick();
+            Assert.Equal(0f, _dm.DelayList["Out3"].Delay.Time);
+            Assert.Equal(1000f, BitConverter.ToSingle(Frames(sent, sent + 4)[2].Data, 0));
+            audio.Close();
+        }
+
+        [Fact]
+        public void AttackAndReleaseSnapToAllowedTimesInTheDirectionOfTheEdit()
+        {
+            FrmAudioCtl audio = Open("NoiseGate", "In0");
+            MyDrcControl gate = Find<MyDrcControl>(audio, "In0");
+            TypeIn(gate, "txt_Attack", "12");
+            TypeIn(gate, "txt_Release", "90");
+            Assert.Equal(new uint[] { 15, 80 }, new[] { _dm.NoiseGateList["In0"].RmsDrc.Attack, _dm.NoiseGateList["In0"].RmsDrc.Release });
+            Assert.Equal(new uint[] { 15, 80 }, new[] { gate.AttackValue, gate.ReleaseValue });
+
+            Click(Find<MyButtonList>(audio, "btn_List"), "Limiter");
+            MyDrcControl comp = Find<MyDrcControl>(audio, "Comp_Out0");
+            MyDrcControl clip = Find<MyDrcControl>(audio, "Clip_Out0");
+            TypeIn(comp, "txt_Release", "600");
+            TypeIn(clip, "txt_Release", "120");
+            Assert.Equal(new uint[] { 800, 150 }, new[] { _dm.CompList["Out0"].RmsDrc.Release, _dm.ClipList["Out0"].PeakDrc.Release });
+            audio.Close();
+        }
+
+        [Fact]
+        public void CompressorReleaseIsNeverShorterThanItsAttack()
+        {
+            FrmAudioCtl audio = Open("Limiter", "Out0");
+            MyDrcControl comp = Find<MyDrcControl>(audio, "Comp_Out0");
+            RmsDrc drc = _dm.CompList["Out0"].RmsDrc;
+            TypeIn(comp, "txt_Attack", "700");
+            Assert.Equal(new uint[] { 800, 800 }, new[] { drc.Attack, drc.Release });
+            TypeIn(comp, "txt_Release", "100");
+            Assert.Equal(new uint[] { 800, 800 }, new[] { drc.Release, comp.ReleaseValue });
+            audio.Close();
+        }
+
+        [Fact]
+        public void CompressorThresholdStaysAtOrBelowTheLimiters()
+        {
+            FrmAudioCtl audio = Open("Limiter", "Out3");
+            MyDrcControl comp = Find<MyDrcControl>(audio, "Comp_Out3");
+            MyDrcControl clip = Find<MyDrcControl>(audio, "Clip_Out3");
+            MyCompRatio curve = Find<MyCompRatio>(audio);
+            int sent = Queued();
+
+            // Lowering the limiter pulls the compressor down with it, and both blocks go out.
+            TypeIn(clip, "txt_Thrd", "-10");
+            DataFrame[] dfs = Frames(sent, sent + 2);
+            Assert.Equal(new[] { -10f, -10f, -10f, -10f }, new[] { _dm.ClipList["Out3"].PeakDrc.Thrd, _dm.CompList["Out3"].RmsDrc.Thrd, comp.ThrdValue, curve.Threshold });
+            Assert.Equal(new[] { (byte)AudioModule.CLIP, (byte)AudioModule.COMP }, dfs.Select(d => d.Module));
+
+            // Raising the compressor above it, on the strip or on the curve, stops at the limiter.
+            TypeIn(comp, "txt_Thrd", "5");
+            Assert.Equal(-10f, _dm.CompList["Out3"].RmsDrc.Thrd);
+            Assert.Equal(-10f, BitConverter.ToSingle(Frames(sent, sent + 3).Last().Data, 0));
+            curve.Threshold = 15;
+            typeof(FrmLimiter).GetMethod("Crt_ButtonThdMoved", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<FrmLimiter>(audio), new object[] { curve, EventArgs.Empty });
+            Assert.Equal(new[] { -10f, -10f, -10f }, new[] { _dm.CompList["Out3"].RmsDrc.Thrd, comp.ThrdValue, curve.Threshold });
+            audio.Close();
+        }
+
+        [Fact]
+        public void GateAndLimiterBypassIsStoredAndSentAtOnce()
+        {
+            FrmAudioCtl audio = Open("Limiter", "Out2");
+            int sent = Queued();
+            Find<MyBaseButton>(Find<MyDrcControl>(audio, "Clip_Out2"), "btn_ByPass").PerformClick();
+            Assert.Equal(1u, _dm.ClipBypassList["Out2"].Bypass.BpValue);
+            Assert.True(Find<MyCompRatio>(audio).Bypass);
+
+            Click(Find<MyButtonList>(audio, "btn_List"), "NoiseGate");
+            Find<MyBaseButton>(Find<MyDrcControl>(audio, "In1"), "btn_ByPass").PerformClick();
+            Assert.Equal(1u, _dm.NgBypassList["In1"].Bypass.BpValue);
+            DataFrame[] dfs = Frames(sent, sent + 2);
+            Assert.Equal(new[] { (byte)AudioModule.CLIP_BYPASS, (byte)AudioModule.NG_BYPASS }, dfs.Select(d => d.Module));
+            Assert.Equal(new uint[] { 1, 1 }, dfs.Select(d => BitConverter.ToUInt32(d.Data, 0)));
+            audio.Close();
+        }
+
+        /// <summary>
+        /// 用鼠标点按钮列表中名为name的按钮
+        /// </summary>
+        private static void Click(MyButtonList list, string name)
+        {
+            Point p = new Point(list.Items.FindIndex(i => i.Name == name) * (list.ItemSize.Width + list.ItemSpace) + 5, 5);
+            Invoke(list, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+            Invoke(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+            Pump();
+        }
+    }
+}
