@@ -754,6 +754,10 @@ namespace AppClient
                 {
                     dm.CompList.Add(ps.OutChannelList[i], ps.CompList[i]);
                 }
+                if (i < ps.CompBypassList.Length)
+                {
+                    dm.CompBypassList.Add(ps.OutChannelList[i], ps.CompBypassList[i]);
+                }
                 dm.LpfList.Add(ps.OutChannelList[i], ps.LpfList[i]);
                 dm.HpfList.Add(ps.OutChannelList[i], ps.HpfList[i]);
                 if (i < ps.OutVuList.Length)

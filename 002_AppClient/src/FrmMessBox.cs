@@ -39,19 +39,25 @@ namespace AppClient
                     pBox.Image = SystemIcons.Hand.ToBitmap();
                     break;
             }
-            btn_OK.Visible = buttons == MessageBoxButtons.OK || buttons == MessageBoxButtons.OKCancel;
-            btn_Yes.Visible = btn_No.Visible = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel;
-            btn_Cancel.Visible = buttons == MessageBoxButtons.OKCancel || buttons == MessageBoxButtons.YesNoCancel;
+            // 窗体显示前按钮的Visible总是false，所以按下面的标志排列
+            bool ok = buttons == MessageBoxButtons.OK || buttons == MessageBoxButtons.OKCancel;
+            bool yesNo = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel;
+            bool cancel = buttons == MessageBoxButtons.OKCancel || buttons == MessageBoxButtons.YesNoCancel;
+            btn_OK.Visible = ok;
+            btn_Yes.Visible = btn_No.Visible = yesNo;
+            btn_Cancel.Visible = cancel;
             // 可见按钮从右向左排列
             int right = pnl_Btn.Width - 10;
-            foreach (MyBaseButton btn in new MyBaseButton[] { btn_Cancel, btn_No, btn_Yes, btn_OK })
+            MyBaseButton[] btns = { btn_Cancel, btn_No, btn_Yes, btn_OK };
+            bool[] shown = { cancel, yesNo, yesNo, ok };
+            for (int i = 0; i < btns.Length; i++)
             {
-                if (!btn.Visible) continue;
-                btn.Left = right - btn.Width;
-                right = btn.Left - 8;
+                if (!shown[i]) continue;
+                btns[i].Left = right - btns[i].Width;
+                right = btns[i].Left - 8;
             }
-            AcceptButton = btn_OK.Visible ? btn_OK : btn_Yes;
-            CancelButton = btn_Cancel.Visible ? btn_Cancel : (btn_No.Visible ? btn_No : btn_OK);
+            AcceptButton = ok ? btn_OK : btn_Yes;
+            CancelButton = cancel ? btn_Cancel : (yesNo ? btn_No : btn_OK);
             btn_OK.BaseColor = btn_Yes.BaseColor = btn_No.BaseColor = btn_Cancel.BaseColor = ControlMess.AppColor;
         }
     }

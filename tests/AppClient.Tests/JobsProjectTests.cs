@@ -1,0 +1,273 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AppControl;
+using AppHelper;
+using DevOperate;
+using Xunit;
+
+namespace AppClient.Tests
+{
+    /// <summary>
+    /// 工程文件、颜色、关于、网络组、文本和管理工具
+    /// </summary>
+    [Collection("Forms")]
+    public class JobsProjectTests : IDisposable
+    {
+        private readonly FrmMain _main;
+
+        /// <summary>
+        /// 与Program.Main相同的启动数据，和一个网络版主窗口
+        /// </summary>
+        public JobsProjectTests()
+        {
+            CSysMess.ModuleDt = AppCommon.LoadModuleDt();
+            CSysMess.DefValueDt = AppCommon.LoadDefValueDt();
+            CSysMess.SystemSet = new SystemSet { Port = "", SysLang = "L003", BaudRate = 115200, PersonalColor = 12 };
+            CSysMess.SysLang = "L003";
+            CSysMess.Ver = "V2.02";
+            CSysMess.VerDate = "2015-10-12";
+            CSysMess.ProjectDt = null;
+            CSysMess.Saved = true;
+            UseDb(AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb");
+            _main = new FrmMain();
+            _main.Show();
+        }
+
+        public void Dispose()
+        {
+            CSysMess.IsAdmin = false;
+            CSysMess.Saved = true;
+            foreach (Form f in Application.OpenForms.OfType<Form>().ToList())
+                f.Dispose();
+        }
+
+        private static void UseDb(string file)
+        {
+            CSysMess.DB = new DbOleCtrl(DbOpt.GetDBTypeString("", file, "", "", DataBaseUseType.Ole));
+            CSysMess.TextDt = CSysMess.DB.ExecSql("select * from SysLang where langid='L003' order by cname", true);
+        }
+
+        private static void Pump()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Call(object o, string method, params object[] args)
+        {
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// 向导（FrmBiultNet.AddNewDevice）加入一台设备；inf.ProId不为0时是扫描到的在线设备
+        /// </summary>
+        private DataRow NewUnit(string model, uint proid, ProDevInf inf)
+        {
+            using (FrmBiultNet wizard = new FrmBiultNet { DevInf = inf, DevBaseMode = new BaseMode() })
+            {
+                MethodInfo add = typeof(FrmBiultNet).GetMethod("AddNewDevice", BindingFlags.NonPublic | BindingFlags.Instance);
+                return (DataRow)add.Invoke(wizard, new object[] { CCommon.BuiltNewKey(), proid, model, _main });
+            }
+        }
+
+        /// <summary>
+        /// 定时关闭弹出的提示框（FrmMessBox或MessageBox），对它按下键key
+        /// </summary>
+        private static System.Windows.Forms.Timer Answer(Keys key)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList())
+                {
+                    if (f is FrmMessBox)
+                        Call(f, "ProcessDialogKey", key);
+                    else if (f.GetType().Namespace != typeof(FrmMain).Namespace)
+                        f.Close();
+                }
+            };
+            t.Start();
+            return t;
+        }
+
+        [Fact]
+        public void OpenedProjectKeepsTheCompressorBypassAndStartsFromTheBootMemory()
+        {
+            string path = Path.GetTempFileName();
+            DataRow row = NewUnit("DA3024A", 0x01020301u, new ProDevInf());
+            DevMess dm = (DevMess)row["mess"];
+            dm.CompBypassList["Out1"].Bypass.BpValue = 1;
+            dm.GainList["In0"].Gain.Value = -20f;
+            dm.Aarhive[2] = AppCommon.BuildArchive(row);
+            dm.BootPreset = 2;
+            dm.GainList["In0"].Gain.Value = 0f;
+            CSysMess.SavePath = path;
+            CSysMess.Saved = false;
+            Call(_main, "mi_Save_Click", null, EventArgs.Empty);
+
+            Assert.True(CSysMess.Saved);
+            Assert.True(_main.OpenProject(path));
+            DevMess om = (DevMess)CSysMess.ProjectDt.Rows[0]["mess"];
+            Assert.Equal(1u, om.CompBypassList["Out1"].Bypass.BpValue);
+            Assert.Equal(-20f, om.GainList["In0"].Gain.Value);
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void ColourDialogShowsEachSwatchAndSavesThePickForTheEdition()
+        {
+            string file = Application.StartupPath + "\\SystemSet.dat";
+            CSysMess.ProMode = 1;
+            FrmSysColor f = new FrmSysColor();
+            f.Show();
+            Pump();
+            List<MyBaseButton> swatches = Field<MyPanel>(f, "Gp").Controls.OfType<MyBaseButton>().ToList();
+            Assert.Equal(ControlMess.ColorList.Length, swatches.Count);
+            for (int i = 0; i < swatches.Count; i++)
+            {
+                using (Bitmap b = new Bitmap(swatches[i].Width, swatches[i].Height))
+                {
+                    swatches[i].DrawToBitmap(b, new Rectangle(Point.Empty, b.Size));
+                    Assert.Equal(ControlMess.ColorList[i].ToArgb(), b.GetPixel(b.Width / 2, b.Height / 2).ToArgb());
+                }
+            }
+
+            swatches[5].PerformClick();
+            Field<MyBaseButton>(f, "btn_Ok").PerformClick();
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            Assert.Equal(new[] { 12, 5 }, new[] { CSysMess.SystemSet.PersonalColor, CSysMess.SystemSet.NetWorkColor });
+            // The next start reads the file.
+            CSysMess.SystemSet = null;
+            AppCommon.InitiSystemSet();
+            Assert.Equal(5, CSysMess.SystemSet.NetWorkColor);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void AboutShowsTheUnitsFirmwareOnlyWhileItIsOnline()
+        {
+            ProDevInf inf = new ProDevInf { ProId = 0x01020301u, CpuId = 7, DevDate = 20150820 };
+            inf.DevVer.Rev1 = 1;
+            inf.DevVer.Rev3 = 3;
+            DataRow row = NewUnit("DA3024A", 0x01020301u, inf);
+            using (FrmAbout about = new FrmAbout())
+            {
+                about.Show();
+                Assert.Equal("2.02  Date  2015-10-12", Field<Label>(about, "lbl_ver").Text);
+                Assert.Equal("1.0.3  Date  20150820", Field<Label>(about, "lbl_HwVer").Text);
+            }
+            ((DevMess)row["mess"]).Online = false;
+            using (FrmAbout about = new FrmAbout())
+            {
+                about.Show();
+                Assert.Equal("", Field<Label>(about, "lbl_HwVer").Text);
+            }
+        }
+
+        [Fact]
+        public void NetworkGroupPutsTheTickedChannelsOfTwoUnitsIntoItsTables()
+        {
+            DataRow r1 = NewUnit("DA3024A", 0x01020301u, new ProDevInf());
+            DataRow r2 = NewUnit("DA3088", 0x01020601u, new ProDevInf());
+            FrmNetGroupa g = new FrmNetGroupa();
+            g.Show();
+            Pump();
+            DataGridView grid = Field<DataGridView>(g, "datagrid");
+            Action<int> pick = i =>
+            {
+                grid.CurrentCell = grid.Rows[i].Cells["Device"];
+                Call(g, "datagrid_CellClick", grid, new DataGridViewCellEventArgs(3, i));
+            };
+            Action<string, string, string> add = (panel, chn, button) =>
+            {
+                ((CheckBox)Field<Control>(g, panel).Controls[chn]).Checked = true;
+                Field<Button>(g, button).PerformClick();
+            };
+            pick(0);
+            add("pnl_InSource", "In0", "btn_InAdd");
+            add("pnl_InSource", "In1", "btn_InAdd");
+            pick(1);
+            add("pnl_OutSource", "Out7", "btn_OutAdd");
+            // A card added by mistake goes again with <<.
+            add("pnl_InSource", "In5", "btn_InAdd");
+            Field<Button>(g, "btn_InDel").PerformClick();
+
+            Field<Button>(g, "btn_Ok").PerformClick();
+            Assert.Equal(DialogResult.OK, g.DialogResult);
+            Assert.Equal(new[] { r1["guid"] + " In0 Input A", r1["guid"] + " In1 Input B" },
+                g.InNetChannelDt.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + r[2]));
+            Assert.Equal(new[] { r2["guid"] + " Out7 Output 8" },
+                g.OutNetChannelDt.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + r[2]));
+        }
+
+        [Fact]
+        public void MessageBoxKeysAnswerWithTheButtonsItShows()
+        {
+            using (FrmMessBox box = new FrmMessBox("M0049", "T0002", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+            {
+                Assert.Equal("The project has unsaved changes. Save them?", Field<MyLable>(box, "lbl_Text").Text);
+                Assert.Same(Field<MyBaseButton>(box, "btn_Cancel"), box.CancelButton);
+                Assert.Equal(Field<MyPanel>(box, "pnl_Btn").Width - 10, Field<MyBaseButton>(box, "btn_Cancel").Right);
+            }
+            using (System.Windows.Forms.Timer t = Answer(Keys.Escape))
+            {
+                // Escape never means OK, which would save.
+                Assert.Equal(DialogResult.No, AppCommon.ShowYesNoQuestion("M0049"));
+                Assert.Equal(DialogResult.OK, AppCommon.ShowTips("M0051"));
+            }
+            using (System.Windows.Forms.Timer t = Answer(Keys.Enter))
+                Assert.Equal(DialogResult.OK, AppCommon.ShowTips("M0051"));
+        }
+
+        [Fact]
+        public void AdminToolsAppearOnlyForAnAdminAndSaveFormTextsToSysLang()
+        {
+            string db = Path.GetTempFileName();
+            File.Copy(AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb", db, true);
+            UseDb(db);
+            NewUnit("DA3088", 0x01020601u, new ProDevInf());
+            FrmPortSelecta page = new FrmPortSelecta();
+            page.Show();
+            Assert.Null(page.ContextMenuStrip);
+
+            CSysMess.IsAdmin = true;
+            page = new FrmPortSelecta();
+            page.Show();
+            Assert.Equal(new[] { "Form", "FrmMessBox", "Control", "ModIndex", "Param" },
+                page.ContextMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Name));
+            FrmLanguageSet texts = new FrmLanguageSet(page);
+            texts.Show();
+            DataTable dt = (DataTable)Field<DataGridView>(texts, "datagrid").DataSource;
+            dt.Rows.Find("FrmPortSelecta")["ctext"] = "Choose a port";
+            using (Answer(Keys.Enter))
+                Field<Button>(texts, "btn_Save").PerformClick();
+
+            Assert.Equal("Choose a port", page.Text);
+            UseDb(db);
+            Assert.Equal("Choose a port", AppCommon.GetText("FrmPortSelecta", "FrmPortSelecta"));
+            // The module and default-value tables shown are those of the current unit's model.
+            FrmModIndex modules = new FrmModIndex();
+            FrmParam defaults = new FrmParam();
+            modules.Show();
+            defaults.Show();
+            Assert.Same(CSysMess.ModuleDt[0x01020601u], Field<DataGridView>(modules, "datagrid").DataSource);
+            Assert.Same(CSysMess.DefValueDt[0x01020601u], Field<DataGridView>(defaults, "datagrid").DataSource);
+            File.Delete(db);
+        }
+    }
+}
