@@ -55,16 +55,16 @@ namespace AppClient
             ProHlpf hp = new ProHlpf();
             if (dm.HpfList.ContainsKey(chn))
             {
-                hp = dm.HpfList[chn] as ProHlpf;
+                hp = dm.HpfList[chn].Clone() as ProHlpf;
             }
             ProHlpf lp = new ProHlpf();
             if (dm.LpfList.ContainsKey(chn))
             {
-                lp = dm.LpfList[chn] as ProHlpf;
+                lp = dm.LpfList[chn].Clone() as ProHlpf;
             }
             ls.Add(hp);
             ls.Add(lp);
-            ls.Add(dm.PeqList[chn]);
+            ls.Add(dm.PeqList[chn].Select(p => p.Clone() as ProPeq).ToArray());
             //复制数据关联
             if (CopyDic.ContainsKey(key)) CopyDic[key] = ls;
             else CopyDic.Add(key, ls);

@@ -156,7 +156,7 @@ namespace AppClient
 
                         // The shown name is the file name up to its first dot. For example,
                         // "...\EQPresets\Bass.EIn02" stored at index 2 shows as "3:Bass".
-                        string lviName = item.Split(new char[] { '\\' })[item.Split(new char[] { '\\' }).Length - 1].Split(new char[] { '.' })[0];
+                        string lviName = System.IO.Path.GetFileName(item).Split(new char[] { '.' })[0];
 
                         lvi.Text = (eqPreset.Index + 1) + ":" + lviName;
                     }

@@ -99,6 +99,19 @@ namespace AppClient
             }
         }
 
+        /// <summary>
+        /// 移出音频参数窗口（缓存待用）时销毁句柄：Mono打开模态窗口时禁用所有有句柄的窗体，
+        /// 此页在下一个窗口载入前仍无父窗口，会被禁用而不再启用
+        /// </summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent == null && IsHandleCreated)
+            {
+                DestroyHandle();
+            }
+        }
+
         private void btn_List_ButtonClick(object sender, EventArgs e)
         {
             OpenAudioFrm(btn_List.SelectedItem.Name);

@@ -56,8 +56,10 @@ namespace AppClient.Tests
         public void Dispose()
         {
             PortHelper.CloseComPort();
-            foreach (Process p in _procs)
+            // The unit first: killing socat ends the unit's reads, and it may exit before Kill.
+            for (int i = _procs.Count - 1; i >= 0; i--)
             {
+                Process p = _procs[i];
                 p.Kill();
                 p.WaitForExit();
             }
