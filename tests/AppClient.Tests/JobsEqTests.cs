@@ -228,7 +228,11 @@ namespace AppClient.Tests
             FrmInEq page = (FrmInEq)AppCommon.OpenForm[row["guid"] + "_InPeq"];
             MyEqualizer curve = Find<MyEqualizer>(page);
 
-            TypeIn(Find<MyUpDownText>(Find<EqControl>(page, "eqc_3"), "txt_Gain"), "4.5");
+            // A click in a row's field makes its band the current one on the curve.
+            MyUpDownText gain = Find<MyUpDownText>(Find<EqControl>(page, "eqc_3"), "txt_Gain");
+            Invoke(Find<TextBox>(gain), "OnClick", EventArgs.Empty);
+            Assert.Equal(2, curve.CurrEqIndex);
+            TypeIn(gain, "4.5");
             Peq band = dm.PeqList["In1"][2].Peq;
             Assert.Equal(4.5f, band.Gain);
             double phase;
