@@ -133,7 +133,7 @@ INSERT INTO SysLang (langid, frm, cname, ctext, texttype, ctype) VALUES
 ('L003', 'FrmMain', 'mi_Exit', 'Exit', 1, 'Form'),
 ('L003', 'FrmMain', 'mi_Unit', 'Unit', 1, 'Form'),
 ('L003', 'FrmMain', 'mi_AddUnit', 'Add Units...', 1, 'Form'),
-('L003', 'FrmMain', 'mi_Send', 'Send Settings...', 1, 'Form'),
+('L003', 'FrmMain', 'mi_Send', 'Connect...', 1, 'Form'),
 ('L003', 'FrmMain', 'mi_Aarhive', 'Presets...', 1, 'Form'),
 ('L003', 'FrmMain', 'mi_Route', 'Routing...', 1, 'Form'),
 ('L003', 'FrmMain', 'mi_ChannelCopy', 'Channel Copy...', 1, 'Form'),

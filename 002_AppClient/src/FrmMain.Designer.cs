@@ -133,7 +133,7 @@ namespace AppClient
             // mi_Send
             // 
             this.mi_Send.Name = "mi_Send";
-            this.mi_Send.Text = "Send Settings...";
+            this.mi_Send.Text = "Connect...";
             this.mi_Send.Click += new System.EventHandler(this.mi_Send_Click);
             // 
             // mi_Aarhive

@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using AppControl;
 using AppHelper;
@@ -62,15 +63,24 @@ namespace AppClient
         }
 
         /// <summary>
-        /// 刷新设备的在线状态和名称
+        /// 刷新设备的在线状态、名称和路由（设备窗口重建）
         /// </summary>
         public void SetState(string guid)
         {
-            FrmDevMode f = DevForm(guid);
-            if (f != null) f.SetState(guid);
             TreeNode node = tv.Nodes[guid];
             DataRow[] drs = CSysMess.ProjectDt.Select("guid='" + guid.Replace("'", "''") + "'");
             if (node == null || drs.Length == 0 || drs[0].RowState == DataRowState.Deleted) return;
+            FrmDevMode f = DevForm(guid);
+            if (f != null)
+            {
+                // The wizard's route and name pages change what the window shows, so it is
+                // built anew in the old one's place.
+                f.Close();
+                f.Dispose();
+                ShowDevMode(drs[0]);
+                DevForm(guid).Location = f.Location;
+                DevForm(guid).SetState(guid);
+            }
             node.Text = "<" + drs[0]["xh"] + "> " + drs[0]["devname"];
             node.ForeColor = (drs[0]["mess"] as DevMess).Online ? Color.Green : Color.Red;
         }
@@ -122,15 +132,7 @@ namespace AppClient
         private void RefreshDev(DataRow row)
         {
             string guid = row["guid"].ToString();
-            FrmDevMode f = DevForm(guid);
-            if (f != null)
-            {
-                f.Close();
-                f.Dispose();
-            }
-            ShowDevMode(row);
-            // The new window takes the old one's place.
-            if (f != null) DevForm(guid).Location = f.Location;
+            if (DevForm(guid) == null) ShowDevMode(row);
             SetState(guid);
             foreach (string key in AppCommon.OpenForm.Keys)
             {
@@ -349,8 +351,42 @@ namespace AppClient
             SetStatus();
         }
 
+        /// <summary>
+        /// 连接：搜索总线上的设备，工程中的设备（按cpuid）重新上线，新发现的设备由向导加入；然后选择发送设置或只连接
+        /// </summary>
         private void mi_Send_Click(object sender, EventArgs e)
         {
+            if (!PortHelper.ComPort.IsOpen && !PortHelper.OpenComPort(CSysMess.Port, CSysMess.BaudRate, 8))
+            {
+                AppCommon.ShowTips("M0004");
+                return;
+            }
+            Dictionary<ProDevInf, BaseMode> found = new Dictionary<ProDevInf, BaseMode>();
+            DataReceive.NewEvents add = (key, bm, inf) => { lock (found) found[inf] = bm; };
+            DataReceive.AddDeviceEvents += add;
+            CSysMess.IsAddNew = true;
+            FrameBuild.Broadcast(CCommon.BuiltNewKey());
+            // Replies count while the broadcast waits for them, which is less than a second.
+            Thread.Sleep(1000);
+            CSysMess.IsAddNew = false;
+            DataReceive.AddDeviceEvents -= add;
+            foreach (KeyValuePair<ProDevInf, BaseMode> p in found)
+            {
+                DataRow[] drs = CSysMess.ProjectDt.Select("cpuid='" + p.Key.CpuId + "'");
+                if (drs.Length == 0)
+                {
+                    new FrmBiultNet { IsFind = true, DevInf = p.Key, DevBaseMode = p.Value, NewKey = CCommon.BuiltNewKey() }.ShowDialog();
+                    continue;
+                }
+                DevMess dm = drs[0]["mess"] as DevMess;
+                dm.Online = true;
+                dm.DevInf = p.Key;
+                dm.BaseMode = p.Value;
+                drs[0]["addr"] = p.Value.DevAddr;
+                CSysMess.Connected = true;
+                SetState(drs[0]["guid"].ToString());
+            }
+            SetStatus();
             new FrmSend().ShowDialog();
         }
 
