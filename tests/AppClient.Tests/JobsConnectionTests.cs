@@ -22,6 +22,24 @@ namespace AppClient.Tests
     [Collection("Forms")]
     public class JobsConnectionTests : IClassFixture<UnitFixture>, IDisposable
     {
+        /// <summary>
+        /// 把BackgroundWorker的进度和完成交给本线程：Mono的WindowsFormsSynchronizationContext都交给最先用WinForms的线程，测试时那是另一个线程
+        /// </summary>
+        private sealed class ThreadContext : SynchronizationContext
+        {
+            private readonly Control _c = new Control();
+
+            public ThreadContext()
+            {
+                _c.Handle.ToString();
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                _c.BeginInvoke(d, state);
+            }
+        }
+
         private static readonly string SetFile = Application.StartupPath + @"\SystemSet.dat";
         private readonly UnitFixture _unit;
         private readonly List<string> _asked = new List<string>();
@@ -154,23 +172,34 @@ namespace AppClient.Tests
         /// </summary>
         private DataRow ScannedUnit(FrmMain main, Action<FrmDevName> names = null)
         {
-            FrmBiultNet wizard = new FrmBiultNet();
-            wizard.Show();
-            if (Page(wizard) is FrmPortSelecta ports)
+            SynchronizationContext old = SynchronizationContext.Current;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new ThreadContext());
+            try
             {
-                Field<MyComboBox>(ports, "cob_Port").Text = _unit.Port;
+                FrmBiultNet wizard = new FrmBiultNet();
+                wizard.Show();
+                if (Page(wizard) is FrmPortSelecta ports)
+                {
+                    Field<MyComboBox>(ports, "cob_Port").Text = _unit.Port;
+                    Click(wizard, "btn_Next");
+                }
+                WaitFor(() => Field<MyBaseButton>(wizard, "btn_Next").Enabled);
+                // The scan ticks the stand-in's model and locks the others.
+                Assert.True(Field<MyRadioButton>(Page(wizard), "DA3024A").Checked);
+                Assert.False(Field<MyRadioButton>(Page(wizard), "DA3088").Enabled);
                 Click(wizard, "btn_Next");
+                names?.Invoke((FrmDevName)Page(wizard));
+                _reply = t => t == Text("M0048") ? DialogResult.No : DialogResult.Yes;
+                Click(wizard, "btn_Next");
+                WaitFor(() => wizard.IsDisposed && !Field<BackgroundWorker>(wizard, "bworker").IsBusy);
+                Assert.Equal(DialogResult.OK, wizard.DialogResult);
             }
-            WaitFor(() => Field<MyBaseButton>(wizard, "btn_Next").Enabled);
-            // The scan ticks the stand-in's model and locks the others.
-            Assert.True(Field<MyRadioButton>(Page(wizard), "DA3024A").Checked);
-            Assert.False(Field<MyRadioButton>(Page(wizard), "DA3088").Enabled);
-            Click(wizard, "btn_Next");
-            names?.Invoke((FrmDevName)Page(wizard));
-            _reply = t => t == Text("M0048") ? DialogResult.No : DialogResult.Yes;
-            Click(wizard, "btn_Next");
-            WaitFor(() => wizard.IsDisposed);
-            Assert.Equal(DialogResult.OK, wizard.DialogResult);
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(old);
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+            }
             return CSysMess.ProjectDt.Rows.Cast<DataRow>().Last();
         }
 
