@@ -269,5 +269,39 @@ namespace AppClient.Tests
             Assert.Same(CSysMess.DefValueDt[0x01020601u], Field<DataGridView>(defaults, "datagrid").DataSource);
             File.Delete(db);
         }
+
+        [Fact]
+        public void MessageTextTickedInTheGridIsDeletedFromSysLang()
+        {
+            string db = Path.GetTempFileName();
+            File.Copy(AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb", db, true);
+            UseDb(db);
+            FrmLanguageSetb texts = new FrmLanguageSetb("FrmMessBox");
+            texts.Show();
+            DataGridView grid = Field<DataGridView>(texts, "datagrid");
+            DataGridViewCell tick = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["cname"].Value == "M0004").Cells["SelectBox"];
+            Assert.Equal(false, tick.FormattedValue);
+            // Ticked as a click does: the grid writes the column's TrueValue into the bound row.
+            grid.CurrentCell = tick;
+            grid.BeginEdit(true);
+            ((IDataGridViewEditingCell)tick).EditingCellFormattedValue = true;
+            grid.NotifyCurrentCellDirty(true);
+            grid.EndEdit();
+            // Yes to the question, then OK to the "deleted" note (both plain MessageBoxes).
+            System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 };
+            yes.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList())
+                    f.DialogResult = DialogResult.Yes;
+            };
+            yes.Start();
+            Field<Button>(texts, "btn_Del").PerformClick();
+            yes.Dispose();
+
+            UseDb(db);
+            Assert.Empty(CSysMess.TextDt.Select("cname='M0004'"));
+            Assert.NotEmpty(CSysMess.TextDt.Select("cname='M0040'"));
+            File.Delete(db);
+        }
     }
 }
