@@ -481,13 +481,13 @@ namespace AppClient
         }
 
         /// <summary>
-        /// Threshold dragged on the curve goes into the strip, whose range and the limiter rule
-        /// then apply as for an edit on the strip itself.
+        /// Threshold dragged on the curve goes into the strip within its range, and the limiter rule
+        /// then applies as for an edit on the strip itself.
         /// </summary>
         private void Crt_ButtonThdMoved(object sender, EventArgs e)
         {
             MyDrcControl dc = (MyDrcControl)this.pnl_limit.Controls["Comp_" + Crt.ChannelName];
-            dc.ThrdValue = this.Crt.Threshold;
+            dc.ThrdValue = Math.Max(dc.ThrdMinValue, Math.Min(dc.ThrdMaxValue, this.Crt.Threshold));
             dc_ValueChanged(dc, e);
         }
         /// <summary>

@@ -312,6 +312,11 @@ namespace AppClient.Tests
             curve.Threshold = 15;
             typeof(FrmLimiter).GetMethod("Crt_ButtonThdMoved", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<FrmLimiter>(audio), new object[] { curve, EventArgs.Empty });
             Assert.Equal(new[] { -10f, -10f, -10f }, new[] { _dm.CompList["Out3"].RmsDrc.Thrd, comp.ThrdValue, curve.Threshold });
+            // Dragged below the strip's range, it stops at the strip's minimum.
+            curve.Threshold = -80;
+            typeof(FrmLimiter).GetMethod("Crt_ButtonThdMoved", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<FrmLimiter>(audio), new object[] { curve, EventArgs.Empty });
+            Assert.True(comp.ThrdMinValue > -80);
+            Assert.Equal(new[] { comp.ThrdMinValue, comp.ThrdMinValue, comp.ThrdMinValue }, new[] { _dm.CompList["Out3"].RmsDrc.Thrd, comp.ThrdValue, curve.Threshold });
             audio.Close();
         }
 
