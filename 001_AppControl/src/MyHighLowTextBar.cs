@@ -8,7 +8,7 @@ namespace AppControl
     /// <summary>
     /// 高通/低通设置条：频率、斜率和旁通
     /// </summary>
-    public class MyHighLowTextBar : UserControl
+    public class MyHighLowTextBar : MyBaseTextBar
     {
         #region 枚举
 
@@ -52,15 +52,12 @@ namespace AppControl
 
         private MyBaseButton btn_Bypass = new MyBaseButton();
         private MyComboBox cob_Slope = new MyComboBox();
-        private BarText _fc = new BarText(true, "Hz", 0);
         private string[] _slopeItems = new string[0];
         private byte[] _slopeValues;
         private byte _slopeId;
         private byte _bypassValue;
         private Color _buttonColor = ControlMess.AppColor;
-        private Color _textColor = Color.DimGray;
         private Color _lineColor = Color.Gray;
-        private Font _textFont = new Font("Arial", 10.5F, FontStyle.Bold);
         private int _btnWidth = 65;
         private bool _showTracBar = true;
 
@@ -70,6 +67,7 @@ namespace AppControl
         /// 构造函数
         /// </summary>
         public MyHighLowTextBar()
+            : base(true, "Hz", 0)
         {
             btn_Bypass.Name = "btn_Bypass";
             btn_Bypass.Text = "Bypass";
@@ -77,41 +75,17 @@ namespace AppControl
             cob_Slope.DropDownStyle = ComboBoxStyle.DropDownList;
             cob_Slope.ReadOnly = true;
             cob_Slope.MyTextChanged += new EventHandler(cob_Slope_MyTextChanged);
-            _fc.ValueChanged += new EventHandler(fc_ValueChanged);
-            _fc.UpDownClick += new EventHandler(fc_UpDownClick);
-            Controls.Add(_fc.Text);
+            _bar.ValueChanged += new EventHandler(fc_ValueChanged);
+            _bar.UpDownClick += new EventHandler(fc_UpDownClick);
+            Controls.Add(_bar.Text);
             Controls.Add(cob_Slope);
             Controls.Add(btn_Bypass);
-            Controls.Add(_fc.Bar);
+            Controls.Add(_bar.Bar);
             Size = new Size(385, 59);
             BypassValue = 0;
         }
 
         #region 属性
-
-        /// <summary>
-        /// 高通"H"或低通"L"
-        /// </summary>
-        [Category("附加属性"), Description("高通H或低通L")]
-        public string ChannelName { get; set; }
-
-        /// <summary>
-        /// 通道序号
-        /// </summary>
-        [Category("附加属性"), Description("通道序号")]
-        public int ChannelId { get; set; }
-
-        /// <summary>
-        /// 控件序号
-        /// </summary>
-        [Category("附加属性"), Description("控件序号")]
-        public object ControlIndex { get; set; }
-
-        /// <summary>
-        /// 模块地址
-        /// </summary>
-        [Category("附加属性"), Description("模块地址")]
-        public int ModAddr { get; set; }
 
         /// <summary>
         /// 最近一次ValueChanged是由哪个值引起的
@@ -125,48 +99,8 @@ namespace AppControl
         [Category("附加属性"), Description("频率")]
         public float FcValue
         {
-            get { return _fc.Value; }
-            set { _fc.Value = value; }
-        }
-
-        /// <summary>
-        /// 频率上限
-        /// </summary>
-        [Category("附加属性"), Description("频率上限")]
-        public float MaxValue
-        {
-            get { return _fc.MaxValue; }
-            set { _fc.MaxValue = value; }
-        }
-
-        /// <summary>
-        /// 频率下限
-        /// </summary>
-        [Category("附加属性"), Description("频率下限")]
-        public float MinValue
-        {
-            get { return _fc.MinValue; }
-            set { _fc.MinValue = value; }
-        }
-
-        /// <summary>
-        /// 频率步长
-        /// </summary>
-        [Category("附加属性"), Description("频率步长")]
-        public float SmallChange
-        {
-            get { return _fc.SmallChange; }
-            set { _fc.SmallChange = value; }
-        }
-
-        /// <summary>
-        /// 频率单位
-        /// </summary>
-        [Category("附加属性"), Description("频率单位")]
-        public string Unit
-        {
-            get { return _fc.Text.Unit; }
-            set { _fc.Text.Unit = value; }
+            get { return _bar.Value; }
+            set { _bar.Value = value; }
         }
 
         /// <summary>
@@ -279,12 +213,6 @@ namespace AppControl
         }
 
         /// <summary>
-        /// 按钮是否用图片（保留）
-        /// </summary>
-        [Category("附加属性"), Description("按钮是否用图片")]
-        public bool ButtonImage { get; set; }
-
-        /// <summary>
         /// 旁通按钮宽度
         /// </summary>
         [Category("附加属性"), Description("旁通按钮宽度")]
@@ -292,26 +220,6 @@ namespace AppControl
         {
             get { return _btnWidth; }
             set { _btnWidth = value; PerformLayout(); }
-        }
-
-        /// <summary>
-        /// 标题颜色
-        /// </summary>
-        [Category("附加属性"), Description("标题颜色")]
-        public Color TextColor
-        {
-            get { return _textColor; }
-            set { _textColor = value; Invalidate(); }
-        }
-
-        /// <summary>
-        /// 标题字体
-        /// </summary>
-        [Category("附加属性"), Description("标题字体")]
-        public Font TextFont
-        {
-            get { return _textFont; }
-            set { _textFont = value; Invalidate(); }
         }
 
         /// <summary>
@@ -331,43 +239,7 @@ namespace AppControl
         public bool ShowTracBar
         {
             get { return _showTracBar; }
-            set { _showTracBar = value; _fc.Bar.Visible = value; PerformLayout(); }
-        }
-
-        /// <summary>
-        /// 是否显示上下按钮
-        /// </summary>
-        [Category("附加属性"), Description("是否显示上下按钮")]
-        public bool ShowUpDown
-        {
-            get { return _fc.Text.ShowUpDown; }
-            set { _fc.Text.ShowUpDown = value; }
-        }
-
-        /// <summary>
-        /// 拉杆刻度间隔（对数拉杆固定为十格）
-        /// </summary>
-        [Category("附加属性"), Description("拉杆刻度间隔")]
-        public int TickFrequency
-        {
-            get { return _fc.TickFrequency; }
-            set { _fc.TickFrequency = value; }
-        }
-
-        /// <summary>
-        /// 大刻度间隔（保留）
-        /// </summary>
-        [Category("附加属性"), Description("大刻度间隔")]
-        public int TickLargeStep { get; set; }
-
-        /// <summary>
-        /// 拉杆刻度位置
-        /// </summary>
-        [Category("附加属性"), Description("拉杆刻度位置")]
-        public TickStyle TickStyle
-        {
-            get { return _fc.Bar.TickStyle; }
-            set { _fc.Bar.TickStyle = value; }
+            set { _showTracBar = value; _bar.Bar.Visible = value; PerformLayout(); }
         }
 
         /// <summary>
@@ -438,19 +310,10 @@ namespace AppControl
             int h = 24;
             int top = _showTracBar ? 3 : (Height - h) / 2;
             int x = 50;
-            _fc.Text.Bounds = new Rectangle(x, top, 100, h);
-            cob_Slope.Bounds = new Rectangle(_fc.Text.Right + 6, top, Math.Max(60, Width - _fc.Text.Right - _btnWidth - 18), h);
+            _bar.Text.Bounds = new Rectangle(x, top, 100, h);
+            cob_Slope.Bounds = new Rectangle(_bar.Text.Right + 6, top, Math.Max(60, Width - _bar.Text.Right - _btnWidth - 18), h);
             btn_Bypass.Bounds = new Rectangle(Width - _btnWidth - 4, top, _btnWidth, h);
-            _fc.Bar.Bounds = new Rectangle(x, top + h + 2, Width - x - 4, Math.Max(10, Height - top - h - 6));
-        }
-
-        /// <summary>
-        /// 标题改变时重绘
-        /// </summary>
-        protected override void OnTextChanged(EventArgs e)
-        {
-            base.OnTextChanged(e);
-            Invalidate();
+            _bar.Bar.Bounds = new Rectangle(x, top + h + 2, Width - x - 4, Math.Max(10, Height - top - h - 6));
         }
 
         /// <summary>
@@ -460,7 +323,7 @@ namespace AppControl
         {
             base.OnPaint(e);
             Rectangle title = new Rectangle(2, 0, 48, _showTracBar ? 30 : Height);
-            TextRenderer.DrawText(e.Graphics, Text, _textFont, title, _textColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            TextRenderer.DrawText(e.Graphics, Text, TextFont, title, TextColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
             using (Pen pen = new Pen(_lineColor))
                 e.Graphics.DrawLine(pen, 0, Height - 1, Width, Height - 1);
         }

@@ -8,7 +8,7 @@ namespace AppControl
     /// <summary>
     /// 带标题、竖直拉杆和数值框的增益条，可带反相和静音按钮
     /// </summary>
-    public class MyNiceTextBar : UserControl
+    public class MyNiceTextBar : MyBaseTextBar
     {
         #region 枚举
 
@@ -41,15 +41,12 @@ namespace AppControl
         private const int TitleHeight = 26;     //标题高度
         private const int BtnHeight = 24;       //按钮和数值框高度
 
-        private BarText _gain = new BarText(false, "dB", 1);
         private MyBaseButton btn_Phase = new MyBaseButton();
         private MyBaseButton btn_Mute = new MyBaseButton();
         private byte _phaseValue;
         private byte _muteValue;
         private Color _buttonColor = ControlMess.AppColor;
         private Color _titleBoxColor = ControlMess.AppColor;
-        private Color _textColor = Color.DimGray;
-        private Font _textFont = new Font("Arial", 10.5F, FontStyle.Bold);
         private int _upDownTextWith = 80;
 
         #endregion
@@ -58,10 +55,11 @@ namespace AppControl
         /// 构造函数
         /// </summary>
         public MyNiceTextBar()
+            : base(false, "dB", 1)
         {
-            _gain.Bar.Orientation = Orientation.Vertical;
-            _gain.ValueChanged += new EventHandler(gain_ValueChanged);
-            _gain.BarMouseUp += new MouseEventHandler(gain_BarMouseUp);
+            _bar.Bar.Orientation = Orientation.Vertical;
+            _bar.ValueChanged += new EventHandler(gain_ValueChanged);
+            _bar.BarMouseUp += new MouseEventHandler(gain_BarMouseUp);
             btn_Phase.Name = "btn_Phase";
             btn_Phase.Text = "Φ";
             btn_Phase.Visible = false;
@@ -70,8 +68,8 @@ namespace AppControl
             btn_Mute.Text = "Mute";
             btn_Mute.Visible = false;
             btn_Mute.Click += new EventHandler(btn_Mute_Click);
-            Controls.Add(_gain.Bar);
-            Controls.Add(_gain.Text);
+            Controls.Add(_bar.Bar);
+            Controls.Add(_bar.Text);
             Controls.Add(btn_Phase);
             Controls.Add(btn_Mute);
             Size = new Size(135, 338);
@@ -82,67 +80,13 @@ namespace AppControl
         #region 属性
 
         /// <summary>
-        /// 通道序号
-        /// </summary>
-        [Category("附加属性"), Description("通道序号")]
-        public int ChannelId { get; set; }
-
-        /// <summary>
-        /// 通道名称
-        /// </summary>
-        [Category("附加属性"), Description("通道名称")]
-        public string ChannelName { get; set; }
-
-        /// <summary>
-        /// 控件序号
-        /// </summary>
-        [Category("附加属性"), Description("控件序号")]
-        public object ControlIndex { get; set; }
-
-        /// <summary>
-        /// 模块地址
-        /// </summary>
-        [Category("附加属性"), Description("模块地址")]
-        public int ModAddr { get; set; }
-
-        /// <summary>
         /// 增益(dB)，代码赋值不触发事件
         /// </summary>
         [Category("附加属性"), Description("增益")]
         public float Value
         {
-            get { return _gain.Value; }
-            set { _gain.Value = value; }
-        }
-
-        /// <summary>
-        /// 增益上限
-        /// </summary>
-        [Category("附加属性"), Description("增益上限")]
-        public float MaxValue
-        {
-            get { return _gain.MaxValue; }
-            set { _gain.MaxValue = value; Invalidate(); }
-        }
-
-        /// <summary>
-        /// 增益下限
-        /// </summary>
-        [Category("附加属性"), Description("增益下限")]
-        public float MinValue
-        {
-            get { return _gain.MinValue; }
-            set { _gain.MinValue = value; Invalidate(); }
-        }
-
-        /// <summary>
-        /// 步长
-        /// </summary>
-        [Category("附加属性"), Description("步长")]
-        public float SmallChange
-        {
-            get { return _gain.SmallChange; }
-            set { _gain.SmallChange = value; }
+            get { return _bar.Value; }
+            set { _bar.Value = value; }
         }
 
         /// <summary>
@@ -151,18 +95,8 @@ namespace AppControl
         [Category("附加属性"), Description("小数位数")]
         public int Places
         {
-            get { return _gain.Text.Places; }
-            set { _gain.Text.Places = value; }
-        }
-
-        /// <summary>
-        /// 单位
-        /// </summary>
-        [Category("附加属性"), Description("单位")]
-        public string Unit
-        {
-            get { return _gain.Text.Unit; }
-            set { _gain.Text.Unit = value; }
+            get { return _bar.Text.Places; }
+            set { _bar.Text.Places = value; }
         }
 
         /// <summary>
@@ -214,16 +148,6 @@ namespace AppControl
         }
 
         /// <summary>
-        /// 是否显示上下按钮
-        /// </summary>
-        [Category("附加属性"), Description("是否显示上下按钮")]
-        public bool ShowUpDown
-        {
-            get { return _gain.Text.ShowUpDown; }
-            set { _gain.Text.ShowUpDown = value; }
-        }
-
-        /// <summary>
         /// 数值框宽度
         /// </summary>
         [Category("附加属性"), Description("数值框宽度")]
@@ -249,12 +173,6 @@ namespace AppControl
         }
 
         /// <summary>
-        /// 按钮是否用图片（保留）
-        /// </summary>
-        [Category("附加属性"), Description("按钮是否用图片")]
-        public bool ButtonImage { get; set; }
-
-        /// <summary>
         /// 标题色块颜色
         /// </summary>
         [Category("附加属性"), Description("标题色块颜色")]
@@ -271,46 +189,6 @@ namespace AppControl
         public TitleMode TitleType { get; set; }
 
         /// <summary>
-        /// 标题和刻度文字颜色
-        /// </summary>
-        [Category("附加属性"), Description("标题和刻度文字颜色")]
-        public Color TextColor
-        {
-            get { return _textColor; }
-            set { _textColor = value; Invalidate(); }
-        }
-
-        /// <summary>
-        /// 标题字体
-        /// </summary>
-        [Category("附加属性"), Description("标题字体")]
-        public Font TextFont
-        {
-            get { return _textFont; }
-            set { _textFont = value; Invalidate(); }
-        }
-
-        /// <summary>
-        /// 刻度间隔(dB)，也是刻度文字的间隔
-        /// </summary>
-        [Category("附加属性"), Description("刻度间隔")]
-        public int TickFrequency
-        {
-            get { return _gain.TickFrequency; }
-            set { _gain.TickFrequency = value; Invalidate(); }
-        }
-
-        /// <summary>
-        /// 刻度位置
-        /// </summary>
-        [Category("附加属性"), Description("刻度位置")]
-        public TickStyle TickStyle
-        {
-            get { return _gain.Bar.TickStyle; }
-            set { _gain.Bar.TickStyle = value; }
-        }
-
-        /// <summary>
         /// 刻度样式
         /// </summary>
         [Category("附加属性"), Description("刻度样式")]
@@ -321,12 +199,6 @@ namespace AppControl
         /// </summary>
         [Category("附加属性"), Description("小刻度步长")]
         public int TickStep { get; set; }
-
-        /// <summary>
-        /// 大刻度步长（保留）
-        /// </summary>
-        [Category("附加属性"), Description("大刻度步长")]
-        public int TickLargeStep { get; set; }
 
         #endregion
 
@@ -400,17 +272,8 @@ namespace AppControl
                 btn.Bounds = new Rectangle((Width - _upDownTextWith) / 2, bottom - BtnHeight, _upDownTextWith, BtnHeight);
                 bottom -= BtnHeight + 4;
             }
-            _gain.Text.Bounds = new Rectangle((Width - _upDownTextWith) / 2, bottom - BtnHeight, _upDownTextWith, BtnHeight);
-            _gain.Bar.Bounds = new Rectangle(Width / 2 - 6, TitleHeight + 6, Width / 2, Math.Max(20, _gain.Text.Top - TitleHeight - 12));
-        }
-
-        /// <summary>
-        /// 标题改变时重绘
-        /// </summary>
-        protected override void OnTextChanged(EventArgs e)
-        {
-            base.OnTextChanged(e);
-            Invalidate();
+            _bar.Text.Bounds = new Rectangle((Width - _upDownTextWith) / 2, bottom - BtnHeight, _upDownTextWith, BtnHeight);
+            _bar.Bar.Bounds = new Rectangle(Width / 2 - 6, TitleHeight + 6, Width / 2, Math.Max(20, _bar.Text.Top - TitleHeight - 12));
         }
 
         /// <summary>
@@ -423,19 +286,19 @@ namespace AppControl
             Rectangle title = new Rectangle(0, 0, Width, TitleHeight);
             using (Brush b = new SolidBrush(_titleBoxColor))
                 g.FillRectangle(b, title);
-            TextRenderer.DrawText(g, Text, _textFont, title, Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            TextRenderer.DrawText(g, Text, TextFont, title, Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
 
             // 刻度文字：拉杆的可移动范围上下各缩进半个滑块
             int step = Math.Max(1, TickFrequency);
-            Rectangle bar = _gain.Bar.Bounds;
-            float inset = _gain.Bar.TrackerSize.Width / 2f;
+            Rectangle bar = _bar.Bar.Bounds;
+            float inset = _bar.Bar.TrackerSize.Width / 2f;
             float range = MaxValue - MinValue;
             if (range <= 0)
                 return;
             for (float v = MaxValue; v >= MinValue; v -= step)
             {
                 float y = bar.Top + inset + (MaxValue - v) / range * (bar.Height - 2 * inset);
-                TextRenderer.DrawText(g, v.ToString(), Font, new Rectangle(0, (int)y - 8, bar.Left - 2, 16), _textColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
+                TextRenderer.DrawText(g, v.ToString(), Font, new Rectangle(0, (int)y - 8, bar.Left - 2, 16), TextColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
             }
         }
 
