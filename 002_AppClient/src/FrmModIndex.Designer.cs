@@ -70,6 +70,6 @@ namespace AppClient
 
         #endregion
 
-        private AppControl.MyDataGrid datagrid;
+        protected AppControl.MyDataGrid datagrid;
     }
 }

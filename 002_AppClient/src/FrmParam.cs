@@ -1,25 +1,27 @@
 using System;
-using AppControl;
+using System.Collections.Generic;
+using System.Data;
 using DevOperate;
 
 namespace AppClient
 {
     /// <summary>
-    /// 默认参数维护：当前设备机型的参数默认值表
+    /// 默认参数维护：当前设备机型的参数默认值表，界面同模块地址维护
     /// </summary>
-    public partial class FrmParam : Win8Form
+    public class FrmParam : FrmModIndex
     {
         public FrmParam()
         {
-            InitializeComponent();
+            Name = "FrmParam";
+            Text = "默认参数维护";
         }
 
-        private void FrmParam_Load(object sender, EventArgs e)
+        /// <summary>
+        /// 表格显示的表：各机型的参数默认值表
+        /// </summary>
+        protected override Dictionary<UInt32, DataTable> Tables
         {
-            if (CSysMess.CurDevRow == null) return;
-            Text = Text + " - " + CSysMess.CurDevRow["unit"];
-            // 表格直接编辑内存中的表，之后添加的设备和各参数窗口按修改后的表取值
-            datagrid.DataSource = CSysMess.DefValueDt[Convert.ToUInt32(CSysMess.CurDevRow["proid"])];
+            get { return CSysMess.DefValueDt; }
         }
     }
 }
