@@ -281,6 +281,11 @@ namespace AppClient
               // restore queue built, with the load frame for the chosen slot at its end.
               if(_isAddFrame)
               {
+                  // The preset's values replace the current ones first: the restore queue is built
+                  // from them, so they are what the device writes into the slot and then loads.
+                  DevMess arcMess = CSysMess.CurDevRow["mess"] as DevMess;
+                  //使用恢复的子系统点替换当前使用的点
+                  AppCommon.TbCurrPreset(arcMess, arcMess.Aarhive[PresetLoadNo]);
                   _tempDic = AppCommon.GetDevParam(CSysMess.CurDevRow, 6, (byte)PresetLoadNo, false);
                   ProPresetLoad proPresetLoad = new ProPresetLoad();
                   proPresetLoad.LoadNo = (uint)PresetLoadNo;
@@ -302,11 +307,6 @@ namespace AppClient
                     DevHelper.InitlRoute(CSysMess.CurDevRow);
                     devMess.PresetIndex =0; 
                     devMess.CurrentPreset = (uint)PresetLoadNo;
-                    if (devMess.Aarhive[PresetLoadNo] != null)
-                    { 
-                        //使用恢复的子系统点替换当前使用的点 
-                        AppCommon.TbCurrPreset(devMess,devMess.Aarhive[PresetLoadNo]);
-                    }
 
                     OpreatCode = 1; 
                     // _loading is cleared before Close, or FormClosing would cancel the close.

@@ -392,10 +392,12 @@ namespace AppClient
 
         private void mi_Aarhive_Click(object sender, EventArgs e)
         {
-            FrmAarhive f = new FrmAarhive();
-            f.ShowDialog();
-            // A recall has replaced the current parameters.
-            if (f.OpreatCode == 1) RefreshDev(CSysMess.CurDevRow);
+            // Only a recall (online or offline) returns OK; it has replaced the current parameters
+            // and the mixer mutes.
+            if (new FrmAarhive().ShowDialog() != DialogResult.OK) return;
+            DevHelper.InitlRoute(CSysMess.CurDevRow);
+            CSysMess.Saved = false;
+            RefreshDev(CSysMess.CurDevRow);
         }
 
         private void mi_Route_Click(object sender, EventArgs e)
