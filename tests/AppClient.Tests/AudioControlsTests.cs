@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using AppControl;
 using Xunit;
+using static AppClient.Tests.TestHelper;
 
 namespace AppClient.Tests
 {
@@ -40,11 +40,6 @@ namespace AppClient.Tests
             Invoke(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
         }
 
-        private static void Invoke(Control c, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
-        }
-
         private static T Child<T>(Control parent, string name = null) where T : Control
         {
             foreach (Control c in parent.Controls)
@@ -53,12 +48,6 @@ namespace AppClient.Tests
                     return (T)c;
             }
             return null;
-        }
-
-        private static void Paint(Control c)
-        {
-            using (Bitmap bmp = new Bitmap(c.Width, c.Height))
-                c.DrawToBitmap(bmp, new Rectangle(0, 0, c.Width, c.Height));
         }
 
         [Fact]

@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AppControl;
-using AppHelper;
 using DevOperate;
 using Xunit;
+using static AppClient.Tests.TestHelper;
 
 namespace AppClient.Tests
 {
@@ -29,64 +28,10 @@ namespace AppClient.Tests
         /// </summary>
         public FormsTests()
         {
-            CSysMess.ModuleDt = AppCommon.LoadModuleDt();
-            CSysMess.DefValueDt = AppCommon.LoadDefValueDt();
-            CSysMess.SystemSet = new SystemSet { SysLang = "L003", BaudRate = 115200 };
+            StartData();
             CSysMess.SysLang = "L003";
             CSysMess.Ver = "V2.02";
             CSysMess.VerDate = "2015-10-12";
-            CSysMess.DB = new DbOleCtrl(DbOpt.GetDBTypeString("", AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb", "", "", DataBaseUseType.Ole));
-            CSysMess.TextDt = CSysMess.DB.ExecSql("select * from SysLang where langid='L003' order by cname", true);
-        }
-
-        /// <summary>
-        /// 向导（FrmBiultNet.AddNewDevice）在主窗口中加入一台手选的DA3024A
-        /// </summary>
-        private static DataRow NewUnit(FrmMain main)
-        {
-            using (FrmBiultNet wizard = new FrmBiultNet { DevInf = new ProDevInf(), DevBaseMode = new BaseMode() })
-            {
-                MethodInfo add = typeof(FrmBiultNet).GetMethod("AddNewDevice", BindingFlags.NonPublic | BindingFlags.Instance);
-                return (DataRow)add.Invoke(wizard, new object[] { CCommon.BuiltNewKey(), 0x01020301u, "DA3024A", main });
-            }
-        }
-
-        private static void Pump()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-        }
-
-        private static void Invoke(Control c, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
-        }
-
-        private static T Find<T>(Control parent, string name = null) where T : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T && (name == null || c.Name == name))
-                    return (T)c;
-                T found = Find<T>(c, name);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
-        /// <summary>
-        /// 用鼠标点按钮列表中名为name的按钮
-        /// </summary>
-        private static void Click(MyButtonList list, string name)
-        {
-            Point p = new Point(list.Items.FindIndex(i => i.Name == name) * (list.ItemSize.Width + list.ItemSpace) + 5, 5);
-            Invoke(list, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-            Invoke(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-            Pump();
         }
 
         /// <summary>
@@ -100,25 +45,6 @@ namespace AppClient.Tests
                 c.DrawToBitmap(b, new Rectangle(Point.Empty, c.Size));
             foreach (Control child in c.Controls)
                 Paint(child);
-        }
-
-        /// <summary>
-        /// 在增益条的数值框中键入文本并离开
-        /// </summary>
-        private static void TypeIn(MyNiceTextBar bar, string text)
-        {
-            TextBox txt = Find<TextBox>(Find<MyUpDownText>(bar));
-            txt.Text = text;
-            Invoke(txt, "OnLeave", EventArgs.Empty);
-        }
-
-        /// <summary>
-        /// 设备发送队列中的帧数
-        /// </summary>
-        private static int Queued(DataRow row)
-        {
-            Queue<DataFrame> q;
-            return DataSend.DevFrameList.TryGetValue(row["guid"].ToString(), out q) ? q.Count : 0;
         }
 
         /// <summary>

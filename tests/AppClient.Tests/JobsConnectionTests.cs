@@ -6,13 +6,13 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AppControl;
 using AppHelper;
 using DevOperate;
 using Xunit;
+using static AppClient.Tests.TestHelper;
 
 namespace AppClient.Tests
 {
@@ -22,24 +22,6 @@ namespace AppClient.Tests
     [Collection("Forms")]
     public class JobsConnectionTests : IClassFixture<UnitFixture>, IDisposable
     {
-        /// <summary>
-        /// 把BackgroundWorker的进度和完成交给本线程：Mono的WindowsFormsSynchronizationContext都交给最先用WinForms的线程，测试时那是另一个线程
-        /// </summary>
-        private sealed class ThreadContext : SynchronizationContext
-        {
-            private readonly Control _c = new Control();
-
-            public ThreadContext()
-            {
-                _c.Handle.ToString();
-            }
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                _c.BeginInvoke(d, state);
-            }
-        }
-
         private static readonly string SetFile = Application.StartupPath + @"\SystemSet.dat";
         private readonly UnitFixture _unit;
         private readonly List<string> _asked = new List<string>();
@@ -59,15 +41,11 @@ namespace AppClient.Tests
         public JobsConnectionTests(UnitFixture unit)
         {
             _unit = unit;
-            CSysMess.ModuleDt = AppCommon.LoadModuleDt();
-            CSysMess.DefValueDt = AppCommon.LoadDefValueDt();
-            CSysMess.SystemSet = new SystemSet { SysLang = "L003", BaudRate = 115200, AutoScanDevice = true, Port = "" };
+            StartData(new SystemSet { SysLang = "L003", BaudRate = 115200, AutoScanDevice = true, Port = "" });
             CSysMess.Port = unit.Port;
             CSysMess.BaudRate = 115200;
             CSysMess.ProjectDt = null;
             CSysMess.Saved = true;
-            CSysMess.DB = new DbOleCtrl(DbOpt.GetDBTypeString("", AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb", "", "", DataBaseUseType.Ole));
-            CSysMess.TextDt = CSysMess.DB.ExecSql("select * from SysLang where langid='L003' order by cname", true);
             _answer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
@@ -87,39 +65,14 @@ namespace AppClient.Tests
         public void Dispose()
         {
             _answer.Dispose();
-            CSysMess.Saved = true;
             CSysMess.IsAddNew = false;
-            foreach (Form f in Application.OpenForms.OfType<Form>().ToList())
-                f.Dispose();
+            CloseForms();
             File.Delete(SetFile);
         }
 
         private static string Text(string key)
         {
             return AppCommon.GetText("FrmMessBox", key);
-        }
-
-        private static T Find<T>(Control parent, string name = null) where T : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T && (name == null || c.Name == name))
-                    return (T)c;
-                T found = Find<T>(c, name);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
         /// <summary>

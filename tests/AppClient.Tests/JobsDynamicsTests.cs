@@ -4,12 +4,11 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using AppControl;
-using AppHelper;
 using DevOperate;
 using Xunit;
+using static AppClient.Tests.TestHelper;
 
 namespace AppClient.Tests
 {
@@ -28,18 +27,10 @@ namespace AppClient.Tests
         /// </summary>
         public JobsDynamicsTests()
         {
-            CSysMess.ModuleDt = AppCommon.LoadModuleDt();
-            CSysMess.DefValueDt = AppCommon.LoadDefValueDt();
-            CSysMess.SystemSet = new SystemSet { SysLang = "L003", BaudRate = 115200 };
+            StartData();
             CSysMess.SysLang = "L003";
-            CSysMess.DB = new DbOleCtrl(DbOpt.GetDBTypeString("", AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb", "", "", DataBaseUseType.Ole));
-            CSysMess.TextDt = CSysMess.DB.ExecSql("select * from SysLang where langid='L003' order by cname", true);
             _main.Show();
-            using (FrmBiultNet wizard = new FrmBiultNet { DevInf = new ProDevInf(), DevBaseMode = new BaseMode() })
-            {
-                MethodInfo add = typeof(FrmBiultNet).GetMethod("AddNewDevice", BindingFlags.NonPublic | BindingFlags.Instance);
-                _row = (DataRow)add.Invoke(wizard, new object[] { CCommon.BuiltNewKey(), 0x01020301u, "DA3024A", _main });
-            }
+            _row = NewUnit(_main);
             _dm = (DevMess)_row["mess"];
         }
 
@@ -51,62 +42,12 @@ namespace AppClient.Tests
             _main.Dispose();
         }
 
-        private static void Pump()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-        }
-
-        private static void Invoke(Control c, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
-        }
-
-        private static T Find<T>(Control parent, string name = null) where T : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T && (name == null || c.Name == name))
-                    return (T)c;
-                T found = Find<T>(c, name);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
         /// <summary>
         /// 方框图中按钮所打开的音频窗口页
         /// </summary>
         private FrmAudioCtl Open(string page, string chn)
         {
-            FrmAudioCtl audio = new FrmAudioCtl
-            {
-                DevRow = _row, Channel = chn, OpenName = page,
-                InputList = (List<string>)_row["inputlist"], OutputList = (List<string>)_row["outputlist"], RouteList = (List<string>)_row["routelist"]
-            };
-            audio.Show();
-            Pump();
-            return audio;
-        }
-
-        /// <summary>
-        /// 在控件中名为box的数值框键入文本并离开
-        /// </summary>
-        private static void TypeIn(Control strip, string box, string text)
-        {
-            TextBox txt = Find<TextBox>(Find<MyUpDownText>(strip, box));
-            txt.Text = text;
-            Invoke(txt, "OnLeave", EventArgs.Empty);
-        }
-
-        private int Queued()
-        {
-            Queue<DataFrame> q;
-            return DataSend.DevFrameList.TryGetValue(_row["guid"].ToString(), out q) ? q.Count : 0;
+            return Audio(_row, chn, page);
         }
 
         /// <summary>
@@ -114,26 +55,15 @@ namespace AppClient.Tests
         /// </summary>
         private DataFrame[] Frames(int from, int count)
         {
-            for (int i = 0; i < 100 && Queued() < count; i++)
+            for (int i = 0; i < 100 && Queued(_row) < count; i++)
                 Pump();
-            Assert.Equal(count, Queued());
+            Assert.Equal(count, Queued(_row));
             return DataSend.DevFrameList[_row["guid"].ToString()].Skip(from).ToArray();
         }
 
         private static object[] Head(DataFrame df)
         {
             return new object[] { df.Fun, (AudioModule)df.Module, df.Channel };
-        }
-
-        /// <summary>
-        /// 在控件上点右键（WM_CONTEXTMENU），弹出它的右键菜单
-        /// </summary>
-        private static void RightClick(Control c)
-        {
-            Point p = c.PointToScreen(new Point(5, 5));
-            Message m = Message.Create(c.Handle, 0x7B, c.Handle, (IntPtr)((p.Y << 16) | p.X));
-            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { m });
-            Pump();
         }
 
         /// <summary>
@@ -199,7 +129,7 @@ namespace AppClient.Tests
             FrmAudioCtl audio = Open("NoiseGate", "In1");
             MyDrcControl gate = Find<MyDrcControl>(audio, "In1");
             Assert.True(gate.Activity);
-            int sent = Queued();
+            int sent = Queued(_row);
 
             TypeIn(gate, "txt_Thrd", "-40");
             DataFrame df = Frames(sent, sent + 1).Single();
@@ -220,7 +150,7 @@ namespace AppClient.Tests
             // The row captions on the left stand level with the strips' rows in the page's final size.
             Control ratio = Find<MyUpDownText>(comp, "txt_Ratio");
             Assert.InRange(Find<Label>(audio, "Ratio").PointToScreen(Point.Empty).Y - ratio.PointToScreen(Point.Empty).Y, -10, 10);
-            int sent = Queued();
+            int sent = Queued(_row);
 
             TypeIn(comp, "txt_Ratio", "4");
             DataFrame df = Frames(sent, sent + 1).Single();
@@ -237,7 +167,7 @@ namespace AppClient.Tests
             FrmAudioCtl audio = Open("Delay", "Out0");
             FrmDelay page = Find<FrmDelay>(audio);
             OutDelayControl out2 = Find<OutDelayControl>(audio, "Out2");
-            int sent = Queued();
+            int sent = Queued(_row);
 
             TypeIn(out2, null, "12.34");
             DataFrame df = Frames(sent, sent + 1).Single();
@@ -297,7 +227,7 @@ namespace AppClient.Tests
             MyDrcControl comp = Find<MyDrcControl>(audio, "Comp_Out3");
             MyDrcControl clip = Find<MyDrcControl>(audio, "Clip_Out3");
             MyCompRatio curve = Find<MyCompRatio>(audio);
-            int sent = Queued();
+            int sent = Queued(_row);
 
             // Lowering the limiter pulls the compressor down with it, and both blocks go out.
             TypeIn(clip, "txt_Thrd", "-10");
@@ -324,7 +254,7 @@ namespace AppClient.Tests
         public void GateAndLimiterBypassIsStoredAndSentAtOnce()
         {
             FrmAudioCtl audio = Open("Limiter", "Out2");
-            int sent = Queued();
+            int sent = Queued(_row);
             Find<MyBaseButton>(Find<MyDrcControl>(audio, "Clip_Out2"), "btn_ByPass").PerformClick();
             Assert.Equal(1u, _dm.ClipBypassList["Out2"].Bypass.BpValue);
             Assert.True(Find<MyCompRatio>(audio).Bypass);
@@ -336,17 +266,6 @@ namespace AppClient.Tests
             Assert.Equal(new[] { (byte)AudioModule.CLIP_BYPASS, (byte)AudioModule.NG_BYPASS }, dfs.Select(d => d.Module));
             Assert.Equal(new uint[] { 1, 1 }, dfs.Select(d => BitConverter.ToUInt32(d.Data, 0)));
             audio.Close();
-        }
-
-        /// <summary>
-        /// 用鼠标点按钮列表中名为name的按钮
-        /// </summary>
-        private static void Click(MyButtonList list, string name)
-        {
-            Point p = new Point(list.Items.FindIndex(i => i.Name == name) * (list.ItemSize.Width + list.ItemSpace) + 5, 5);
-            Invoke(list, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-            Invoke(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-            Pump();
         }
     }
 }

@@ -5,12 +5,11 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using AppControl;
-using AppHelper;
 using DevOperate;
 using Xunit;
+using static AppClient.Tests.TestHelper;
 
 namespace AppClient.Tests
 {
@@ -33,13 +32,9 @@ namespace AppClient.Tests
         public JobsEqTests(UnitFixture unit)
         {
             _unit = unit;
-            CSysMess.ModuleDt = AppCommon.LoadModuleDt();
-            CSysMess.DefValueDt = AppCommon.LoadDefValueDt();
-            CSysMess.SystemSet = new SystemSet { SysLang = "L003", BaudRate = 115200 };
+            StartData();
             CSysMess.SysLang = "L003";
             CSysMess.ProjectDt = null;
-            CSysMess.DB = new DbOleCtrl(DbOpt.GetDBTypeString("", AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb", "", "", DataBaseUseType.Ole));
-            CSysMess.TextDt = CSysMess.DB.ExecSql("select * from SysLang where langid='L003' order by cname", true);
             _answer.Tick += (s, e) =>
             {
                 foreach (FrmMessBox box in Application.OpenForms.OfType<FrmMessBox>().Where(b => b.Visible).ToList())
@@ -60,24 +55,10 @@ namespace AppClient.Tests
         {
             _answer.Dispose();
             PortHelper.CloseComPort();
-            CSysMess.Saved = true;
-            foreach (Form f in Application.OpenForms.OfType<Form>().ToList())
-                f.Dispose();
+            CloseForms();
         }
 
         #region 辅助
-
-        /// <summary>
-        /// 向导（FrmBiultNet.AddNewDevice）在主窗口中加入一台手选的DA3024A
-        /// </summary>
-        private static DataRow NewUnit(FrmMain main)
-        {
-            using (FrmBiultNet wizard = new FrmBiultNet { DevInf = new ProDevInf(), DevBaseMode = new BaseMode() })
-            {
-                MethodInfo add = typeof(FrmBiultNet).GetMethod("AddNewDevice", BindingFlags.NonPublic | BindingFlags.Instance);
-                return (DataRow)add.Invoke(wizard, new object[] { CCommon.BuiltNewKey(), 0x01020301u, "DA3024A", main });
-            }
-        }
 
         /// <summary>
         /// 设备在线：串口接到单元模拟器，设备地址为模拟器的地址
@@ -88,27 +69,6 @@ namespace AppClient.Tests
             dm.Online = true;
             dm.BaseMode.DevAddr = 5;
             Assert.True(PortHelper.OpenComPort(_unit.Port, 115200, 8));
-        }
-
-        private static FrmAudioCtl Audio(DataRow row, string chn, string page)
-        {
-            FrmAudioCtl audio = new FrmAudioCtl
-            {
-                DevRow = row, Channel = chn, OpenName = page,
-                InputList = (List<string>)row["inputlist"], OutputList = (List<string>)row["outputlist"], RouteList = (List<string>)row["routelist"]
-            };
-            audio.Show();
-            Pump();
-            return audio;
-        }
-
-        private static void Pump()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
         }
 
         /// <summary>
@@ -147,32 +107,12 @@ namespace AppClient.Tests
             return copy;
         }
 
+        /// <summary>
+        /// 设备发送队列中的帧数（没有队列时建一个空的）
+        /// </summary>
         private static int Queued(DataRow row)
         {
             return DataSend.GetQueue(row["guid"].ToString()).Count;
-        }
-
-        private static void Invoke(Control c, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
-        }
-
-        private static T Find<T>(Control parent, string name = null) where T : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T && (name == null || c.Name == name))
-                    return (T)c;
-                T found = Find<T>(c, name);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         /// <summary>
@@ -194,23 +134,6 @@ namespace AppClient.Tests
             Invoke(eq, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
             Invoke(eq, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, from.X + dx, from.Y + dy, 0));
             Invoke(eq, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, from.X + dx, from.Y + dy, 0));
-            Pump();
-        }
-
-        private static void Paint(Control c)
-        {
-            using (Bitmap b = new Bitmap(c.Width, c.Height))
-                c.DrawToBitmap(b, new Rectangle(Point.Empty, c.Size));
-        }
-
-        /// <summary>
-        /// 在控件上点右键（WM_CONTEXTMENU），弹出它的右键菜单
-        /// </summary>
-        private static void RightClick(Control c)
-        {
-            Point p = c.PointToScreen(new Point(5, 5));
-            Message m = Message.Create(c.Handle, 0x7B, c.Handle, (IntPtr)((p.Y << 16) | p.X));
-            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { m });
             Pump();
         }
 

@@ -4,13 +4,11 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using AppControl;
-using AppHelper;
 using DevOperate;
 using Xunit;
+using static AppClient.Tests.TestHelper;
 
 namespace AppClient.Tests
 {
@@ -27,15 +25,12 @@ namespace AppClient.Tests
         /// </summary>
         public JobsProjectTests()
         {
-            CSysMess.ModuleDt = AppCommon.LoadModuleDt();
-            CSysMess.DefValueDt = AppCommon.LoadDefValueDt();
-            CSysMess.SystemSet = new SystemSet { Port = "", SysLang = "L003", BaudRate = 115200, PersonalColor = 12 };
+            StartData(new SystemSet { Port = "", SysLang = "L003", BaudRate = 115200, PersonalColor = 12 });
             CSysMess.SysLang = "L003";
             CSysMess.Ver = "V2.02";
             CSysMess.VerDate = "2015-10-12";
             CSysMess.ProjectDt = null;
             CSysMess.Saved = true;
-            UseDb(AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb");
             _main = new FrmMain();
             _main.Show();
         }
@@ -43,46 +38,7 @@ namespace AppClient.Tests
         public void Dispose()
         {
             CSysMess.IsAdmin = false;
-            CSysMess.Saved = true;
-            foreach (Form f in Application.OpenForms.OfType<Form>().ToList())
-                f.Dispose();
-        }
-
-        private static void UseDb(string file)
-        {
-            CSysMess.DB = new DbOleCtrl(DbOpt.GetDBTypeString("", file, "", "", DataBaseUseType.Ole));
-            CSysMess.TextDt = CSysMess.DB.ExecSql("select * from SysLang where langid='L003' order by cname", true);
-        }
-
-        private static void Pump()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
-        /// <summary>
-        /// 向导（FrmBiultNet.AddNewDevice）加入一台设备；inf.ProId不为0时是扫描到的在线设备
-        /// </summary>
-        private DataRow NewUnit(string model, uint proid, ProDevInf inf)
-        {
-            using (FrmBiultNet wizard = new FrmBiultNet { DevInf = inf, DevBaseMode = new BaseMode() })
-            {
-                MethodInfo add = typeof(FrmBiultNet).GetMethod("AddNewDevice", BindingFlags.NonPublic | BindingFlags.Instance);
-                return (DataRow)add.Invoke(wizard, new object[] { CCommon.BuiltNewKey(), proid, model, _main });
-            }
+            CloseForms();
         }
 
         /// <summary>
@@ -109,7 +65,7 @@ namespace AppClient.Tests
         public void OpenedProjectKeepsTheCompressorBypassAndStartsFromTheBootMemory()
         {
             string path = Path.GetTempFileName();
-            DataRow row = NewUnit("DA3024A", 0x01020301u, new ProDevInf());
+            DataRow row = NewUnit(_main, "DA3024A", 0x01020301u, new ProDevInf());
             DevMess dm = (DevMess)row["mess"];
             dm.CompBypassList["Out1"].Bypass.BpValue = 1;
             dm.GainList["In0"].Gain.Value = -20f;
@@ -164,7 +120,7 @@ namespace AppClient.Tests
             ProDevInf inf = new ProDevInf { ProId = 0x01020301u, CpuId = 7, DevDate = 20150820 };
             inf.DevVer.Rev1 = 1;
             inf.DevVer.Rev3 = 3;
-            DataRow row = NewUnit("DA3024A", 0x01020301u, inf);
+            DataRow row = NewUnit(_main, "DA3024A", 0x01020301u, inf);
             using (FrmAbout about = new FrmAbout())
             {
                 about.Show();
@@ -182,8 +138,8 @@ namespace AppClient.Tests
         [Fact]
         public void NetworkGroupPutsTheTickedChannelsOfTwoUnitsIntoItsTables()
         {
-            DataRow r1 = NewUnit("DA3024A", 0x01020301u, new ProDevInf());
-            DataRow r2 = NewUnit("DA3088", 0x01020601u, new ProDevInf());
+            DataRow r1 = NewUnit(_main, "DA3024A", 0x01020301u, new ProDevInf());
+            DataRow r2 = NewUnit(_main, "DA3088", 0x01020601u, new ProDevInf());
             FrmNetGroupa g = new FrmNetGroupa();
             g.Show();
             Pump();
@@ -240,7 +196,7 @@ namespace AppClient.Tests
             string db = Path.GetTempFileName();
             File.Copy(AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb", db, true);
             UseDb(db);
-            NewUnit("DA3088", 0x01020601u, new ProDevInf());
+            NewUnit(_main, "DA3088", 0x01020601u, new ProDevInf());
             FrmPortSelecta page = new FrmPortSelecta();
             page.Show();
             Assert.Null(page.ContextMenuStrip);

@@ -6,9 +6,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AppControl;
-using AppHelper;
 using DevOperate;
 using Xunit;
+using static AppClient.Tests.TestHelper;
 
 namespace AppClient.Tests
 {
@@ -28,13 +28,9 @@ namespace AppClient.Tests
         /// </summary>
         public JobsRoutingTests(UnitFixture unit)
         {
-            CSysMess.ModuleDt = AppCommon.LoadModuleDt();
-            CSysMess.DefValueDt = AppCommon.LoadDefValueDt();
-            CSysMess.SystemSet = new SystemSet { SysLang = "L003", BaudRate = 115200 };
+            StartData();
             CSysMess.ProjectDt = null;
             CSysMess.Saved = true;
-            CSysMess.DB = new DbOleCtrl(DbOpt.GetDBTypeString("", AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb", "", "", DataBaseUseType.Ole));
-            CSysMess.TextDt = CSysMess.DB.ExecSql("select * from SysLang where langid='L003' order by cname", true);
             Assert.True(PortHelper.OpenComPort(unit.Port, 115200, 8));
             _answer.Tick += (s, e) =>
             {
@@ -56,9 +52,7 @@ namespace AppClient.Tests
         public void Dispose()
         {
             _answer.Dispose();
-            CSysMess.Saved = true;
-            foreach (Form f in Application.OpenForms.OfType<Form>().ToList())
-                f.Dispose();
+            CloseForms();
         }
 
         /// <summary>
@@ -72,52 +66,8 @@ namespace AppClient.Tests
         }
 
         /// <summary>
-        /// 把Post发回创建它的线程的同步上下文。Mono的WindowsFormsSynchronizationContext总是发往进程中第一个用到它的线程，
-        /// 而各测试可能在不同的线程上运行
+        /// 按声明的类型T（不是实际类型）调用私有的事件处理程序(null, EventArgs.Empty)
         /// </summary>
-        private class ThreadContext : SynchronizationContext
-        {
-            private readonly Control _control = new Control();
-
-            public ThreadContext()
-            {
-                // BeginInvoke goes to the thread that made the handle.
-                IntPtr handle = _control.Handle;
-            }
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                _control.BeginInvoke(d, state);
-            }
-        }
-
-        private static void Pump(int times = 10)
-        {
-            for (int i = 0; i < times; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-        }
-
-        private static T Find<T>(Control parent, string name = null) where T : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T && (name == null || c.Name == name))
-                    return (T)c;
-                T found = Find<T>(c, name);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         private static void Call<T>(T o, string method)
         {
             typeof(T).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
@@ -133,23 +83,13 @@ namespace AppClient.Tests
         }
 
         /// <summary>
-        /// 用鼠标点按钮列表中名为name的按钮
+        /// 用鼠标点按钮列表中名为name的按钮（之后不处理消息）
         /// </summary>
         private static void Click(MyButtonList list, string name)
         {
             int x = list.Items.FindIndex(i => i.Name == name) * (list.ItemSize.Width + list.ItemSpace) + 5;
             foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
-                typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0) });
-        }
-
-        /// <summary>
-        /// 在数值框中键入文本并离开
-        /// </summary>
-        private static void TypeIn(Control c, string text)
-        {
-            TextBox txt = Find<TextBox>(Find<MyUpDownText>(c));
-            txt.Text = text;
-            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(txt, new object[] { EventArgs.Empty });
+                Invoke(list, m, new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
         }
 
         /// <summary>
@@ -157,14 +97,10 @@ namespace AppClient.Tests
         /// </summary>
         private static DataRow NewUnit(FrmMain main, bool online)
         {
-            using (FrmBiultNet wizard = new FrmBiultNet { DevInf = new ProDevInf { ProId = online ? 0x01020301u : 0 }, DevBaseMode = new BaseMode { DevAddr = 5 } })
-            {
-                MethodInfo add = typeof(FrmBiultNet).GetMethod("AddNewDevice", BindingFlags.NonPublic | BindingFlags.Instance);
-                DataRow row = (DataRow)add.Invoke(wizard, new object[] { CCommon.BuiltNewKey(), 0x01020301u, "DA3024A", main });
-                CSysMess.CurDevRow = row;
-                Pump();
-                return row;
-            }
+            DataRow row = TestHelper.NewUnit(main, inf: new ProDevInf { ProId = online ? 0x01020301u : 0 }, mode: new BaseMode { DevAddr = 5 });
+            CSysMess.CurDevRow = row;
+            Pump();
+            return row;
         }
 
         /// <summary>

@@ -1,16 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using AppControl;
-using AppHelper;
 using DevOperate;
 using Xunit;
+using static AppClient.Tests.TestHelper;
 
 namespace AppClient.Tests
 {
@@ -26,15 +24,11 @@ namespace AppClient.Tests
         /// </summary>
         public MainWindowsTests()
         {
-            CSysMess.ModuleDt = AppCommon.LoadModuleDt();
-            CSysMess.DefValueDt = AppCommon.LoadDefValueDt();
-            CSysMess.SystemSet = new SystemSet { SysLang = "L003", BaudRate = 115200 };
+            StartData();
             CSysMess.Port = "";
             CSysMess.ProjectDt = null;
             CSysMess.Saved = true;
             CSysMess.SavePath = null;
-            CSysMess.DB = new DbOleCtrl(DbOpt.GetDBTypeString("", AppDomain.CurrentDomain.BaseDirectory + "\\data\\data.mdb", "", "", DataBaseUseType.Ole));
-            CSysMess.TextDt = CSysMess.DB.ExecSql("select * from SysLang where langid='L003' order by cname", true);
             _answer.Tick += (s, e) =>
             {
                 foreach (FrmMessBox box in Application.OpenForms.OfType<FrmMessBox>().ToList())
@@ -49,47 +43,7 @@ namespace AppClient.Tests
         public void Dispose()
         {
             _answer.Dispose();
-            CSysMess.Saved = true;
-            foreach (Form f in Application.OpenForms.OfType<Form>().ToList())
-                f.Dispose();
-        }
-
-        private static void Pump()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-        }
-
-        private static T Find<T>(Control parent, string name = null) where T : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T && (name == null || c.Name == name))
-                    return (T)c;
-                T found = Find<T>(c, name);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        /// <summary>
-        /// 在控件上点右键（WM_CONTEXTMENU），弹出它的右键菜单
-        /// </summary>
-        private static void RightClick(Control c)
-        {
-            Point p = c.PointToScreen(new Point(5, 5));
-            Message m = Message.Create(c.Handle, 0x7B, c.Handle, (IntPtr)((p.Y << 16) | p.X));
-            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { m });
-            Pump();
+            CloseForms();
         }
 
         private static FrmDevMode DevWindow(FrmMain main)
