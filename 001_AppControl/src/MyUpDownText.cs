@@ -221,7 +221,8 @@ namespace AppControl
 
             if (float.TryParse(base.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
             {
-                SetByUser(v);
+                // 按显示的小数位数取值，使保存和发送的值与显示的一致
+                SetByUser(float.Parse(v.ToString("F" + _places, CultureInfo.CurrentCulture), CultureInfo.CurrentCulture));
             }
             else
             {

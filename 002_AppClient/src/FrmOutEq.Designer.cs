@@ -565,6 +565,7 @@ namespace AppClient
             eqItem1.Name = "0";
             eqItem1.NorImage = null;
             eqItem1.Q = 0F;
+            eqItem1.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem1.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem1.Rectangle")));
             eqItem1.SelectedHoverImage = null;
             eqItem1.SelectedImage = null;
@@ -582,6 +583,7 @@ namespace AppClient
             eqItem2.Name = "1";
             eqItem2.NorImage = null;
             eqItem2.Q = 0F;
+            eqItem2.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem2.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem2.Rectangle")));
             eqItem2.SelectedHoverImage = null;
             eqItem2.SelectedImage = null;
@@ -599,6 +601,7 @@ namespace AppClient
             eqItem3.Name = "2";
             eqItem3.NorImage = null;
             eqItem3.Q = 0F;
+            eqItem3.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem3.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem3.Rectangle")));
             eqItem3.SelectedHoverImage = null;
             eqItem3.SelectedImage = null;
@@ -616,6 +619,7 @@ namespace AppClient
             eqItem4.Name = "3";
             eqItem4.NorImage = null;
             eqItem4.Q = 0F;
+            eqItem4.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem4.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem4.Rectangle")));
             eqItem4.SelectedHoverImage = null;
             eqItem4.SelectedImage = null;
@@ -633,6 +637,7 @@ namespace AppClient
             eqItem5.Name = "4";
             eqItem5.NorImage = null;
             eqItem5.Q = 0F;
+            eqItem5.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem5.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem5.Rectangle")));
             eqItem5.SelectedHoverImage = null;
             eqItem5.SelectedImage = null;
@@ -649,6 +654,7 @@ namespace AppClient
             eqItem6.Name = "5";
             eqItem6.NorImage = null;
             eqItem6.Q = 0F;
+            eqItem6.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem6.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem6.Rectangle")));
             eqItem6.SelectedHoverImage = null;
             eqItem6.SelectedImage = null;
@@ -666,6 +672,7 @@ namespace AppClient
             eqItem7.Name = "6";
             eqItem7.NorImage = null;
             eqItem7.Q = 0F;
+            eqItem7.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem7.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem7.Rectangle")));
             eqItem7.SelectedHoverImage = null;
             eqItem7.SelectedImage = null;
@@ -683,6 +690,7 @@ namespace AppClient
             eqItem8.Name = "7";
             eqItem8.NorImage = null;
             eqItem8.Q = 0F;
+            eqItem8.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem8.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem8.Rectangle")));
             eqItem8.SelectedHoverImage = null;
             eqItem8.SelectedImage = null;
@@ -700,6 +708,7 @@ namespace AppClient
             eqItem9.Name = "8";
             eqItem9.NorImage = null;
             eqItem9.Q = 0F;
+            eqItem9.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem9.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem9.Rectangle")));
             eqItem9.SelectedHoverImage = null;
             eqItem9.SelectedImage = null;
@@ -717,6 +726,7 @@ namespace AppClient
             eqItem10.Name = "9";
             eqItem10.NorImage = null;
             eqItem10.Q = 0F;
+            eqItem10.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem10.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem10.Rectangle")));
             eqItem10.SelectedHoverImage = null;
             eqItem10.SelectedImage = null;
@@ -734,6 +744,7 @@ namespace AppClient
             eqItem11.Name = "10";
             eqItem11.NorImage = null;
             eqItem11.Q = 0F;
+            eqItem11.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem11.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem11.Rectangle")));
             eqItem11.SelectedHoverImage = null;
             eqItem11.SelectedImage = null;
@@ -751,6 +762,7 @@ namespace AppClient
             eqItem12.Name = "11";
             eqItem12.NorImage = null;
             eqItem12.Q = 0F;
+            eqItem12.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem12.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem12.Rectangle")));
             eqItem12.SelectedHoverImage = null;
             eqItem12.SelectedImage = null;
@@ -768,6 +780,7 @@ namespace AppClient
             eqItem13.Name = "12";
             eqItem13.NorImage = null;
             eqItem13.Q = 0F;
+            eqItem13.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem13.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem13.Rectangle")));
             eqItem13.SelectedHoverImage = null;
             eqItem13.SelectedImage = null;
@@ -785,6 +798,7 @@ namespace AppClient
             eqItem14.Name = "13";
             eqItem14.NorImage = null;
             eqItem14.Q = 0F;
+            eqItem14.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem14.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem14.Rectangle")));
             eqItem14.SelectedHoverImage = null;
             eqItem14.SelectedImage = null;
@@ -802,6 +816,7 @@ namespace AppClient
             eqItem15.Name = "14";
             eqItem15.NorImage = null;
             eqItem15.Q = 0F;
+            eqItem15.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem15.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem15.Rectangle")));
             eqItem15.SelectedHoverImage = null;
             eqItem15.SelectedImage = null;
@@ -819,6 +834,7 @@ namespace AppClient
             eqItem16.Name = "15";
             eqItem16.NorImage = null;
             eqItem16.Q = 0F;
+            eqItem16.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem16.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem16.Rectangle")));
             eqItem16.SelectedHoverImage = null;
             eqItem16.SelectedImage = null;
@@ -836,6 +852,7 @@ namespace AppClient
             eqItem17.Name = "16";
             eqItem17.NorImage = null;
             eqItem17.Q = 0F;
+            eqItem17.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem17.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem17.Rectangle")));
             eqItem17.SelectedHoverImage = null;
             eqItem17.SelectedImage = null;
@@ -853,6 +870,7 @@ namespace AppClient
             eqItem18.Name = "17";
             eqItem18.NorImage = null;
             eqItem18.Q = 0F;
+            eqItem18.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem18.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem18.Rectangle")));
             eqItem18.SelectedHoverImage = null;
             eqItem18.SelectedImage = null;
@@ -870,6 +888,7 @@ namespace AppClient
             eqItem19.Name = "18";
             eqItem19.NorImage = null;
             eqItem19.Q = 0F;
+            eqItem19.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem19.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem19.Rectangle")));
             eqItem19.SelectedHoverImage = null;
             eqItem19.SelectedImage = null;
@@ -887,6 +906,7 @@ namespace AppClient
             eqItem20.Name = "19";
             eqItem20.NorImage = null;
             eqItem20.Q = 0F;
+            eqItem20.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem20.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem20.Rectangle")));
             eqItem20.SelectedHoverImage = null;
             eqItem20.SelectedImage = null;
@@ -903,6 +923,7 @@ namespace AppClient
             eqItem21.Name = "20";
             eqItem21.NorImage = null;
             eqItem21.Q = 0F;
+            eqItem21.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem21.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem21.Rectangle")));
             eqItem21.SelectedHoverImage = null;
             eqItem21.SelectedImage = null;
@@ -920,6 +941,7 @@ namespace AppClient
             eqItem22.Name = "21";
             eqItem22.NorImage = null;
             eqItem22.Q = 0F;
+            eqItem22.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem22.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem22.Rectangle")));
             eqItem22.SelectedHoverImage = null;
             eqItem22.SelectedImage = null;
@@ -937,6 +959,7 @@ namespace AppClient
             eqItem23.Name = "22";
             eqItem23.NorImage = null;
             eqItem23.Q = 0F;
+            eqItem23.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem23.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem23.Rectangle")));
             eqItem23.SelectedHoverImage = null;
             eqItem23.SelectedImage = null;
@@ -954,6 +977,7 @@ namespace AppClient
             eqItem24.Name = "23";
             eqItem24.NorImage = null;
             eqItem24.Q = 0F;
+            eqItem24.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem24.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem24.Rectangle")));
             eqItem24.SelectedHoverImage = null;
             eqItem24.SelectedImage = null;
@@ -971,6 +995,7 @@ namespace AppClient
             eqItem25.Name = "24";
             eqItem25.NorImage = null;
             eqItem25.Q = 0F;
+            eqItem25.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem25.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem25.Rectangle")));
             eqItem25.SelectedHoverImage = null;
             eqItem25.SelectedImage = null;
@@ -988,6 +1013,7 @@ namespace AppClient
             eqItem26.Name = "25";
             eqItem26.NorImage = null;
             eqItem26.Q = 0F;
+            eqItem26.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem26.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem26.Rectangle")));
             eqItem26.SelectedHoverImage = null;
             eqItem26.SelectedImage = null;
@@ -1005,6 +1031,7 @@ namespace AppClient
             eqItem27.Name = "26";
             eqItem27.NorImage = null;
             eqItem27.Q = 0F;
+            eqItem27.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem27.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem27.Rectangle")));
             eqItem27.SelectedHoverImage = null;
             eqItem27.SelectedImage = null;
@@ -1022,6 +1049,7 @@ namespace AppClient
             eqItem28.Name = "27";
             eqItem28.NorImage = null;
             eqItem28.Q = 0F;
+            eqItem28.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem28.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem28.Rectangle")));
             eqItem28.SelectedHoverImage = null;
             eqItem28.SelectedImage = null;
@@ -1039,6 +1067,7 @@ namespace AppClient
             eqItem29.Name = "28";
             eqItem29.NorImage = null;
             eqItem29.Q = 0F;
+            eqItem29.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem29.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem29.Rectangle")));
             eqItem29.SelectedHoverImage = null;
             eqItem29.SelectedImage = null;
@@ -1056,6 +1085,7 @@ namespace AppClient
             eqItem30.Name = "29";
             eqItem30.NorImage = null;
             eqItem30.Q = 0F;
+            eqItem30.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem30.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem30.Rectangle")));
             eqItem30.SelectedHoverImage = null;
             eqItem30.SelectedImage = null;
@@ -1073,6 +1103,7 @@ namespace AppClient
             eqItem31.Name = "30";
             eqItem31.NorImage = null;
             eqItem31.Q = 0F;
+            eqItem31.Rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
             eqItem31.Rectangle = ((System.Drawing.RectangleF)(resources.GetObject("eqItem31.Rectangle")));
             eqItem31.SelectedHoverImage = null;
             eqItem31.SelectedImage = null;

@@ -175,11 +175,12 @@ namespace AppClient.Tests
                 Assert.Equal(4, Find<FrmGain>(audio).Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<MyNiceTextBar>()).Count());
                 CSysMess.Saved = true;
 
-                TypeIn(bar, "-12.5");
+                // A typed value is kept and sent as the one-decimal box shows it.
+                TypeIn(bar, "-6.55");
                 DataFrame df = NextFrame(r, sent + 1);
                 Assert.False(CSysMess.Saved);
-                Assert.Equal(new object[] { (byte)AudioModule.GAIN, (byte)0x12, (ushort)5, -12.5f, (byte)0 },
-                    new object[] { df.Module, df.Channel, df.Fun, BitConverter.ToSingle(df.Data, 0), df.Data[4] });
+                Assert.Equal(new object[] { (byte)AudioModule.GAIN, (byte)0x12, (ushort)5, -6.6f, (byte)0, -6.6f, "-6.6" },
+                    new object[] { df.Module, df.Channel, df.Fun, BitConverter.ToSingle(df.Data, 0), df.Data[4], dm.GainList["Out2"].Gain.Value, Find<TextBox>(bar).Text });
                 // The defaults table allows -60 to 12 dB.
                 TypeIn(bar, "30");
                 Assert.Equal(12f, BitConverter.ToSingle(NextFrame(r, sent + 2).Data, 0));
