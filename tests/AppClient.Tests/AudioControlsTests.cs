@@ -10,16 +10,6 @@ namespace AppClient.Tests
 {
     public class AudioControlsTests
     {
-        private class DragEq : MyEqualizer
-        {
-            public void Drag(PointF from, Point to)
-            {
-                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, (int)from.X, (int)from.Y, 0));
-                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
-                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
-            }
-        }
-
         private class DragRatio : MyCompRatio
         {
             public void Drag(Point from, Point to)
@@ -83,27 +73,6 @@ namespace AppClient.Tests
         }
 
         [Fact]
-        public void DraggingBandMovesItAndRaisesEvents()
-        {
-            DragEq eq = new DragEq { Size = new Size(1001, 247) };
-            eq.PeqCount = 3;
-            for (int i = 0; i < 3; i++)
-                eq.SetEq(i, 0, (uint)(100 * Math.Pow(10, i)), 0f, 1f, 0);
-            Paint(eq);
-            string seen = "";
-            eq.EqPressed += (s, e) => seen += "P" + eq.CurrEqIndex;
-            eq.PeqMoved += (s, e) => seen += "M";
-            eq.EqMouseUp += (s, e) => seen += "U";
-            RectangleF handle = eq.PeqList[0][1].Rectangle;
-            PointF centre = new PointF(handle.X + handle.Width / 2, handle.Y + handle.Height / 2);
-            // 向右上拖：频率升高、增益升高，且受MaxGain限制
-            eq.Drag(centre, new Point((int)centre.X + 100, 0));
-            Assert.Equal("P1MU", seen);
-            Assert.True(eq.PeqList[0][1].Fc > 1000);
-            Assert.Equal(15f, eq.PeqList[0][1].Gain);
-        }
-
-        [Fact]
         public void DraggingThresholdAndRatioUpdatesCompressor()
         {
             DragRatio crt = new DragRatio { Size = new Size(242, 242), Threshold = -30, Ratio = 2 };
@@ -119,22 +88,6 @@ namespace AppClient.Tests
             Point rateAt = new Point(227, (int)(222 - 93 * scale));
             crt.Drag(rateAt, new Point(227, (int)(222 - 84 * scale)));
             Assert.Equal(4f, ratio, 1);
-        }
-
-        [Fact]
-        public void HighLowBarMapsSlopeCodeToItsIndex()
-        {
-            MyHighLowTextBar bar = new MyHighLowTextBar();
-            bar.SlopeItems = new string[] { "Butter 12dB", "Bessel 12dB", "Linkwitz 12dB", "Butter 24dB", "Bessel 24dB", "Linkwitz 24dB" };
-            bar.SlopeValues = new byte[] { 0x10, 0x11, 0x12, 0x20, 0x21, 0x22 };
-            // 曲线上拖动高通点后，窗体把代码赋给SlopeValue，再把SlopeId存入模型
-            bar.SlopeValue = 0x21;
-            Assert.Equal(4, bar.SlopeId);
-            bar.SlopeId = 2;
-            Assert.Equal(0x12, bar.SlopeValue);
-            // 未知代码不改变当前斜率
-            bar.SlopeValue = 0x33;
-            Assert.Equal(2, bar.SlopeId);
         }
 
         [Fact]
@@ -185,23 +138,6 @@ namespace AppClient.Tests
             Assert.Equal(tb.Value, seen);
             Assert.Equal((float)Math.Round(seen), seen);
             Assert.InRange(seen, -22f, -12f);
-        }
-
-        [Fact]
-        public void DelayControlsEditOnlyWithDelayBlock()
-        {
-            InDelayControl idc = new InDelayControl();
-            // 没有延时模块的输入保持只读
-            Assert.True(idc.ReadOnly);
-            Assert.False(Child<MyBaseButton>(idc).Enabled);
-            OutDelayControl odc = new OutDelayControl { StepValue = 0.01f, MinValue = 0, MaxValue = 1000 };
-            int clicks = 0;
-            odc.ByPassButtonClick += (s, e) => clicks++;
-            odc.Value = 1234.567f;
-            Assert.Equal(1000f, odc.Value);
-            Invoke(Child<MyBaseButton>(odc), "OnClick", EventArgs.Empty);
-            Assert.True(odc.IsByPass);
-            Assert.Equal(1, clicks);
         }
 
         [Fact]

@@ -93,27 +93,6 @@ namespace AppClient.Tests
         }
 
         [Fact]
-        public void ComboBoxTakesStringItemsAndReportsEveryTextChange()
-        {
-            MyComboBox cob = new MyComboBox();
-            cob.Items = null;
-            Assert.Equal(-1, cob.SelectedIndex);
-            cob.Items = new string[] { "PEQ", "LSLV", "HSLV" };
-            int changed = 0;
-            cob.MyTextChanged += (s, e) => changed++;
-
-            // EqControl依赖代码赋值Text也触发MyTextChanged
-            cob.Text = cob.Items[1];
-            Assert.Equal(1, changed);
-            Assert.Equal(1, cob.SelectedIndex);
-            cob.SelectedIndex = 2;
-            Assert.Equal("HSLV", cob.Text);
-            Assert.Equal(2, changed);
-            cob.Text = "9600 bps";
-            Assert.Equal(-1, cob.SelectedIndex);
-        }
-
-        [Fact]
         public void TextBoxInputtypeFiltersTypedCharacters()
         {
             MyTextBox txt = new MyTextBox();

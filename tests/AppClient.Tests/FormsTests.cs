@@ -127,34 +127,6 @@ namespace AppClient.Tests
         }
 
         [Fact]
-        public void MessageBoxShowsTheTextOfAKeyOrTheSentenceGiven()
-        {
-            List<string> shown = new List<string>();
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
-            answer.Tick += (s, e) =>
-            {
-                FrmMessBox box = Application.OpenForms.OfType<FrmMessBox>().FirstOrDefault();
-                if (box == null || box.DialogResult != DialogResult.None)
-                    return;
-                shown.Add(box.Text + ": " + Find<MyLable>(box).Text);
-                shown.Add(string.Join(",", box.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<MyBaseButton>()).Where(b => b.Visible).Select(b => b.Text)));
-                Find<MyBaseButton>(box, "btn_No")?.PerformClick();
-                Find<MyBaseButton>(box, "btn_OK")?.PerformClick();
-            };
-            answer.Start();
-            try
-            {
-                Assert.Equal(DialogResult.No, AppCommon.ShowYesNoQuestion("M0007"));
-                Assert.Equal(DialogResult.OK, AppCommon.ShowTips("Not a key, shown as it is."));
-            }
-            finally
-            {
-                answer.Dispose();
-            }
-            Assert.Equal(new[] { "Question: This memory is already used. Overwrite it?", "Yes,No", "Tips: Not a key, shown as it is.", "OK" }, shown);
-        }
-
-        [Fact]
         public void GainPageSendsTheLevelAndMuteOfAChannelWithinTheTableRange()
         {
             FrmMain main = new FrmMain();

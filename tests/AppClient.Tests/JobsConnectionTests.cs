@@ -175,7 +175,21 @@ namespace AppClient.Tests
             AppCommon.InitiSystemSet();
             Assert.Equal(_unit.Port, CSysMess.Port);
             using (Form f = Program.MainForm())
+            {
                 Assert.IsType<FrmMainSingle>(f);
+                f.Show();
+                Pump();
+                Assert.Equal(0, CSysMess.ProMode);
+                Assert.False(((FrmMain)f).tv.Visible);
+            }
+            CSysMess.SystemSet.Edition = 2;
+            using (Form f = Program.MainForm())
+            {
+                Assert.Equal(typeof(FrmMain), f.GetType());
+                f.Show();
+                Pump();
+                Assert.Equal(1, CSysMess.ProMode);
+            }
         }
 
         [Fact]

@@ -185,6 +185,11 @@ namespace AppClient.Tests
             Find<MyBaseButton>(page, "btn_Down").PerformClick();
             Assert.Equal(0f, _dm.DelayList["Out3"].Delay.Time);
             Assert.Equal(1000f, BitConverter.ToSingle(Frames(sent, sent + 4)[2].Data, 0));
+
+            // The output's bypass button toggles the delay block's bypass and sends it.
+            Invoke(Find<MyBaseButton>(out2), "OnClick", EventArgs.Empty);
+            Assert.Equal(1, _dm.DelayList["Out2"].Delay.Bypass);
+            Assert.Equal(1, Frames(sent, sent + 5)[4].Data[4]);
             audio.Close();
         }
 

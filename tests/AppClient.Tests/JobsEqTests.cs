@@ -163,13 +163,14 @@ namespace AppClient.Tests
             Peq unit = Read(row, dm.PeqList["In1"][2]).Peq;
             Assert.Equal(new object[] { band.Fc, 4.5f, (byte)0 }, new object[] { unit.Fc, unit.Gain, unit.Bypass });
 
-            // Band 6 dragged up and to the right: the row follows the curve.
+            // Band 6 dragged up past the top and to the right: its gain stops at MaxGain, and the row follows the curve.
             Paint(curve);
-            Drag(curve, curve.PeqList[0][5].Rectangle, 60, -40);
+            Drag(curve, curve.PeqList[0][5].Rectangle, 60, -400);
             Peq dragged = dm.PeqList["In1"][5].Peq;
             EqControl eqc6 = Find<EqControl>(page, "eqc_6");
             Assert.Equal(5, curve.CurrEqIndex);
-            Assert.True(dragged.Fc > 63 && dragged.Gain > 3);
+            Assert.True(dragged.Fc > 63);
+            Assert.Equal((float)curve.MaxGain, dragged.Gain);
             Assert.Equal(new object[] { dragged.Fc, dragged.Gain }, new object[] { curve.PeqList[0][5].Fc, curve.PeqList[0][5].Gain });
             Assert.Equal(new object[] { (float)dragged.Fc, dragged.Gain }, new object[] { eqc6.FreqValue, eqc6.GainValue });
 

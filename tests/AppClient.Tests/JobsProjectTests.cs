@@ -66,8 +66,13 @@ namespace AppClient.Tests
         {
             string path = Path.GetTempFileName();
             DataRow row = NewUnit(_main, "DA3024A", 0x01020301u, new ProDevInf());
+            string guid = row["guid"].ToString();
             DevMess dm = (DevMess)row["mess"];
+            row["devname"] = "Stage";
             dm.CompBypassList["Out1"].Bypass.BpValue = 1;
+            dm.PeqList["In0"][3].Peq.Gain = 4.5f;
+            dm.MixerList["In1-Out0"].Mixer.Mute = 0;
+            DevHelper.InitlRoute(row);
             dm.GainList["In0"].Gain.Value = -20f;
             dm.Aarhive[2] = AppCommon.BuildArchive(row);
             dm.BootPreset = 2;
@@ -77,10 +82,22 @@ namespace AppClient.Tests
             Call(_main, "mi_Save_Click", null, EventArgs.Empty);
 
             Assert.True(CSysMess.Saved);
+            // Opening twice must not trip over the EQ pages cached for the same guid.
             Assert.True(_main.OpenProject(path));
-            DevMess om = (DevMess)CSysMess.ProjectDt.Rows[0]["mess"];
-            Assert.Equal(1u, om.CompBypassList["Out1"].Bypass.BpValue);
-            Assert.Equal(-20f, om.GainList["In0"].Gain.Value);
+            Assert.True(_main.OpenProject(path));
+            DataRow opened = CSysMess.ProjectDt.Rows.Cast<DataRow>().Single();
+            DevMess om = (DevMess)opened["mess"];
+            Assert.Equal(new object[] { 1u, -20f, 4.5f, "<1> Stage" },
+                new object[] { om.CompBypassList["Out1"].Bypass.BpValue, om.GainList["In0"].Gain.Value, om.PeqList["In0"][3].Peq.Gain, _main.tv.Nodes[guid].Text });
+            Assert.Contains("In1-Out0", (List<string>)opened["routelist"]);
+            Assert.Same(opened, _main.MdiChildren.OfType<FrmDevMode>().Single().DevRow);
+            Assert.Same(opened, (AppCommon.OpenForm[guid + "_InPeq"] as IForm).DevRow);
+
+            // A file that is no project leaves the open one as it is.
+            File.WriteAllText(path, "no project");
+            using (Answer(Keys.Enter))
+                Assert.False(_main.OpenProject(path));
+            Assert.Same(opened, _main.MdiChildren.OfType<FrmDevMode>().Single().DevRow);
             File.Delete(path);
         }
 
@@ -176,10 +193,15 @@ namespace AppClient.Tests
         {
             using (FrmMessBox box = new FrmMessBox("M0049", "T0002", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
             {
-                Assert.Equal("The project has unsaved changes. Save them?", Field<MyLable>(box, "lbl_Text").Text);
+                Assert.Equal(new[] { "Question: The project has unsaved changes. Save them?", "Yes" },
+                    new[] { box.Text + ": " + Field<MyLable>(box, "lbl_Text").Text, Field<MyBaseButton>(box, "btn_Yes").Text });
                 Assert.Same(Field<MyBaseButton>(box, "btn_Cancel"), box.CancelButton);
                 Assert.Equal(Field<MyPanel>(box, "pnl_Btn").Width - 10, Field<MyBaseButton>(box, "btn_Cancel").Right);
             }
+            // A text that is no key is shown as it is; the shared captions are the Control texts.
+            using (FrmMessBox box = new FrmMessBox("Not a key, shown as it is.", "T0001", MessageBoxButtons.OK, MessageBoxIcon.Asterisk))
+                Assert.Equal("Tips: Not a key, shown as it is.", box.Text + ": " + Field<MyLable>(box, "lbl_Text").Text);
+            Assert.Equal("Please wait", AppCommon.GetText("C0057"));
             using (System.Windows.Forms.Timer t = Answer(Keys.Escape))
             {
                 // Escape never means OK, which would save.
@@ -209,13 +231,16 @@ namespace AppClient.Tests
             FrmLanguageSet texts = new FrmLanguageSet(page);
             texts.Show();
             DataTable dt = (DataTable)Field<DataGridView>(texts, "datagrid").DataSource;
-            dt.Rows.Find("FrmPortSelecta")["ctext"] = "Choose a port";
+            // A changed caption and a control that had no text yet, both stored as typed.
+            dt.Rows.Find("FrmPortSelecta")["ctext"] = "Choose the unit's port";
+            dt.Rows.Find("myLable1")["ctext"] = "Port";
             using (Answer(Keys.Enter))
                 Field<Button>(texts, "btn_Save").PerformClick();
 
-            Assert.Equal("Choose a port", page.Text);
+            Assert.Equal("Choose the unit's port", page.Text);
             UseDb(db);
-            Assert.Equal("Choose a port", AppCommon.GetText("FrmPortSelecta", "FrmPortSelecta"));
+            Assert.Equal(new[] { "Choose the unit's port", "Port" },
+                new[] { AppCommon.GetText("FrmPortSelecta", "FrmPortSelecta"), AppCommon.GetText("FrmPortSelecta", "myLable1") });
             // The module and default-value tables shown are those of the current unit's model.
             FrmModIndex modules = new FrmModIndex();
             FrmParam defaults = new FrmParam();

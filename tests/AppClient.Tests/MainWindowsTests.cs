@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using AppControl;
 using DevOperate;
@@ -66,31 +64,6 @@ namespace AppClient.Tests
         }
 
         [Fact]
-        public void ProgramOpensTheSavedEditionOrAsksForOne()
-        {
-            CSysMess.SystemSet.Edition = 0;
-            using (Form f = Program.MainForm())
-                Assert.IsType<FrmLogin>(f);
-            CSysMess.SystemSet.Edition = 1;
-            using (Form f = Program.MainForm())
-            {
-                Assert.IsType<FrmMainSingle>(f);
-                f.Show();
-                Pump();
-                Assert.Equal(0, CSysMess.ProMode);
-                Assert.False(((FrmMain)f).tv.Visible);
-            }
-            CSysMess.SystemSet.Edition = 2;
-            using (Form f = Program.MainForm())
-            {
-                Assert.Equal(typeof(FrmMain), f.GetType());
-                f.Show();
-                Pump();
-                Assert.Equal(1, CSysMess.ProMode);
-            }
-        }
-
-        [Fact]
         public void WizardUnitJoinsTheTreeWithItsWindowAndCancelTakesBothAway()
         {
             FrmMain main = new FrmMain();
@@ -109,47 +82,6 @@ namespace AppClient.Tests
             Assert.Empty(main.MdiChildren);
             Assert.Equal(0, CSysMess.ProjectDt.Rows.Count);
             Assert.False(Field<ToolStripMenuItem>(main, "mi_Save").Enabled);
-        }
-
-        [Fact]
-        public void SavedProjectOpensAgainWithItsUnitsAndValues()
-        {
-            string path = Path.GetTempFileName();
-            FrmMain main = new FrmMain();
-            main.Show();
-            AddUnit(main).Dispose();
-            DataRow row = CSysMess.ProjectDt.Rows[0];
-            string guid = row["guid"].ToString();
-            DevMess dm = row["mess"] as DevMess;
-            row["devname"] = "Stage";
-            dm.GainList["Out1"].Gain.Value = -7.5f;
-            dm.PeqList["In0"][3].Peq.Gain = 4.5f;
-            dm.MixerList["In1-Out0"].Mixer.Mute = 0;
-            DevHelper.InitlRoute(row);
-            CSysMess.SavePath = path;
-            CSysMess.Saved = false;
-            typeof(FrmMain).GetMethod("mi_Save_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
-            Assert.True(CSysMess.Saved);
-
-            // Opening twice must not trip over the EQ pages cached for the same guid.
-            Assert.True(main.OpenProject(path));
-            Assert.True(main.OpenProject(path));
-            DataRow opened = CSysMess.ProjectDt.Rows.Cast<DataRow>().Single();
-            DevMess om = opened["mess"] as DevMess;
-            Assert.Equal("<1> Stage", main.tv.Nodes.Cast<TreeNode>().Single(n => n.Name == guid).Text);
-            Assert.Same(opened, DevWindow(main).DevRow);
-            Assert.Equal(-7.5f, om.GainList["Out1"].Gain.Value);
-            Assert.Equal(4.5f, om.PeqList["In0"][3].Peq.Gain);
-            Assert.Equal(0, om.MixerList["In1-Out0"].Mixer.Mute);
-            Assert.Contains("In1-Out0", (List<string>)opened["routelist"]);
-            Assert.Same(opened, (AppCommon.OpenForm[guid + "_InPeq"] as IForm).DevRow);
-
-            // A file that is no project leaves the open one as it is.
-            File.WriteAllText(path, "no project");
-            Assert.False(main.OpenProject(path));
-            Assert.Equal(AppCommon.GetText("FrmMessBox", "M0050"), _asked.Last());
-            Assert.Same(opened, DevWindow(main).DevRow);
-            File.Delete(path);
         }
 
         [Fact]

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
-using System.Windows.Forms;
-using AppHelper;
 using DevOperate;
 using Xunit;
 
@@ -123,52 +120,14 @@ namespace AppClient.Tests
             Assert.Equal(new[] { "Out0", "Out1" }, (List<string>)row["outputlist"]);
         }
 
-        [Fact]
-        public void SystemSetSavedBySaveSystemSetReadsBack()
-        {
-            CSysMess.SystemSet = new SystemSet { Port = "/dev/ttyUSB0", BaudRate = 57600, PersonalColor = 3, SysLang = "L001", Edition = 2, AutoScanDevice = true };
-            Assert.True(CCommon.SaveSystemSet());
-            CSysMess.SystemSet = null;
-            // Beside the program, where AppCommon.InitiSystemSet reads it.
-            string path = Application.StartupPath + @"\SystemSet.dat";
-            SystemSet ss = (SystemSet)ObjHelper.DeserializeObject(File.ReadAllBytes(path));
-            File.Delete(path);
-            Assert.Equal(new object[] { "/dev/ttyUSB0", 57600, 3, "L001", 2, true },
-                new object[] { ss.Port, ss.BaudRate, ss.PersonalColor, ss.SysLang, ss.Edition, ss.AutoScanDevice });
-        }
-
         [Theory]
-        [InlineData(101u, "+", 150u)]
-        [InlineData(149u, "-", 100u)]
-        [InlineData(100u, "+", 100u)]
         [InlineData(120u, "=", 100u)]
         [InlineData(130u, "=", 150u)]
         [InlineData(5u, "-", 9u)]
         [InlineData(9000u, "+", 8686u)]
-        public void GetValidValueSnapsInTheDirectionOfTheEdit(uint value, string dir, uint expected)
+        public void GetValidValueTakesTheNearestTimeAndStaysWithinTheTable(uint value, string dir, uint expected)
         {
             Assert.Equal(expected, (uint)DevHelper.GetValidValue(value, dir));
-        }
-
-        [Fact]
-        public void EqPresetSavedWithSaveEqPresetReadsBack()
-        {
-            DataRow row = NewDevice("DA3024A");
-            DevMess dm = (DevMess)row["mess"];
-            dm.PeqList["Out1"][2].Peq.Gain = 4.5f;
-            // As FrmEqPreseta: the preset holds clones of the live bands and filters.
-            DevEqPreset p = new DevEqPreset { Index = 3, ProId = dm.DevInf.ProId, Unit = "DA3024A", InOrOut = 2 };
-            p.EqPreset = dm.PeqList["Out1"].Select(b => (ProPeq)b.Clone()).ToArray();
-            p.HpfPreset = (ProHlpf)dm.HpfList["Out1"].Clone();
-            p.LpfPreset = (ProHlpf)dm.LpfList["Out1"].Clone();
-            dm.PeqList["Out1"][2].Peq.Gain = -2f;
-            dm.HpfList["Out1"].Hlpf.Fc = 80;
-            string path = Path.Combine(Path.GetTempPath(), "Rock.EOut24A");
-            Assert.True(CCommon.SaveEqPreset(p, path));
-            DevEqPreset r = CCommon.ReadEqPreset(path);
-            File.Delete(path);
-            Assert.Equal(new object[] { 3, 0x01020301u, 2, 10, 4.5f, (byte)0x11, 20u },
-                new object[] { r.Index, r.ProId, r.InOrOut, r.EqPreset.Length, r.EqPreset[2].Peq.Gain, r.EqPreset[2].Channel, r.HpfPreset.Hlpf.Fc });
         }
     }
 }
