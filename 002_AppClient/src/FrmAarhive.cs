@@ -14,6 +14,7 @@ namespace AppClient
         Queue<DataFrame> _tempDic = new Queue<DataFrame>();//系统恢复时使用
         bool _isAddFrame = false;
         bool _loadSucce = false;
+        uint _loadErr = 0;//载入应答的错误码
         bool _loading = false;//正在载入标志
 
         public FrmAarhive()
@@ -107,10 +108,10 @@ namespace AppClient
             int index = int.Parse(item.Name);
             FrmAarhivea fm = new FrmAarhivea(); 
             fm.ArcIndex = index;
-            // The name is the text after "i:". A name that itself contains ':' would be cut short
-            // here.
-            fm.ArcName = item.Text.Split(':')[1];
+            // The name is the text after "i:", colons in the name included.
+            fm.ArcName = item.Text.Substring(item.Text.IndexOf(':') + 1);
             fm.ShowDialog();
+            fm.Dispose();
             if (fm.DialogResult != DialogResult.OK)
                 return; 
             DevMess devMess = CSysMess.CurDevRow["mess"] as DevMess;
@@ -190,6 +191,8 @@ namespace AppClient
                     ProPresetLoad proPresetLoad = new ProPresetLoad();
                     proPresetLoad.LoadNo = (uint)PresetLoadNo; 
                     FrameBuild.BuildFrame(CSysMess.CurDevRow, proPresetLoad, 10, false);
+                    // An acknowledgement that came before this recall (a delete, say) must not end it.
+                    _loadSucce = false;
                     bworker.RunWorkerAsync();
                 }
             }
@@ -270,6 +273,7 @@ namespace AppClient
             // it then finishes on the UI thread in RunWorkerCompleted.
             if (CSysMess.ProMode == 1)
             {
+                _loadErr = err;
                 _loadSucce = true;
             }
             else Invoke(new MethodInvoker(() =>
@@ -277,6 +281,16 @@ namespace AppClient
                 FrmProcess frm = ((FrmProcess)Controls["FrmProcess"]); 
                 if (frm == null)
                     return;
+                // The device refused a frame: the recall stops and the dialog stays open.
+                if (err != 0)
+                {
+                    frm.Close();
+                    frm.Dispose();
+                    _loading = false;
+                    SetEnable(true);
+                    AppCommon.ShowTips(AppCommon.GetText("FrmMessBox", "M0027") + CSysMess.Err[err]);
+                    return;
+                }
               // The preset-info frame sent by Recall is acknowledged first; only then is the
               // restore queue built, with the load frame for the chosen slot at its end.
               if(_isAddFrame)
@@ -331,14 +345,14 @@ namespace AppClient
         private void bworker_DoWork(object sender, DoWorkEventArgs e)
         { 
             int i = 0; 
-            // Polls every 200 ms until the acknowledgement handler sets _loadSucce. The loop has
-            // no timeout and never checks CancellationPending. The reported value grows by one per
-            // tick, so the bar shows time passed, not real progress.
+            // Polls every 200 ms until the acknowledgement handler sets _loadSucce, and gives up
+            // after 50 ticks (10 s) without one. It never checks CancellationPending. The reported
+            // value grows by one per tick, so the bar shows time passed, not real progress.
             while (true)
             {
                 bworker.ReportProgress(i);
                 Thread.Sleep(200); 
-                if (_loadSucce)
+                if (_loadSucce || i >= 50)
                 {
                     break; 
                 }
@@ -366,6 +380,15 @@ namespace AppClient
                 return;
             frm.Close(); 
             frm.Dispose();
+            // No acknowledgement in time, or one with an error code: the recall failed and the
+            // dialog stays open.
+            if (!_loadSucce || _loadErr != 0)
+            {
+                _loading = false;
+                SetEnable(true);
+                AppCommon.ShowTips(AppCommon.GetText("FrmMessBox", "M0027") + (_loadSucce ? CSysMess.Err[_loadErr] : ""));
+                return;
+            }
             DevMess devMess = CSysMess.CurDevRow["mess"] as DevMess; 
             devMess.CurrentPreset = (uint)PresetLoadNo;
             if (devMess.Aarhive[PresetLoadNo] != null)
@@ -402,7 +425,7 @@ namespace AppClient
             DevMess devMess = CSysMess.CurDevRow["mess"] as DevMess;
             bool isOpreat = false; 
             // Starts at 2 because slots 0 and 1 are protected. Unlike the load loop, this one also
-            // reaches the last entry of PresetFlag.
+            // reaches the last entry of PresetFlag, which has no list item.
             for (int i = 2; i < devMess.PresetFlag.Length ; i++)
             {
                 if (devMess.PresetFlag[i] == 0)
@@ -412,8 +435,11 @@ namespace AppClient
                     devMess.Aarhive[i] = null; 
                     devMess.ArchiveNames[i] = ""; 
                     devMess.PresetFlag[i] = 0;
-                    lv.Items[i].Text = i.ToString() + ":"; 
-                    lv.Items[i].ImageKey = "empt.png";
+                    if (i < lv.Items.Count)
+                    {
+                        lv.Items[i].Text = i.ToString() + ":"; 
+                        lv.Items[i].ImageKey = "empt.png";
+                    }
                     isOpreat = true;
                     // Pauses 10 ms for each slot that is cleared.
                     Thread.Sleep(10); 

@@ -309,6 +309,7 @@ namespace AppClient
             }
 
             // Same layout as the input groups, but built from "outgains" and sized by OutputNum.
+            pnl_Out.Controls.Clear();
             string[] bitcheck = _dr["outgains"].ToString().Split(';');
             for (int i = 0; i < dm.OutputNum; i++)
             {

@@ -222,8 +222,7 @@ namespace AppClient
             this.IGain.Left = this.NoiseGate.Right + this._space;
             this.IPEQ.Left = this.IGain.Right + this._space;
             this.Delay.Left = this.IPEQ.Right + this._space;
-            // This repaints every button, IGain included, with AppColor whatever the Mute state.
-            // So the red mute colour does not survive a layout pass.
+            // This repaints every button with AppColor, and IGain red while muted.
             this.SetColor();
         }
 
@@ -294,7 +293,7 @@ namespace AppClient
         private void SetColor()
         {
             Color color = ControlMess.AppColor;
-            this.IGain.BaseColor = color;
+            this.IGain.BaseColor = this._mute ? Color.Red : color;
             this.NoiseGate.BaseColor = color;
             this.IPEQ.BaseColor = color;
             this.Delay.BaseColor = color;

@@ -28,7 +28,7 @@ namespace AppClient
         { get => _inputList; set { _inputList = value; Inilt(); Invalidate(false); } }
         [Browsable(true), Category("附加属性"), Description("通道名称框的大小")]
         public Size TextSize
-        { get => _textSize; set { _textSize = value; Invalidate(false); } }
+        { get => _textSize; set { _textSize = value; Inilt(); Invalidate(false); } }
 
         [Browsable(true), Category("附加属性"), Description("音源输入列表")]
         public string[] SourceList
@@ -181,6 +181,7 @@ namespace AppClient
                 ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, Border3DStyle.Flat);
             }
             brush.Dispose();
+            brushText.Dispose();
             pen.Dispose();
             fft.Dispose();
         }

@@ -213,9 +213,9 @@ namespace AppClient
         ///     设置控件颜色和按钮颜色
         private void SetColor()
         {
-            // Gives all four buttons the application colour, so OGain's mute red is replaced here.
+            // Gives all four buttons the application colour, and OGain red while muted.
             System.Drawing.Color mycolor = AppControl.ControlMess.AppColor;
-            OGain.BaseColor = mycolor;
+            OGain.BaseColor = _mute ? System.Drawing.Color.Red : mycolor;
             Limiter.BaseColor = mycolor;
             OPEQ.BaseColor = mycolor;
             Delay.BaseColor = mycolor;

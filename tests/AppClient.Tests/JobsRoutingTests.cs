@@ -22,6 +22,7 @@ namespace AppClient.Tests
         private readonly System.Windows.Forms.Timer _answer = new System.Windows.Forms.Timer { Interval = 50 };
         private Type _modal;
         private Action<Form> _drive;
+        private Exception _failed;
 
         /// <summary>
         /// 与Program.Main相同的启动数据，打开替身的串口；定时器回答提示框（是）并记下文本，操作打开的模态窗口
@@ -74,11 +75,22 @@ namespace AppClient.Tests
         }
 
         /// <summary>
-        /// 下一个打开的T窗口（模态）由drive操作
+        /// 下一个打开的T窗口（模态）由drive操作；drive失败时关掉窗口并记下异常
         /// </summary>
         private void Drive<T>(Action<T> drive) where T : Form
         {
-            _drive = f => drive((T)f);
+            _drive = f =>
+            {
+                try
+                {
+                    drive((T)f);
+                }
+                catch (Exception e)
+                {
+                    _failed = e;
+                    f.Dispose();
+                }
+            };
             _modal = typeof(T);
         }
 
@@ -151,9 +163,9 @@ namespace AppClient.Tests
         }
 
         /// <summary>
-        /// 菜单“存档”，在列表中选存档no并依次点按钮
+        /// 菜单“存档”，依次做各步：整数选列表中的存档，字符串点该名的按钮，Action照做（载入中列表不可用时先等它结束）
         /// </summary>
-        private void Aarhive(FrmMain main, int no, params string[] buttons)
+        private void Aarhive(FrmMain main, params object[] steps)
         {
             Drive<FrmAarhive>(f =>
             {
@@ -161,13 +173,24 @@ namespace AppClient.Tests
                 // which Mono would otherwise replace with its own as the progress form is shown.
                 WindowsFormsSynchronizationContext.AutoInstall = false;
                 SynchronizationContext.SetSynchronizationContext(new ThreadContext());
-                Field<ListView>(f, "lv").Items[no].Selected = true;
-                foreach (string b in buttons)
-                    Field<MyBaseButton>(f, b).PerformClick();
+                ListView lv = Field<ListView>(f, "lv");
+                foreach (object step in steps)
+                {
+                    for (int i = 0; i < 5000 && !lv.Enabled; i++)
+                        Pump(1);
+                    Assert.True(lv.Enabled);
+                    if (step is int)
+                        lv.Items[(int)step].Selected = true;
+                    else if (step is Action)
+                        ((Action)step)();
+                    else
+                        Field<MyBaseButton>(f, (string)step).PerformClick();
+                }
                 WindowsFormsSynchronizationContext.AutoInstall = true;
             });
             Call(main, "mi_Aarhive_Click");
             Pump();
+            Assert.Null(_failed);
         }
 
         [Fact]
@@ -353,6 +376,18 @@ namespace AppClient.Tests
                 // Offline the unit keeps its gain; online it loads its own copy of the preset.
                 Assert.Equal(online ? -9f : 0f, Read(row, mix).Mixer.Gain);
             }
+
+            // In one dialog, a delete's ack does not end a later recall: one that the silent unit never
+            // acknowledges, or of a preset that the unit lacks (error 4), fails and changes nothing.
+            dm.PresetFlag[7] = 1;
+            dm.Aarhive[7] = AppCommon.BuildArchive(row);
+            mix.Mixer.Gain = 0;
+            Action silent = () => { Drain(row); dm.BaseMode.DevAddr = 9; };
+            Action answers = () => dm.BaseMode.DevAddr = 5;
+            Aarhive(main, 4, "btn_Delete", silent, 7, "btn_Recall", answers, "btn_Recall", "btn_Close");
+            Assert.Equal(new object[] { 1u, 0f }, new object[] { dm.CurrentPreset, mix.Mixer.Gain });
+            string failed = AppCommon.GetText("FrmMessBox", "M0027");
+            Assert.Equal(new[] { failed, failed + CSysMess.Err[4] }, _asked.Where(t => t.StartsWith(failed)));
         }
 
         [Fact]
@@ -363,6 +398,7 @@ namespace AppClient.Tests
             DevMess dm = row["mess"] as DevMess;
             Store(row, 2);
             Store(row, 6);
+            Store(row, 31);
             Aarhive(main, 2, "btn_Boot");
             Assert.Equal(2u, dm.BootPreset);
             dm.BootPreset = 0;
@@ -378,6 +414,7 @@ namespace AppClient.Tests
             dm.PresetFlag[6] = 1;
             Read(row, new ProPresetInfoGet(), FrameTypes.FrameInfo);
             Assert.Equal(new byte[] { 0, 1, 0, 0, 0, 0, 0 }, dm.PresetFlag.Take(7));
+            Assert.Equal(0, dm.PresetFlag[31]);
         }
     }
 }
