@@ -313,6 +313,15 @@ namespace AppClient
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The cached equaliser panels outlive this window in AppCommon.OpenForm, so they
+                // are taken out of the panel before the window disposes its controls.
+                for (int i = pnl.Controls.Count - 1; i >= 0; i--)
+                {
+                    if (pnl.Controls[i] is FrmPeqList) pnl.Controls.RemoveAt(i);
+                }
+            }
             base.Dispose(disposing);
         }
 

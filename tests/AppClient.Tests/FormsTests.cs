@@ -197,6 +197,13 @@ namespace AppClient.Tests
                 Assert.Equal("In1", eq.Channel);
                 Assert.Equal(1234f, Find<EqControl>(eq, "eqc_1").FreqValue);
                 audio.Close();
+
+                // Closing the window leaves the cached page and equaliser to the next one.
+                audio = Audio(r, "In1", "IPEQ");
+                Assert.Same(page, Find<FrmPeqList>(audio));
+                Assert.Same(eq, AppCommon.OpenForm[r["guid"] + "_InPeq"]);
+                Assert.True(eq.Visible);
+                audio.Close();
             }
             finally
             {
