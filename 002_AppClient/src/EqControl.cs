@@ -355,9 +355,9 @@ namespace AppClient
                 // Q is formatted with two decimals before the combo lookup. For example, 0.71
                 // gives "0.71", which matches an item, so the combo follows. 0.5 gives "0.50",
                 // which is not listed, so the combo keeps its text.
-                if (Array.IndexOf(cob_SlvQ.Items, txt_Q.Value.ToString("0.00")) > -1)
+                if (Array.IndexOf(cob_SlvQ.Items, txt_Q.Value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)) > -1)
                 {
-                    cob_SlvQ.Text = txt_Q.Value.ToString("0.00");
+                    cob_SlvQ.Text = txt_Q.Value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -955,16 +955,16 @@ namespace AppClient
         /// </summary>
         private void cob_SlvQ_MyTextChanged(object sender, EventArgs e)
         {
-            // float.Parse reads the combo text, for example "0.71" or "1.00". When it equals the
-            // current Q, the handler returns. This stops a second event when the QValue setter
-            // itself moves the combo.
+            // float.Parse reads the combo text, for example "0.71" or "1.00", in the invariant
+            // culture that the items are written in. When it equals the current Q, the handler
+            // returns. This stops a second event when the QValue setter itself moves the combo.
             float qValue = txt_Q.Value;
 
-            if (float.Parse(cob_SlvQ.Text) == qValue)
+            if (float.Parse(cob_SlvQ.Text, System.Globalization.CultureInfo.InvariantCulture) == qValue)
                 return;
             // Writing txt_Q.Value may also raise txt_Q_ValueChanged. Both paths set ChangeValue to
             // Q, so the result is the same either way.
-            txt_Q.Value = float.Parse(cob_SlvQ.Text);
+            txt_Q.Value = float.Parse(cob_SlvQ.Text, System.Globalization.CultureInfo.InvariantCulture);
             _changeValue = ValueType.Q;
             if (EqValueChanged_ != null)
             {

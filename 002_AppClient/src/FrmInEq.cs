@@ -437,10 +437,10 @@ namespace AppClient
                 dm.PeqList[_Chn][i].Peq.Fc = Convert.ToUInt32(freqs[i]);
                 eqc.FreqValue = dm.PeqList[_Chn][i].Peq.Fc;
                 DataRow[] dr2 = dt.Select(cmd + " and parmname='Gain'");
-                dm.PeqList[_Chn][i].Peq.Gain = float.Parse(dr2[0]["defvalue"].ToString());
+                dm.PeqList[_Chn][i].Peq.Gain = float.Parse(dr2[0]["defvalue"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 eqc.GainValue = dm.PeqList[_Chn][i].Peq.Gain;
                 DataRow[] dr3 = dt.Select(cmd + " and parmname='Q'");
-                dm.PeqList[_Chn][i].Peq.Q = float.Parse(dr3[0]["defvalue"].ToString());
+                dm.PeqList[_Chn][i].Peq.Q = float.Parse(dr3[0]["defvalue"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 eqc.QValue = dm.PeqList[_Chn][i].Peq.Q;
                 DataRow[] dr4 = dt.Select(cmd + " and parmname='Type'");
                 dm.PeqList[_Chn][i].Peq.Type = Convert.ToByte(dr4[0]["defvalue"].ToString());

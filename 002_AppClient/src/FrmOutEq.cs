@@ -457,13 +457,12 @@ namespace AppClient
                 eqc.FreqValue = dm.PeqList[_Chn][i].Peq.Fc;
                 //Gain
                 DataRow[] drs1 = dt.Select(swhere + " and parmname='Gain'");
-                // float.Parse uses the current culture here, while InitiEqControl parses with the
-                // invariant culture.
-                dm.PeqList[_Chn][i].Peq.Gain = float.Parse(drs1[0]["defvalue"].ToString());
+                // The table's decimals are parsed with the invariant culture, as InitiEqControl does.
+                dm.PeqList[_Chn][i].Peq.Gain = float.Parse(drs1[0]["defvalue"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 eqc.GainValue = dm.PeqList[_Chn][i].Peq.Gain;
                 //Q
                 DataRow[] drs2 = dt.Select(swhere + " and parmname='Q'");
-                dm.PeqList[_Chn][i].Peq.Q = float.Parse(drs2[0]["defvalue"].ToString());
+                dm.PeqList[_Chn][i].Peq.Q = float.Parse(drs2[0]["defvalue"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 eqc.QValue = dm.PeqList[_Chn][i].Peq.Q;
                 //Type
                 DataRow[] drs3 = dt.Select(swhere + " and parmname='Type'");

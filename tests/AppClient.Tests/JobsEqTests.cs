@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using AppControl;
 using DevOperate;
@@ -206,10 +208,27 @@ namespace AppClient.Tests
             Assert.All(bands, b => Assert.Equal(0, b.Peq.Bypass));
 
             bands[0].Peq.Gain = 5;
+            bands[0].Peq.Q = 8;
             bands[20].Peq.Gain = 3;
-            Field<MyBaseButton>(page, "btn_Rs").PerformClick();
+            dm.PeqList["Out0"][0].Peq.Q = 8;
+            // The defaults (Q 1.41) and a shelf's Q choice (1.00) are read as written where a comma is the decimal separator.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Field<MyBaseButton>(page, "btn_Rs").PerformClick();
+                EqControl eqc2 = Find<EqControl>(page, "eqc_2");
+                Find<MyComboBox>(eqc2, "cob_Type").Text = "LSLV";
+                Find<MyComboBox>(eqc2, "cob_SlvQ").Text = "1.00";
+                Audio(row, "Out0", "OPEQ");
+                Field<MyBaseButton>(AppCommon.OpenForm[row["guid"] + "_OutPeq"], "btn_Rs").PerformClick();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             Assert.Equal(AppCommon.GetText("FrmMessBox", "M0039"), _asked.Last());
-            Assert.Equal(0f, bands[0].Peq.Gain);
+            Assert.Equal(new[] { 0f, 1.41f, 1f, 1.41f }, new[] { bands[0].Peq.Gain, bands[0].Peq.Q, bands[1].Peq.Q, dm.PeqList["Out0"][0].Peq.Q });
             Assert.Equal(3f, bands[20].Peq.Gain);
 
             // Phase and handle visibility are kept per channel.
