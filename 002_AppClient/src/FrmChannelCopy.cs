@@ -29,6 +29,8 @@ namespace AppClient
             {
                 components.Dispose();
             }
+            // The ack handler goes with the form, before its handle is destroyed.
+            DataReceive.RecAckEvents -= new DataReceive.AckEvents(ReadForAck);
             base.Dispose(disposing);
         }
 
@@ -467,6 +469,14 @@ namespace AppClient
                 }
             }
 
+            // Targets whose feature nodes were all unchecked or skipped leave nothing to send, which
+            // is the same as no target.
+            if (_tempDic.Count == 0)
+            {
+                AppCommon.ShowTips("M0055");
+                return;
+            }
+
             // The progress form is embedded as a borderless child control and centred over this
             // dialog; ReadForAck finds it again among this form's controls.
             FrmProcess _pro = new FrmProcess();
@@ -483,9 +493,7 @@ namespace AppClient
             _pro.BringToFront();
             SetEnable(false);
             // Only the first frame is sent here; each later frame goes out from ReadForAck when
-            // the device acknowledges the previous one, so the queue drains one frame per ack. If
-            // the queue is empty at this point, Dequeue throws, which happens when trees hold
-            // channels whose feature nodes were all unchecked or skipped.
+            // the device acknowledges the previous one, so the queue drains one frame per ack.
             DataSend.DevFrameList[DevRow["guid"].ToString()].Enqueue(_tempDic.Dequeue());
         }
 
@@ -506,9 +514,10 @@ namespace AppClient
 
         /// <summary>
         /// Raised by DataReceive for every ack, possibly off the UI thread, so the work is
-        /// marshalled with Invoke. The handler is subscribed in the constructor and is not removed
-        /// in the shown code, so it still fires after this form closes; the IsHandleCreated check
-        /// and the null FrmProcess lookup are what stop it from acting then.
+        /// marshalled with Invoke. The handler is subscribed in the constructor and removed when the
+        /// form is disposed, so it still fires after this form closes; the IsHandleCreated check
+        /// and the null FrmProcess lookup are what stop it from acting then. Acks of other units
+        /// are not this copy's.
         /// </summary>
         private void ReadForAck(string key, uint err)
         {
@@ -521,11 +530,20 @@ namespace AppClient
                 // FrmProcess keeps the Name "FrmProcess" and is hosted in this form's Controls, as
                 // btn_Ok_Click does.
                 FrmProcess _pro = this.Controls["FrmProcess"] as FrmProcess;
-                if (_pro == null) return;
+                if (_pro == null || key != DevRow["guid"].ToString()) return;
+                // A frame that the unit refuses stops the copy: the rest is dropped, the controls are
+                // re-enabled and the error is shown, and the dialog stays open.
+                if (err != 0)
+                {
+                    _tempDic.Clear();
+                    _pro.Close();
+                    this.SetEnable(true);
+                    AppCommon.ShowWarning(CSysMess.Err[err]);
+                }
                 // An empty queue on ack means the last frame was just confirmed: the bar is
                 // filled, the controls are re-enabled so _isBusy is false before Close, and
                 // FormClosing then does not ask the user.
-                if (_tempDic.Count == 0)
+                else if (_tempDic.Count == 0)
                 {
                     _pro.BarValue = _pro.Maximum;
                     _pro.Close();
@@ -539,8 +557,7 @@ namespace AppClient
                     // the first Dequeue, so with 5 frames the bar reaches 4 by increments and is
                     // set to 5 on the final ack.
                     _pro.BarValue = _pro.BarValue + 1;
-                    // The next frame goes to the queue named by the ack's key, which assumes acks
-                    // only arrive for the device this dialog was opened for.
+                    // The next frame goes to the queue named by the ack's key, this device's.
                     DataSend.DevFrameList[key].Enqueue(_tempDic.Dequeue());
                 }
             }));

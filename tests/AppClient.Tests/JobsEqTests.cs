@@ -479,11 +479,24 @@ namespace AppClient.Tests
             ok.PerformClick();
             Assert.Equal(AppCommon.GetText("FrmMessBox", "M0055"), _asked.Last());
 
-            Find<MyCheckBox>(Field<MyPanel>(copy, "pnl_InTarget"), "In1").Checked = true;
+            // A target with all its features unticked has nothing to copy.
+            MyCheckBox in1 = Find<MyCheckBox>(Field<MyPanel>(copy, "pnl_InTarget"), "In1");
+            in1.Checked = true;
+            foreach (TreeNode n in Field<TreeView>(copy, "tv_In").Nodes["In1"].Nodes)
+                n.Checked = false;
             ok.PerformClick();
-            // Only the first frame is queued; the rest follow the unit's acks.
+            Assert.Equal(new[] { "M0055", "M0055" }.Select(k => AppCommon.GetText("FrmMessBox", k)), _asked);
+            Assert.True(ok.Enabled);
+            in1.Checked = false;
+
+            in1.Checked = true;
+            ok.PerformClick();
+            // Only the first frame is queued; the rest follow the unit's acks, not another unit's.
             Assert.InRange(Queued(row), 0, 1);
-            Assert.True(Field<Queue<DataFrame>>(copy, "_tempDic").Count > 30);
+            int left = Field<Queue<DataFrame>>(copy, "_tempDic").Count;
+            Assert.True(left > 30);
+            Call(copy, "ReadForAck", "another unit", 0u);
+            Assert.Equal(left, Field<Queue<DataFrame>>(copy, "_tempDic").Count);
             for (int i = 0; i < 500 && copy.Visible; i++)
                 Pump();
             Assert.Equal(DialogResult.OK, copy.DialogResult);
