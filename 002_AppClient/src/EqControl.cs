@@ -483,6 +483,7 @@ namespace AppClient
                 txt_Q.Width = (int)(_tBoxWidth * _coefficient);
                 cob_SlvQ.Width = txt_Q.Width;
                 cob_SlvQ.ItemWidth = cob_SlvQ.Width - 1;
+                btn_Bypass.Width = (int)(_tBoxWidth * _coefficient);
                 Inlit();
             }
             get { return _coefficient; }
@@ -772,16 +773,19 @@ namespace AppClient
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            Font fontNmae = new Font("Arial", 10.5f, FontStyle.Bold);
-            // The label is measured with the same font it is drawn with, so it can be centred
-            // vertically in the left txtwidth strip.
-            float textHeight = g.MeasureString(base.Text, fontNmae).Height;
-            StringFormat format = new StringFormat(StringFormatFlags.FitBlackBox);
+            using (Font fontNmae = new Font("Arial", 10.5f, FontStyle.Bold))
+            using (StringFormat format = new StringFormat(StringFormatFlags.FitBlackBox))
+            using (SolidBrush brush = new SolidBrush(this.ForeColor))
+            {
+                // The label is measured with the same font it is drawn with, so it can be centred
+                // vertically in the left txtwidth strip.
+                float textHeight = g.MeasureString(base.Text, fontNmae).Height;
 
-            format.Alignment = StringAlignment.Center;
-            format.LineAlignment = StringAlignment.Center;
+                format.Alignment = StringAlignment.Center;
+                format.LineAlignment = StringAlignment.Center;
 
-            g.DrawString(Text, fontNmae, new SolidBrush(this.ForeColor), new RectangleF(0, (Height - textHeight) / 2f, txtwidth, textHeight), format);
+                g.DrawString(Text, fontNmae, brush, new RectangleF(0, (Height - textHeight) / 2f, txtwidth, textHeight), format);
+            }
 
             base.OnPaint(e);
         }

@@ -431,6 +431,7 @@ namespace AppClient
                 lvi.Text = (int.Parse(lvi.Name) + 1) + ":" + frm.PresetName;
                 AppCommon.ShowTips("M0024");
             } 
+            frm.Dispose();
         }
 
         #endregion
@@ -650,6 +651,7 @@ namespace AppClient
                 lvi.Tag = frm.SavePath;
                 lvi.Text = (int.Parse(lvi.Name) + 1) + ":" + frm.PresetName;
             }
+            frm.Dispose();
         }
 
         #endregion

@@ -193,6 +193,11 @@ namespace AppClient
                      this.DialogResult = DialogResult.OK;
                      this.Close();
                  }
+                 else
+                 {
+                     // As above, SavePath goes back to the old path, so OK can be pressed again.
+                     SavePath = lOldPath;
+                 }
             }
             else
             {

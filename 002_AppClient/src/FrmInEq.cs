@@ -552,13 +552,15 @@ namespace AppClient
         //滤波器预设
         private void cm_FiltersPreset_Click(object sender, EventArgs e)
         {
-            FrmEqPreset eqp = new FrmEqPreset();
-            eqp.DevRow = _dr;
-            eqp.Channel = _Chn;
-            eqp.ShowDialog();
-            // The form is redrawn only when the preset dialog closes with OK.
-            if (eqp.DialogResult != DialogResult.OK)
-                return;
+            using (FrmEqPreset eqp = new FrmEqPreset())
+            {
+                eqp.DevRow = _dr;
+                eqp.Channel = _Chn;
+                eqp.ShowDialog();
+                // The form is redrawn only when the preset dialog closes with OK.
+                if (eqp.DialogResult != DialogResult.OK)
+                    return;
+            }
             RefreshForm();
         }
 

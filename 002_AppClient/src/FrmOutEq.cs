@@ -735,12 +735,14 @@ namespace AppClient
         /// </summary>
         private void cm_FiltersPreset_Click(object sender, EventArgs e)
         {
-            FrmEqPreset eqPreset = new FrmEqPreset();
-            eqPreset.DevRow = _dr;
-            eqPreset.Channel = _Chn;
-            eqPreset.ShowDialog();
-            if (eqPreset.DialogResult != DialogResult.OK)
-                return;
+            using (FrmEqPreset eqPreset = new FrmEqPreset())
+            {
+                eqPreset.DevRow = _dr;
+                eqPreset.Channel = _Chn;
+                eqPreset.ShowDialog();
+                if (eqPreset.DialogResult != DialogResult.OK)
+                    return;
+            }
             RefreshForm();
         }
         private int _showNum;
