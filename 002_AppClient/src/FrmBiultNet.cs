@@ -316,10 +316,6 @@ namespace AppClient
                     // The address change only runs for an online device and only after the user
                     // confirms.
                     if (AppCommon.ShowYesNoQuestion("M0042") != DialogResult.Yes) return;
-                    // The send thread is paused while the device's pending frames are cleared and
-                    // the address-change frame is queued. This keeps old frames from going out
-                    // ahead of it.
-                    DataSend.SendThd.Suspend();
                     CSysMess.IsEditAddr = true;
                     // The random address goes into the row before the frame is built. tm_Elapsed
                     // later reads it back from the row as a ushort.
@@ -328,13 +324,19 @@ namespace AppClient
                     da.Addr = (ushort)addr;
                     f3.DevRow["addr"] =addr;
                     string key = f3.DevRow["guid"].ToString();
-                    if (DataSend.DevFrameList.ContainsKey(key))
+                    // The send thread takes no frame while the device's pending frames are cleared
+                    // and the address-change frame is queued, so no old frame goes out ahead of it.
+                    // It still reads the port, so the frame in flight is answered or times out in
+                    // the 500 ms. The lock is released even if building the frame throws.
+                    lock (DataSend.DevFrameList)
                     {
-                        DataSend.DevFrameList[f3.DevRow["guid"].ToString()].Clear();
+                        if (DataSend.DevFrameList.ContainsKey(key))
+                        {
+                            DataSend.DevFrameList[f3.DevRow["guid"].ToString()].Clear();
+                        }
+                        Thread.Sleep(500);
+                        FrameBuild.EditDevAddr(f3.DevRow, da);
                     }
-                    Thread.Sleep(500);
-                    FrameBuild.EditDevAddr(f3.DevRow, da);
-                    DataSend.SendThd.Resume();                  
                     // The progress form is hosted inside this form. Both panels are disabled until
                     // bworker_RunWorkerCompleted re-enables them.
                     FrmProcess p = new FrmProcess();

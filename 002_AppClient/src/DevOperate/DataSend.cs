@@ -83,7 +83,9 @@ namespace DevOperate
                     }
                     if (Pending == null || DateTime.Now > _deadline)
                     {
-                        Pending = Next();
+                        // 修改地址时FrmBiultNet持有此锁，清空设备的发送队列并放入改地址帧
+                        lock (DevFrameList)
+                            Pending = Next();
                         if (Pending != null)
                         {
                             byte[] b = Pending.ToBytes();
