@@ -116,10 +116,12 @@ namespace AppClient
             }
             DataRow[] drs = CSysMess.ProjectDt.Select("guid='" + keys.Dequeue() + "'");
             DevMess d = drs[0]["mess"] as DevMess;
-            // An offline first unit aborts the whole run and leaves the remaining keys queued.
+            // An offline first unit aborts the whole run; the remaining keys are dropped, so the
+            // next click starts again from the checked units.
             if (!d.Online)
             {
                 txt.Text = AppCommon.GetText("C0015") + " <ID:" + drs[0]["addr"] + "> " + drs[0]["devname"] + " " + drs[0]["unit"];
+                keys.Clear();
                 SetEnable(true);
                 return;
             }
@@ -423,7 +425,15 @@ namespace AppClient
                             string tempKey = keys.Dequeue();
                             DataRow[] drs= CSysMess.ProjectDt.Select("guid='" + tempKey + "'");
                             DevMess d = drs[0]["mess"] as DevMess;
-                            txt.Text = AppCommon.GetText("C0015") + " <ID:" + drs[0]["addr"] + "> " + drs[0]["devname"] + " " + drs[0]["unit"];
+                            // An offline unit never acks, so it ends the run as an offline first
+                            // unit does.
+                            if (!d.Online)
+                            {
+                                txt.Text = AppCommon.GetText("C0015") + " <ID:" + drs[0]["addr"] + "> " + drs[0]["devname"] + " " + drs[0]["unit"];
+                                keys.Clear();
+                                SetEnable(true);
+                                return;
+                            }
                             // Short pause before the next unit's frames are built.
                             System.Threading.Thread.Sleep(100);
                             SendSetting(drs[0]);

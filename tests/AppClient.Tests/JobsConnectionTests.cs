@@ -321,6 +321,24 @@ namespace AppClient.Tests
             Assert.Equal(0u, Ack(row, new ProPresetLoad { LoadNo = 2 }, FrameTypes.FrameLoad));
             Assert.Equal(0u, Ack(row, gain, FrameTypes.FrameRead));
             Assert.Equal(-3f, gain.Gain.Value);
+
+            // Two units ticked: an offline first one stops the run and leaves no key behind; a later
+            // one gone offline stops it once the unit before it is sent.
+            DevMess other = NewUnit(main)["mess"] as DevMess;
+            other.Online = true;
+            send = new FrmSend();
+            send.Show();
+            WaitFor(() => true);
+            Click(send, "btn_SelectAll");
+            dm.Online = false;
+            Click(send, "btn_SendSettings");
+            Assert.Empty(Field<Queue<string>>(send, "keys"));
+            dm.Online = true;
+            other.Online = false;
+            Click(send, "btn_SendSettings");
+            WaitFor(() => Field<MyBaseButton>(send, "btn_SendSettings").Enabled, 30000);
+            Assert.StartsWith(AppCommon.GetText("C0015") + " <ID:0> Device 2", Field<RichTextBox>(send, "txt").Text);
+            Assert.Equal(DialogResult.None, send.DialogResult);
         }
 
         [Fact]
