@@ -146,9 +146,9 @@ namespace AppClient
             if (!e.Cancelled && (e.Result != null))
             {
                 int num = int.Parse(e.Result.ToString());
-                // A timeout returns 51, so this branch means no unit answered. Every option is
-                // unlocked again so the user can pick a model by hand.
-                if (num >= 50)
+                // No reply set _isFind, so the loop timed out at 51 and no unit answered. Every option
+                // is unlocked again so the user can pick a model by hand.
+                if (!this._isFind)
                 {
                     AppCommon.ShowTips("M0040");
                     foreach (Control control in this.pnl_Uints.Controls)
@@ -195,6 +195,7 @@ namespace AppClient
             {
                 this.components.Dispose();
             }
+            DataReceive.AddDeviceEvents -= new DataReceive.NewEvents(this.AddDeviceEvents);
             base.Dispose(disposing);
         }
 
