@@ -32,7 +32,6 @@ namespace AppClient
         public FrmBiultNet()
         {
             InitializeComponent();
-            DataSend.ModAddr += EditDeviceAddr;
             tm.Elapsed += tm_Elapsed;
             SetColor();
         }
@@ -46,6 +45,9 @@ namespace AppClient
 
         private void FrmBiultNet_Load(object sender, EventArgs e)
         {
+            // Subscribed while the wizard is shown; FormClosing unsubscribes, so a closed wizard is
+            // neither kept alive nor called by the static event.
+            DataSend.ModAddr += EditDeviceAddr;
             text = AppCommon.GetText("C0055");
             foreach (Form frm in Application.OpenForms)
             {
@@ -215,7 +217,8 @@ namespace AppClient
 
         private void btn_Back_Click(object sender, EventArgs e)
         {
-            if (curfrm == null) return;
+            // Port selection is the first page, so Back there leaves the page and the step as they are.
+            if (curfrm == null || curfrm is FrmPortSelecta) return;
             // AddFrm adds one to step, so going back two and then adding a page lands one step
             // earlier. For example, step 3 becomes 1, and AddFrm then shows "2".
             step -= 2;
@@ -660,6 +663,7 @@ namespace AppClient
         private void FrmBiultNet_FormClosing(object sender, FormClosingEventArgs e)
         {
             bworker.CancelAsync();
+            DataSend.ModAddr -= EditDeviceAddr;
         }
 
         public void SetColor()
