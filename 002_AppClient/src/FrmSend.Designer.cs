@@ -192,6 +192,7 @@ namespace AppClient
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Send setting to connected unit";
             this.Load += new System.EventHandler(this.FrmSend_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmSend_FormClosed);
             this.pnl.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.myLine1)).EndInit();
             this.myPanel1.ResumeLayout(false);

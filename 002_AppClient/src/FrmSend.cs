@@ -31,9 +31,6 @@ namespace AppClient
         public FrmSend()
         {
             InitializeComponent();
-            // The subscription lasts for the lifetime of the static event. The IsHandleCreated
-            // check in SendForAck covers acks that arrive before the form is shown.
-            DataReceive.RecAckEvents += new DataReceive.AckEvents(SendForAck);
         }
 
         /// <summary>
@@ -42,6 +39,9 @@ namespace AppClient
         /// </summary>
         private void FrmSend_Load(object sender, EventArgs e)
         {
+            // Subscribed while the dialog is shown; FrmSend_FormClosed unsubscribes, so a closed
+            // dialog is neither kept alive nor called by the static event.
+            DataReceive.RecAckEvents += new DataReceive.AckEvents(SendForAck);
             SetColor();
             pnl_dev.Controls.Clear();
             int iIndex = 0;
@@ -129,6 +129,11 @@ namespace AppClient
             // send is raised only after the queue exists, so acks that arrive earlier are dropped
             // by SendForAck.
             send = true;
+        }
+
+        private void FrmSend_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            DataReceive.RecAckEvents -= new DataReceive.AckEvents(SendForAck);
         }
 
         private void btn_JustCennect_Click(object sender, EventArgs e)
