@@ -47,8 +47,9 @@ namespace AppClient
                 return;
 
             // "T"/"F" are the grid checkbox's TrueValue/FalseValue, so the query matches those
-            // strings.
-            DataRow[] drs = CSysMess.TextDt.Select("SelectBox='T'");
+            // strings. Only the rows this grid shows are taken, as the table is shared with the
+            // other screens' dialogs, whose ticks stay in it.
+            DataRow[] drs = CSysMess.TextDt.Select("SelectBox='T' and frm='" + _classname + "' and texttype=2");
             if (drs.Length == 0)
                 return;
 

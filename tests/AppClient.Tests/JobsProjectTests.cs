@@ -268,6 +268,8 @@ namespace AppClient.Tests
             ((IDataGridViewEditingCell)tick).EditingCellFormattedValue = true;
             grid.NotifyCurrentCellDirty(true);
             grid.EndEdit();
+            // A shared text ticked earlier in the Control texts' dialog is not shown here, so it stays.
+            CSysMess.TextDt.Select("cname='C0011'")[0]["SelectBox"] = "T";
             // Yes to the question, then OK to the "deleted" note (both plain MessageBoxes).
             System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 };
             yes.Tick += (s, e) =>
@@ -281,7 +283,7 @@ namespace AppClient.Tests
 
             UseDb(db);
             Assert.Empty(CSysMess.TextDt.Select("cname='M0004'"));
-            Assert.NotEmpty(CSysMess.TextDt.Select("cname='M0040'"));
+            Assert.Equal(2, CSysMess.TextDt.Select("cname='M0040' or cname='C0011'").Length);
             File.Delete(db);
         }
     }
