@@ -157,6 +157,7 @@ namespace AppClient {
             Initi();
             btn_Current.BackColor = ControlMess.AppColor;
             btn_Current.FlatAppearance.BorderColor = RenderHelper.GetColor(btn_Current.BackColor, 0, -35, -24, -9);
+            SeletedCorlor = ControlMess.AppColor;
         }
         /// <summary>颜色初始化</summary>
         private void Initi() {
@@ -204,7 +205,7 @@ namespace AppClient {
                 // Unless SeletedCorlor is one of ColorList, IndexOf returns -1 and the fallback
                 // index below is stored.
                 CSysMess.SystemSet.PersonalColor = Array.IndexOf(ControlMess.ColorList, SeletedCorlor);
-                if (CSysMess.SystemSet.PersonalColor < 0) CSysMess.SystemSet.PersonalColor = 14;
+                if (CSysMess.SystemSet.PersonalColor < 0) CSysMess.SystemSet.PersonalColor = 12;
             }
             else {
                 CSysMess.SystemSet.NetWorkColor = Array.IndexOf(ControlMess.ColorList, SeletedCorlor);

@@ -106,6 +106,16 @@ namespace AppClient.Tests
         {
             string file = Application.StartupPath + "\\SystemSet.dat";
             CSysMess.ProMode = 1;
+            // OK without a pick keeps the colour that the program started with.
+            CSysMess.SystemSet.NetWorkColor = 3;
+            ControlMess.AppColor = ControlMess.ColorList[3];
+            using (FrmSysColor keep = new FrmSysColor())
+            {
+                keep.Show();
+                Field<MyBaseButton>(keep, "btn_Ok").PerformClick();
+            }
+            ControlMess.AppColor = ControlMess.ColorList[12];
+            Assert.Equal(3, CSysMess.SystemSet.NetWorkColor);
             FrmSysColor f = new FrmSysColor();
             f.Show();
             Pump();
