@@ -49,6 +49,8 @@ namespace AppClient
             // ShowChannel and the Add handlers expect each row to carry guid, devname and a
             // DevMess in mess.
             datagrid.DataSource = CSysMess.ProjectDt;
+            // The arrow keys change the current row without a click; the lists follow it too.
+            datagrid.CurrentCellChanged += (s, ev) => this.ShowChannel();
 
             this.ShowChannel();
 
@@ -67,9 +69,9 @@ namespace AppClient
         /// </summary>
         private void ShowChannel()
         {
-            // With no project rows there is no current row to read, so the panels are left as they
-            // are.
-            if (datagrid.Rows.Count == 0) return;
+            // With no project rows, or while the grid has no current row, there is no row to read,
+            // so the panels are left as they are.
+            if (datagrid.CurrentRow == null) return;
             DataRow newRow = (this.datagrid.CurrentRow.DataBoundItem as DataRowView).Row;
             DevMess mess = newRow["mess"] as DevMess;
 

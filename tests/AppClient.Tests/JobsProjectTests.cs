@@ -184,7 +184,9 @@ namespace AppClient.Tests
             pick(0);
             add("pnl_InSource", "In0", "btn_InAdd");
             add("pnl_InSource", "In1", "btn_InAdd");
-            pick(1);
+            // The down arrow moves to the second unit without a click; the lists show its channels.
+            Call(grid, "ProcessDownKey", Keys.Down);
+            Assert.NotNull(Field<Control>(g, "pnl_OutSource").Controls["Out7"]);
             add("pnl_OutSource", "Out7", "btn_OutAdd");
             // A card added by mistake goes again with <<.
             add("pnl_InSource", "In5", "btn_InAdd");
