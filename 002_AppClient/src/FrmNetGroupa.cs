@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using AppControl;
 using AppHelper;
@@ -78,6 +79,7 @@ namespace AppClient
             int j = 0;
             int splitspan = 1;
             {
+                foreach (Control old in pnl_InSource.Controls.OfType<Control>().ToList()) old.Dispose();
                 pnl_InSource.Controls.Clear();
                 foreach (string key in mess.InputNames.Keys)
                 {
@@ -99,6 +101,7 @@ namespace AppClient
             {
                 int j1 = 0;
                 MyCheckBox chkOut;
+                foreach (Control old in this.pnl_OutSource.Controls.OfType<Control>().ToList()) old.Dispose();
                 this.pnl_OutSource.Controls.Clear();
                 foreach (string key in mess.OutputNames.Keys)
                 {
@@ -245,6 +248,7 @@ namespace AppClient
             }
             if (channel == null) return;
             this.fp_In.Controls.Remove(channel);
+            channel.Dispose();
 
             if (fp_In.Controls.Count == 0)
             {
@@ -323,6 +327,7 @@ namespace AppClient
             }
             if (channel == null) return;
             this.fp_Out.Controls.Remove(channel);
+            channel.Dispose();
 
             if (fp_Out.Controls.Count == 0)
             {
