@@ -28,6 +28,7 @@ namespace AppClient
             int i = 4;
             float fH = g.MeasureString(this.Text, this._textFont).Height;
             float fH1 = g.MeasureString("In A", this.Font).Height;
+            g.Dispose();
             // Title height plus eight channel rows, each padded by 4 pixels, plus 6 for the
             // borders; the text is still empty here, so the title row is sized from the font
             // alone.
@@ -130,19 +131,21 @@ namespace AppClient
             float iTextH = g.MeasureString(this.Text, this._textFont).Height;
             Rectangle titleRect = new Rectangle(2, 2, this.Width - 4, (int)(iTextH + 4));
             //画标题框
-            g.FillRectangle(new SolidBrush(this._titleBoxColor), titleRect);
+            using (SolidBrush titleBrush = new SolidBrush(this._titleBoxColor))
+                g.FillRectangle(titleBrush, titleRect);
             StringFormat sf = new StringFormat(StringFormatFlags.FitBlackBox);
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
             //写入标题文字
             if (!this._activity)
             {
-                g.DrawString(this.Text, this._textFont, new SolidBrush(this._textColor),
-                new RectangleF((this.Width - iTextW) / 2, 5, iTextW, iTextH), sf);
+                using (SolidBrush textBrush = new SolidBrush(this._textColor))
+                    g.DrawString(this.Text, this._textFont, textBrush,
+                    new RectangleF((this.Width - iTextW) / 2, 5, iTextW, iTextH), sf);
             }
             else
             {
-                g.DrawString(this.Text, this._textFont, new SolidBrush(Color.Red),
+                g.DrawString(this.Text, this._textFont, Brushes.Red,
                 new RectangleF((this.Width - iTextW) / 2, 5, iTextW, iTextH), sf);
             }
             //绘制平滑边框
@@ -159,7 +162,7 @@ namespace AppClient
             {
                 string strTemp = (ic + 1).ToString() + "." + _channelList[desKey];
                 RectangleF rectTemp = new RectangleF(2, titleRect.Bottom + 2 + itemH * ic, this.Width - 4, itemH);
-                g.DrawString(strTemp, this.Font, new SolidBrush(Color.Black), rectTemp, sf);
+                g.DrawString(strTemp, this.Font, Brushes.Black, rectTemp, sf);
                 ic++;
             }
             sf.Dispose();
