@@ -33,11 +33,9 @@ namespace AppClient
                 } else {
                     lbl_HwVer.Text = "";
                 }
-
-                // Only reached when a current device row exists, so without one the custom logo is
-                // never loaded.
-                LoadAdvImage();
             }
+            // The custom logo does not depend on a current device row.
+            LoadAdvImage();
         }
 
         /// <summary>
