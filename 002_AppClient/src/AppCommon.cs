@@ -337,6 +337,7 @@ namespace AppClient
         /// <returns></returns>
         public static DataTable LoadDataFromExcel()
         {
+            OleDbConnection connection = null;
             try
             {
                 OpenFileDialog dialog = new OpenFileDialog();
@@ -349,7 +350,7 @@ namespace AppClient
                 if (String.IsNullOrEmpty(extension)) return null;
                 //OLEDB的连接Excel的连接字符    
                 string fileconnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + fileName + ";Extended Properties='Excel 8.0;HDR=False;IMEX=1'";
-                OleDbConnection connection = new OleDbConnection(fileconnection);
+                connection = new OleDbConnection(fileconnection);
                 connection.Open();
                 string sqlstr = "SELECT * FROM  [Sheet1$]";
                 OleDbDataAdapter adapter = new OleDbDataAdapter(sqlstr, connection);
@@ -361,6 +362,7 @@ namespace AppClient
             }
             catch (Exception ex)
             {
+                if (connection != null) connection.Close();
                 MessageBox.Show("数据绑定Excel失败!失败原因：" + ex.Message, "提示信息",
                                  MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return null;
@@ -611,10 +613,12 @@ namespace AppClient
                 sp.sPreset = dps;
                 //Serialize=序列化
                 Byte[] buff = ObjHelper.SerializeObject(sp);
-                FileStream inStream = new FileStream(path, FileMode.Create);
-                inStream.Write(buff, 0, buff.Length);
-                inStream.Flush();
-                inStream.Close();
+                using (FileStream inStream = new FileStream(path, FileMode.Create))
+                {
+                    inStream.Write(buff, 0, buff.Length);
+                    inStream.Flush();
+                    inStream.Close();
+                }
                 CSysMess.Saved = true;
                 CSysMess.SavePath = path;
                 objResult = true;
