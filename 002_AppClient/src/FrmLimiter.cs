@@ -165,8 +165,8 @@ namespace AppClient
                     clip.Top = comp.Bottom - 5;
                     this.pnl_limit.Controls.Add(clip);
                     // Selects the channel the window was opened for and loads it into the curve
-                    // graph.
-                    if (this._chn == chn)
+                    // graph. When that channel has no compressor, the first compressor is selected.
+                    if (this._chn == chn || (Crt.ChannelName == "" && !mess.CompList.ContainsKey(this._chn)))
                     {
                         comp.Activity = true;
                         this.lbl_Chn.Text = comp.Text;
@@ -266,7 +266,7 @@ namespace AppClient
         {
             MyDrcControl dc = sender as MyDrcControl;
             DevMess mess = _dr["mess"] as DevMess;
-            if (mess.CompList.Keys.Count > 0)
+            if (dc.Name.Contains("Comp_"))
             {
                 mess.CompList[dc.ChannelName].RmsDrc.Attack = dc.AttackValue;
                 mess.CompList[dc.ChannelName].RmsDrc.Release = dc.ReleaseValue;
@@ -429,14 +429,14 @@ namespace AppClient
             tm.Enabled = true;
         }
         /// <summary>
-        /// With no compressor the curve graph is unused, so clicks only matter when compressors
-        /// exist.
+        /// The curve graph shows compressors only, so clicks only matter on a channel that has
+        /// one.
         /// </summary>
         private void dc_MouseDown(object sender, MouseEventArgs e)
         {
             DevMess mess = _dr["mess"] as DevMess;
-            if (mess.CompList.Keys.Count == 0) return;
             MyDrcControl dc = sender as MyDrcControl;
+            if (!mess.CompList.ContainsKey(dc.ChannelName)) return;
             // A click on a limiter panel selects its compressor, because the graph always shows
             // compressor values.
             if (dc.Name.Contains("Clip_"))

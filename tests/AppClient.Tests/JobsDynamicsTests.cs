@@ -162,6 +162,30 @@ namespace AppClient.Tests
         }
 
         [Fact]
+        public void LimiterPageServesAnOutputWithoutCompressorBesideOnesWithIt()
+        {
+            // A unit whose Out1 has only the limiter: its page opens with the curve on a compressor.
+            _dm.CompList.Remove("Out1");
+            // Mono quits the program on a failure in Load; with nothing to save, it asks nothing.
+            CSysMess.Saved = true;
+            FrmAudioCtl audio = Open("Limiter", "Out1");
+            MyCompRatio curve = Find<MyCompRatio>(audio);
+            MyDrcControl clip = Find<MyDrcControl>(audio, "Clip_Out1");
+            Assert.Equal("Out0", curve.ChannelName);
+            // A click on its limiter leaves the curve where it is.
+            Invoke(clip, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Equal("Out0", curve.ChannelName);
+            // Its threshold bar, released, stores and sends the limiter.
+            int sent = Queued(_row);
+            clip.ThrdValue = -12;
+            Invoke(Find<MyNewTrackBar>(clip), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Equal(-12f, _dm.ClipList["Out1"].PeakDrc.Thrd);
+            DataFrame df = Frames(sent, sent + 1).Single();
+            Assert.Equal(new object[] { AudioModule.CLIP, (byte)0x11, -12f }, new object[] { (AudioModule)df.Module, df.Channel, BitConverter.ToSingle(df.Data, 0) });
+            audio.Close();
+        }
+
+        [Fact]
         public void DelayPageStoresAndSendsTypedAndSteppedTimesWithinTheTableRange()
         {
             FrmAudioCtl audio = Open("Delay", "Out0");
