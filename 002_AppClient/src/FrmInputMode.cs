@@ -180,8 +180,9 @@ namespace AppClient
             MIH.DevSineWave.SineWave.OnOff = this.SINE_WAVE.OnOff;
             MIH.DevSineWave.SineWave.Freq = Convert.ToUInt32(this.SINE_WAVE.FreqValue);
             MIH.DevSineWave.SineWave.Gain = this.SINE_WAVE.GainValue;
-            // The timer holds a single channel. Dragging a second generator before it fires
-            // replaces the pending channel, so the first generator is never flushed by the timer.
+            // The timer holds a single channel. A change of another generator that it has not
+            // sent yet is sent first.
+            if (tm.Enabled && tm.Channel != "SINE_WAVE") tm_Elapsed(tm, null);
             tm.Channel = "SINE_WAVE";
             tm.Enabled = true;
         }
@@ -259,6 +260,7 @@ namespace AppClient
                 MIH.DevWhiteNoise.WhiteNoise.OnOff = nc.OnOff;
                 MIH.DevWhiteNoise.WhiteNoise.Gain = nc.GainValue;
             }
+            if (tm.Enabled && tm.Channel != nc.Name) tm_Elapsed(tm, null);
             tm.Channel = nc.Name;
             tm.Enabled = true;
         }

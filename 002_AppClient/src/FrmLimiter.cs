@@ -284,8 +284,8 @@ namespace AppClient
             }
         }
         /// <summary>
-        /// Bypass is sent at once for whichever block was toggled. Only a limiter toggle updates
-        /// the graph's bypass state.
+        /// Bypass is sent at once for whichever block was toggled. Only a limiter toggle of the
+        /// graph's channel updates the graph's bypass state.
         /// </summary>
         private void dc_ByPassButtonClick(object sender, EventArgs e)
         {
@@ -294,7 +294,7 @@ namespace AppClient
             if (dc.Name.Contains("Clip_"))
             {
                 mess.ClipBypassList[dc.ChannelName].Bypass.BpValue = Convert.ToUInt32(dc.IsByPass);
-                this.Crt.Bypass = dc.IsByPass;
+                if (dc.ChannelName == Crt.ChannelName) this.Crt.Bypass = dc.IsByPass;
                 FrameBuild.BuildFrame(_dr, mess.ClipBypassList[dc.ChannelName], (ushort)AudioModule.DRC, false);
             }
             else
@@ -324,6 +324,7 @@ namespace AppClient
                 if (clip1.ThrdValue < dc.ThrdValue)
                 {
                     dc.ThrdValue = clip1.ThrdValue;
+                    mess.CompList[dc.ChannelName].RmsDrc.Thrd = dc.ThrdValue;
                 }
                 SetCrtData(dc);
             }
@@ -352,6 +353,8 @@ namespace AppClient
         {
             MyDrcControl dc = sender as MyDrcControl;
             DevMess mess = _dr["mess"] as DevMess;
+            // A change of another channel or block still waiting for the timer is sent first.
+            if (tm.Enabled && (tm.Channel != dc.ChannelName || tm.EqIndex != (dc.Name.Contains("Comp_") ? 0 : 1))) tm_Elapsed(tm, null);
             if (dc.Name.Contains("Comp_"))
             {
                 // GetValidValue snaps to an allowed step in the direction of the edit ("+" up, "-"
@@ -423,8 +426,7 @@ namespace AppClient
                 // too.
                 tm.EqIndex = 1;
             }
-            // A later change on another channel before the timer fires replaces the channel to
-            // send.
+            // A change of another channel or block that was still pending went out above.
             tm.Channel = dc.ChannelName;
             tm.Enabled = true;
         }
@@ -476,6 +478,7 @@ namespace AppClient
             MyDrcControl dc = (MyDrcControl)this.pnl_limit.Controls["Comp_" + Crt.ChannelName];
             dc.RatioValue = this.Crt.Ratio;
             mess.CompList[dc.ChannelName].RmsDrc.Ratio = this.Crt.Ratio;
+            if (tm.Enabled && (tm.Channel != dc.ChannelName || tm.EqIndex != 0)) tm_Elapsed(tm, null);
             tm.Channel = dc.ChannelName; tm.EqIndex = 0;
             tm.Enabled = true;
         }
@@ -494,7 +497,7 @@ namespace AppClient
         /// Runs once, 150 ms after an edit that enabled the timer. Disabling first turns the
         /// AutoReset timer into a one-shot, so a burst of slider moves sends one frame per elapse
         /// instead of one per move. EqIndex 0 sends the compressor block and 1 sends the limiter
-        /// block of tm.Channel.
+        /// block of tm.Channel. An edit of another channel or block calls it at once first.
         /// </summary>
         private void tm_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {

@@ -207,8 +207,9 @@ namespace AppClient {
             }
             mess.NoiseGateList[dc.Name].RmsDrc.Attack = dc.AttackValue;
             mess.NoiseGateList[dc.Name].RmsDrc.Release = dc.ReleaseValue;
-            // There is only one pending channel. If two panels change before the timer fires, only
-            // the last one is sent.
+            // There is only one pending channel. A change of another panel that the timer has not
+            // sent yet is sent first.
+            if (tm.Enabled && tm.Channel != dc.Name) tm_Elapsed(tm, null);
             tm.Channel = dc.Name;
             tm.Enabled = true;
         }

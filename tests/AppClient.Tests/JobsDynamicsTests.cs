@@ -136,6 +136,10 @@ namespace AppClient.Tests
             Assert.Equal(-40f, _dm.NoiseGateList["In1"].RmsDrc.Thrd);
             Assert.Equal(new object[] { (ushort)5, AudioModule.NG, (byte)1 }, Head(df));
             Assert.Equal(-40f, BitConverter.ToSingle(df.Data, 0));
+            // Quick edits on two inputs each go out.
+            TypeIn(Find<MyDrcControl>(audio, "In0"), "txt_Thrd", "-50");
+            TypeIn(gate, "txt_Thrd", "-45");
+            Assert.Equal(new[] { "0 -50", "1 -45" }, Frames(sent + 1, sent + 3).Select(d => d.Channel + " " + BitConverter.ToSingle(d.Data, 0)));
             audio.Close();
         }
 
@@ -158,6 +162,12 @@ namespace AppClient.Tests
             Assert.Equal(4f, curve.Ratio);
             Assert.Equal(new object[] { (ushort)AudioModule.DRC, AudioModule.COMP, (byte)0x11 }, Head(df));
             Assert.Equal(4f, BitConverter.ToSingle(df.Data, 4));
+
+            // Quick edits on two outputs, or on a compressor then its limiter, each go out.
+            TypeIn(Find<MyDrcControl>(audio, "Comp_Out0"), "txt_Ratio", "2");
+            TypeIn(comp, "txt_Ratio", "3");
+            TypeIn(Find<MyDrcControl>(audio, "Clip_Out1"), "txt_Release", "200");
+            Assert.Equal(new[] { "COMP 16", "COMP 17", "CLIP 17" }, Frames(sent + 1, sent + 4).Select(d => (AudioModule)d.Module + " " + d.Channel));
             audio.Close();
         }
 
