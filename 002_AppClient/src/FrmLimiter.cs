@@ -524,6 +524,12 @@ namespace AppClient
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // An edit still waiting for the timer is sent before the timer goes.
+                if (tm.Enabled) tm_Elapsed(tm, null);
+                tm.Dispose();
+            }
             base.Dispose(disposing);
         }
         private void InitializeComponent()

@@ -25,6 +25,11 @@ namespace AppClient {
             if (disposing && components != null) {
                 components.Dispose();
             }
+            if (disposing) {
+                // An edit still waiting for the timer is sent before the timer goes.
+                if (tm.Enabled) tm_Elapsed(tm, null);
+                tm.Dispose();
+            }
             base.Dispose(disposing);
         }
 
