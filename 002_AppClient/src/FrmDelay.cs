@@ -162,13 +162,14 @@ namespace AppClient
             Graphics g = e.Graphics;
 
             Color fc = ControlMess.AppColor;
+            Pen pen = new Pen(Color.FromArgb(153, 153, 153), 2);
             // The vertical lines split the box into inputs + 1 equal gaps. Decimal.ToInt32
             // truncates, so a width of 211 with 3 inputs gives 52.75, and the lines fall at 52,
             // 104 and 156.
             decimal linespan = Convert.ToDecimal(pBox.Width) / (_inputlist.Count + 1);
             for (int i = 1; i <= _inputlist.Count; i++)
             {
-                g.DrawLine(new Pen(Color.FromArgb(153, 153, 153), 2), Decimal.ToInt32(linespan) * i, offset_y, Decimal.ToInt32(linespan) * i, offset_y + lineheight);
+                g.DrawLine(pen, Decimal.ToInt32(linespan) * i, offset_y, Decimal.ToInt32(linespan) * i, offset_y + lineheight);
             }
 
             int capturewidth = 12;
@@ -181,19 +182,19 @@ namespace AppClient
                 a.BorderColor = Color.Green;
                 a.Enabled = false;
                 a.Location = new Point(Decimal.ToInt32(linespan) * i - capturewidth / 2, c.Top + c.Height / 2 - capturewidth / 2);
-                if (addLights) pBox.Controls.Add(a);
-                g.DrawLine(new Pen(Color.FromArgb(153, 153, 153), 2), 0, c.Top + c.Height / 2, Decimal.ToInt32(linespan) * i, c.Top + c.Height / 2);
+                if (addLights) pBox.Controls.Add(a); else a.Dispose();
+                g.DrawLine(pen, 0, c.Top + c.Height / 2, Decimal.ToInt32(linespan) * i, c.Top + c.Height / 2);
             }
             int lightwidth = 12;
             for (int i = 1; i <= pnl_Out.Controls.Count; i++)
             {
                 Control c = pnl_Out.Controls[i - 1];
                 List<string> subl = new List<string>();
-                // Routes are "input-output" strings. The match is a substring test on the output
-                // name, and the input name is the text before '-'.
+                // Routes are "input-output" strings. The output name is the text after '-', and
+                // the input name is the text before it.
                 foreach (string r in _routelist)
                 {
-                    if (r.Contains(c.Name) == true)
+                    if (r.Split('-')[1] == c.Name)
                     {
                         subl.Add(r.Split('-')[0]);
                     }
@@ -221,13 +222,14 @@ namespace AppClient
                     a.BorderColor = Color.FromArgb(200, 50, 162, 228);
                     a.Enabled = false;
                     a.Location = new Point(Decimal.ToInt32(linespan) * (cp + 1) - lightwidth / 2, c.Top + c.Height / 2 - lightwidth / 2);
-                    if (addLights) pBox.Controls.Add(a);
+                    if (addLights) pBox.Controls.Add(a); else a.Dispose();
                 }
                 // The output's horizontal line runs from its leftmost routed input's vertical to
                 // the right edge. With no routes maxx stays 0, and the line starts at the first
                 // vertical.
-                g.DrawLine(new Pen(Color.FromArgb(153, 153, 153), 2), (maxx + 1) * Decimal.ToInt32(linespan), c.Top + c.Height / 2, pBox.Width, c.Top + c.Height / 2);
+                g.DrawLine(pen, (maxx + 1) * Decimal.ToInt32(linespan), c.Top + c.Height / 2, pBox.Width, c.Top + c.Height / 2);
             }
+            pen.Dispose();
 
         }
 

@@ -170,12 +170,13 @@ namespace AppClient
             bool addLights = pBox.Controls.Count == 0;
             Graphics g = e.Graphics;
             Color color = Color.FromArgb(153, 153, 153);
+            Pen pen = new Pen(color, 2);
             // Column spacing for the input lines; integer division, so with 123px and 3 inputs
             // index = 30 and lineindex centers the leftover (123-120)/2 = 1.5px.
             float index = pBox.Width / (_inputlist.Count + 1);
             float lineindex = (pBox.Width - index * (_inputlist.Count + 1)) / 2;
             for (int i = 1; i <= _inputlist.Count; i++)
-            { g.DrawLine(new Pen(color, 2), lineindex + index * i, offset_y, lineindex + index * i, offset_y + lineheight); }
+            { g.DrawLine(pen, lineindex + index * i, offset_y, lineindex + index * i, offset_y + lineheight); }
             int lightButton = 10;
             // Relies on pnl_In.Controls keeping the order of _inputlist, as Initi adds them, so
             // control i lines up with vertical line i.
@@ -188,8 +189,8 @@ namespace AppClient
                 mlb.BorderColor = Color.Black;
                 mlb.Enabled = false;
                 mlb.Location = new Point(Convert.ToInt32(lineindex + index * i - lightButton / 2), (con.Top + con.Height / 2) - lightButton / 2);
-                if (addLights) pBox.Controls.Add(mlb);
-                g.DrawLine(new Pen(color, 2), 0, con.Top + con.Height / 2, index * i, con.Top + con.Height / 2);
+                if (addLights) pBox.Controls.Add(mlb); else mlb.Dispose();
+                g.DrawLine(pen, 0, con.Top + con.Height / 2, index * i, con.Top + con.Height / 2);
             }
 
             int mixGainButton = 12;
@@ -197,11 +198,11 @@ namespace AppClient
             {
                 Control outcon = pnl_Out.Controls[i - 1];
                 List<string> clist = new List<string>();
-                // A route counts for this output when its text contains the output name; the part
-                // before '-' is taken as the input name.
+                // A route counts for this output when the part after '-' is the output name; the
+                // part before '-' is taken as the input name.
                 foreach (string s in _routelist)
                 {
-                    if (s.Contains(outcon.Name)) { clist.Add(s.Split('-')[0]); }
+                    if (s.Split('-')[1] == outcon.Name) { clist.Add(s.Split('-')[0]); }
                 }
                 clist.Sort();
                 int lightindex = 0;
@@ -223,12 +224,13 @@ namespace AppClient
                     mlb.BorderColor = Color.Black;
                     mlb.Location = new Point(Convert.ToInt32(lineindex + index * (_inputlist.IndexOf(clist[j - 1]) + 1) - (mixGainButton / 2)), (outcon.Top + outcon.Height / 2) - (mixGainButton / 2));
                     mlb.Click += new EventHandler(btn_Click);
-                    if (addLights) pBox.Controls.Add(mlb);
+                    if (addLights) pBox.Controls.Add(mlb); else mlb.Dispose();
                 }
                 // When no route reaches this output, lightindex stays 0 and the line starts at the
                 // first input column.
-                g.DrawLine(new Pen(color, 2), ((lightindex + 1) * index), outcon.Top + outcon.Height / 2, pBox.Width, outcon.Top + outcon.Height / 2);
-            } }
+                g.DrawLine(pen, ((lightindex + 1) * index), outcon.Top + outcon.Height / 2, pBox.Width, outcon.Top + outcon.Height / 2);
+            }
+            pen.Dispose(); }
         /// <summary>
         /// 打开MixGain设置窗口
         /// </summary>
