@@ -1464,7 +1464,7 @@ namespace AppControl
             }
             else
             {
-                txt_Thrd.Location = new Point((Width - txt_Thrd.Width) / 2, txtHeight + minOffsety);
+                txt_Thrd.Location = new Point((Width - txt_Thrd.Width) / 2, lbl_Thrd.Top + minOffsety);
             }
             lbl_Thrd.Left = txt_Thrd.Left;
 
@@ -1707,12 +1707,9 @@ namespace AppControl
             string format = "0.".PadRight(txt_Thrd.Places + 2, '0');
 
             // The format string has Places + 2 characters, "0." padded with zeros, so Places = 0
-            // gives "0.0" and Places = 2 gives "0.000".
+            // gives "0." and Places = 2 gives "0.00". The bar value is rounded to the input's
+            // places, e.g. a bar value of -270 gives -3 with Places = 0.
             _thrdValue = float.Parse((tBar.Value / 100.0f).ToString(format));
-            // The value is computed twice and only this second line takes effect; it divides int
-            // by int, so the fraction is dropped toward zero, e.g. a bar value of -250 gives -2,
-            // not -2.5.
-            _thrdValue = tBar.Value / 100;
 
             // The previous value is cut to an int before the comparison, so only a change in the
             // whole-number part raises ValueChanged from here.
@@ -2189,7 +2186,7 @@ namespace AppControl
 
                 if (_titleType == TitleMode.Box)
                 {
-                    g.FillRectangle(new SolidBrush(_titleBoxColor), re);
+                    using (SolidBrush brush = new SolidBrush(_titleBoxColor)) g.FillRectangle(brush, re);
                 }
                 else
                 {
@@ -2206,11 +2203,11 @@ namespace AppControl
                 //控件标题颜色
                 if (!_activity)
                 {
-                    g.DrawString(Text, _textFont, new SolidBrush(_textColor), new RectangleF((Width - width) / 2f, 5, width, titleSize.Height), format);
+                    using (SolidBrush brush = new SolidBrush(_textColor)) g.DrawString(Text, _textFont, brush, new RectangleF((Width - width) / 2f, 5, width, titleSize.Height), format);
                 }
                 else
                 {
-                    g.DrawString(Text, _textFont, new SolidBrush(ControlMess.ActiveTextColor), new RectangleF((Width - width) / 2f, 5, width, titleSize.Height), format);
+                    using (SolidBrush brush = new SolidBrush(ControlMess.ActiveTextColor)) g.DrawString(Text, _textFont, brush, new RectangleF((Width - width) / 2f, 5, width, titleSize.Height), format);
                 }
                 format.Dispose();
             }
