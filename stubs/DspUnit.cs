@@ -4,8 +4,8 @@
 // a scan reply (product id, cpu id, address, firmware version and date), an ACK with an error
 // code (CSysMess.Err) for every other frame, parameters, presets with names and the boot preset
 // kept and read back, and a new address taken.
-// Build: mcs -out:DspUnit.exe stubs/DspUnit.cs 002_AppClient/src/DevOperate/DataFrame.cs
-//            002_AppClient/src/DevOperate/FrameTypes.cs -r:System.Data
+// Build: mcs -out:DspUnit.exe stubs/DspUnit.cs AppClient/src/DevOperate/DataFrame.cs
+//            AppClient/src/DevOperate/FrameTypes.cs -r:System.Data
 // Run:   mono DspUnit.exe <far end of the pty> MODEL[@ADDR] ...   (e.g. DA3024A@5 DAS122B)
 using System;
 using System.Collections.Generic;

@@ -10,11 +10,11 @@ tmp=$(mktemp -d)
 trap 'kill $(jobs -p) 2>/dev/null; rm -rf "$tmp"' EXIT
 gcc -shared -fPIC -o "$tmp/ptyshim.so" stubs/ptyshim.c -ldl
 mcs -nologo -out:"$tmp/DspUnit.exe" -r:System.Data stubs/DspUnit.cs \
-    002_AppClient/src/DevOperate/DataFrame.cs 002_AppClient/src/DevOperate/FrameTypes.cs
+    AppClient/src/DevOperate/DataFrame.cs AppClient/src/DevOperate/FrameTypes.cs
 socat pty,raw,echo=0,link="$port" pty,raw,echo=0,link="$tmp/unit" &
 while [ ! -e "$tmp/unit" ] || [ ! -e "$port" ]; do sleep 0.1; done
 mono "$tmp/DspUnit.exe" "$tmp/unit" "${@:-DA3024A}" &
-cd 002_AppClient/bin/Debug/net48
+cd AppClient/bin/Debug/net48
 MONO_IOMAP=all LD_PRELOAD="$tmp/ptyshim.so" mono AppClient.exe
 # Choosing the edition restarts the program (Application.Restart): the new process is waited for too.
 while pgrep -f "$PWD/AppClient.exe" >/dev/null; do sleep 1; done

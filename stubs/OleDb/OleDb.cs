@@ -1,7 +1,7 @@
 // Stand-in for System.Data.OleDb with Access's Jet engine, which does not exist off Windows.
 // Only the members that AppHelper.DbOleCtrl and AppCommon.LoadDataFromExcel call, handed on to
 // SQLite through Mono's Mono.Data.Sqlite. The Jet connection string's Data Source names the
-// SQLite file (data\data.mdb, made from 002_AppClient/data/SysLang.sql at build time).
+// SQLite file (data\data.mdb, made from AppClient/data/SysLang.sql at build time).
 // AppClient.csproj compiles this file only when the build is not on Windows.
 using System.Data.Common;
 using System.IO;
