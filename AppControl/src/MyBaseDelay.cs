@@ -126,12 +126,12 @@ namespace AppControl
                 return;
             foreach (string t in NameAndTexts.Split(';'))
             {
-                string[] str = t.Split('|');
-                if (str.Length < 2)
+                string[] nameText = t.Split('|');
+                if (nameText.Length < 2)
                     continue;
-                Control[] ctls = Controls.Find(str[0], true);
+                Control[] ctls = Controls.Find(nameText[0], true);
                 if (ctls.Length > 0)
-                    ctls[0].Text = str[1];
+                    ctls[0].Text = nameText[1];
             }
         }
 
