@@ -38,7 +38,7 @@ namespace AppControl
 
             // ContentAlignment的值按 左中右 × 上中下 排列：1,2,4 / 16,32,64 / 256,512,1024
             int align = (int)TextAlign;
-            int row = align >= 256 ? 2 : align >= 16 ? 1 : 0;
+            int row = align >= (int)ContentAlignment.BottomLeft ? 2 : align >= (int)ContentAlignment.MiddleLeft ? 1 : 0;
             int column = align >> (row * 4);
             using (StringFormat format = new StringFormat())
             using (SolidBrush brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
