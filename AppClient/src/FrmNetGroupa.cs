@@ -131,31 +131,31 @@ namespace AppClient
         private void chk_Out_CheckedChanged(object sender, EventArgs e)
         {
             // Enables Add only while at least one output box is ticked.
-            bool flag = false;
+            bool anyChecked = false;
             foreach (Control control in pnl_OutSource.Controls)
             {
                 if (!(control is MyCheckBox)) continue;
                 MyCheckBox chk = control as MyCheckBox;
                 if (!chk.Checked) continue;
-                flag = true;
+                anyChecked = true;
                 break;
             }
-            btn_OutAdd.Enabled = flag;
+            btn_OutAdd.Enabled = anyChecked;
         }
 
         private void chk_In_CheckedChanged(object sender, EventArgs e)
         {
             // Enables Add only while at least one input box is ticked.
-            bool flag = false;
+            bool anyChecked = false;
             foreach (Control control in pnl_InSource.Controls)
             {
                 if (!(control is MyCheckBox)) continue;
                 MyCheckBox chk = control as MyCheckBox;
                 if (!chk.Checked) continue;
-                flag = true;
+                anyChecked = true;
                 break;
             }
-            btn_InAdd.Enabled = flag;
+            btn_InAdd.Enabled = anyChecked;
         }
 
         private void chk_InSelectAll_CheckedChanged(object sender, EventArgs e)
