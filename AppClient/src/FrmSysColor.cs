@@ -161,14 +161,14 @@ namespace AppClient {
         }
         /// <summary>颜色初始化</summary>
         private void Initi() {
-            int h = 10;
+            int gap = 10;
             // Two rows of 8 swatches with 10 px gaps. For Gp at 492x126: w = (492 - 90) / 8 = 50,
             // he = (126 - 10 - 34) / 2 = 41, l = (492 - 90 - 400) / 2 = 1, t = (126 - 30 - 82) / 2
             // = 7.
-            int w = (Gp.Width - h * 9) / 8;
-            int he = (Gp.Height - h - 34) / 2;
-            int l = (Gp.Width - h * 9 - 8 * w) / 2;
-            int t = (Gp.Height - 3 * h - 2 * he) / 2;
+            int w = (Gp.Width - gap * 9) / 8;
+            int he = (Gp.Height - gap - 34) / 2;
+            int l = (Gp.Width - gap * 9 - 8 * w) / 2;
+            int t = (Gp.Height - 3 * gap - 2 * he) / 2;
             for (int i = 0; i < ControlMess.ColorList.Length; i++) {
                 MyBaseButton btn = new MyBaseButton();
                 btn.FlatStyle = FlatStyle.Flat;
@@ -181,12 +181,12 @@ namespace AppClient {
                 // Indexes 0-7 go in the top row at y = 17. Higher indexes go in the second row at
                 // y = 68, restarting at x = 11.
                 if (i < 8) {
-                    btn.Top = t + h;
-                    btn.Left = l + h * (i + 1) + w * i;
+                    btn.Top = t + gap;
+                    btn.Left = l + gap * (i + 1) + w * i;
                 }
                 else {
-                    btn.Top = t + he + h * 2;
-                    btn.Left = l + h * (i - 7) + w * (i - 8);
+                    btn.Top = t + he + gap * 2;
+                    btn.Left = l + gap * (i - 7) + w * (i - 8);
                 }
                 btn.Click += btn_Click;
                 Gp.Controls.Add(btn);
