@@ -231,7 +231,7 @@ namespace AppClient {
             else {
                 this.btn_Current.BackColor = ControlMess.ColorList[0];
             }
-            this.btn_Current.FlatAppearance.BorderColor = RenderHelper.GetColor(btn_Current.BackColor, 0, -35, -24, -9); ;
+            this.btn_Current.FlatAppearance.BorderColor = RenderHelper.GetColor(btn_Current.BackColor, 0, -35, -24, -9);
             SeletedCorlor = btn_Current.BackColor;
         }
         /// <summary>选择的颜色</summary>
