@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using AppWin32;
-using AppHelper;
-using AppResource;
 using Timer = System.Windows.Forms.Timer;
 
 

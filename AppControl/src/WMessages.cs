@@ -15,7 +15,3 @@ namespace AppWin32
         WM_SYSKEYDOWN = 0x0104
     }
 }
-
-// MyDrcControl imports these namespaces; nothing in this library is declared in them.
-namespace AppHelper { }
-namespace AppResource { }
