@@ -1466,7 +1466,7 @@ namespace AppControl
             }
             lbl_Thrd.Left = txt_Thrd.Left;
 
-            int temp = 0;
+            int panelHeight = 0;
 
             //拉杆
             if (_showtBar)
@@ -1486,7 +1486,7 @@ namespace AppControl
                 lbl_Ratio.Visible = false;
                 txt_Ratio.Visible = false;
                 // A hidden Ratio still reserves 5 px. The other hidden parts reserve nothing.
-                temp += 5;
+                panelHeight += 5;
             }
             else
             {
@@ -1496,11 +1496,11 @@ namespace AppControl
                 {
                     // Each visible row with a label adds the label height, the input height, 5 px,
                     // and 2 × 3 px.
-                    temp += lbl_Ratio.Height + txt_Ratio.Height + maxOffsety + minOffsety * 2;
+                    panelHeight += lbl_Ratio.Height + txt_Ratio.Height + maxOffsety + minOffsety * 2;
                 }
                 else
                 {
-                    temp += txt_Ratio.Height + maxOffsety + minOffsety;
+                    panelHeight += txt_Ratio.Height + maxOffsety + minOffsety;
                 }
             }
 
@@ -1516,11 +1516,11 @@ namespace AppControl
                 txt_Hold.Visible = true;
                 if (_showLable)
                 {
-                    temp += lbl_Hold.Height + txt_Hold.Height + maxOffsety + minOffsety * 2;
+                    panelHeight += lbl_Hold.Height + txt_Hold.Height + maxOffsety + minOffsety * 2;
                 }
                 else
                 {
-                    temp += txt_Hold.Height + maxOffsety + minOffsety;
+                    panelHeight += txt_Hold.Height + maxOffsety + minOffsety;
                 }
             }
 
@@ -1536,11 +1536,11 @@ namespace AppControl
                 txt_Attack.Visible = true;
                 if (_showLable)
                 {
-                    temp += lbl_Attack.Height + txt_Attack.Height + maxOffsety + minOffsety * 2;
+                    panelHeight += lbl_Attack.Height + txt_Attack.Height + maxOffsety + minOffsety * 2;
                 }
                 else
                 {
-                    temp += txt_Attack.Height + maxOffsety + minOffsety;
+                    panelHeight += txt_Attack.Height + maxOffsety + minOffsety;
                 }
             }
 
@@ -1556,11 +1556,11 @@ namespace AppControl
                 txt_Release.Visible = true;
                 if (_showLable)
                 {
-                    temp += lbl_Release.Height + txt_Release.Height + maxOffsety + minOffsety * 2;
+                    panelHeight += lbl_Release.Height + txt_Release.Height + maxOffsety + minOffsety * 2;
                 }
                 else
                 {
-                    temp += txt_Release.Height + maxOffsety + minOffsety;
+                    panelHeight += txt_Release.Height + maxOffsety + minOffsety;
                 }
             }
 
@@ -1576,11 +1576,11 @@ namespace AppControl
                 txt_Knee.Visible = true;
                 if (_showLable)
                 {
-                    temp += lbl_Knee.Height + txt_Knee.Height + maxOffsety + minOffsety * 2;
+                    panelHeight += lbl_Knee.Height + txt_Knee.Height + maxOffsety + minOffsety * 2;
                 }
                 else
                 {
-                    temp += txt_Knee.Height + maxOffsety + minOffsety;
+                    panelHeight += txt_Knee.Height + maxOffsety + minOffsety;
                 }
             }
 
@@ -1592,12 +1592,12 @@ namespace AppControl
             else
             {
                 btn_ByPass.Visible = true;
-                temp += btn_ByPass.Height + maxOffsety;
+                panelHeight += btn_ByPass.Height + maxOffsety;
             }
             // The flow panel is sized to exactly the visible rows. It is then pinned to the
             // bottom, and the bar takes whatever height is left between the Thrd input and the
             // panel.
-            flpnl.Height = temp;
+            flpnl.Height = panelHeight;
             // If the rows and the title take more than the control's height, this height goes to
             // zero or below.
             tBar.Height = Height - tBar.Top - flpnl.Height - maxOffsety;
@@ -1655,28 +1655,28 @@ namespace AppControl
                 // The input is a list of "name|text" pairs separated by ';', the same format
                 // GetLableText produces. Entries without a '|' are skipped, and the first control
                 // found by name, searching all children, gets the text.
-                string[] nateery = NameAndTexts.Split(';');
-                string[] nate = null;
+                string[] pairs = NameAndTexts.Split(';');
+                string[] pair = null;
 
-                foreach (string tt in nateery)
+                foreach (string entry in pairs)
                 {
-                    nate = tt.Split('|');
-                    if (nate.Length < 2)
+                    pair = entry.Split('|');
+                    if (pair.Length < 2)
                     {
                         continue;
                     }
 
-                    Control[] c = this.Controls.Find(nate[0], true);
+                    Control[] c = this.Controls.Find(pair[0], true);
 
                     if (c.Length == 0)
                         continue;
 
-                    Control ctt = c[0];
+                    Control control = c[0];
 
-                    if (ctt == null)
+                    if (control == null)
                         continue;
 
-                    ctt.Text = nate[1];
+                    control.Text = pair[1];
                 }
             }
             catch
@@ -1973,43 +1973,43 @@ namespace AppControl
         {
             // A positive Delta moves up by one SmallChange whatever the Delta's size. The result
             // is clamped to the bar's Minimum and Maximum before it is assigned.
-            int pCount = tBar.Value;
+            int barValue = tBar.Value;
 
             // 判断鼠标滚轮的滚动方向
             if (e.Delta > 0)
             {
                 // 当前滚动条的值加上SmallChange，来达到滚动条的移动效果。
-                pCount += tBar.SmallChange;
+                barValue += tBar.SmallChange;
 
                 // 判断避免索引值超出滚动条的界限值最大限度
-                if (pCount > tBar.Maximum) pCount = tBar.Maximum;
+                if (barValue > tBar.Maximum) barValue = tBar.Maximum;
             }
             else
             {
                 // 当前滚动条的值减去SmallChange，来达到滚动条的移动效果。
-                pCount -= tBar.SmallChange;
+                barValue -= tBar.SmallChange;
 
                 // 判断避免索引值超出滚动条的界限值最小限度
-                if (pCount < tBar.Minimum) pCount = tBar.Minimum;
+                if (barValue < tBar.Minimum) barValue = tBar.Minimum;
             }
             // 变更数值赋值滚动条。
-            tBar.Value = pCount;
+            tBar.Value = barValue;
 
             string format = "0.".PadRight(txt_Thrd.Places + 2, '0');
 
             // The bar works in hundredths of a dB, so dividing by 100 gives dB, and the format
             // rounds to Places + 1 decimals. For example, -1250 gives -12.5.
-            float i = float.Parse((tBar.Value / 100.0f).ToString(format));
+            float thrdValue = float.Parse((tBar.Value / 100.0f).ToString(format));
 
             float pre = txt_Thrd.Value;
 
             // ThrdValue writes both the input text and the bar. The comparison below uses the
             // value read before this write, so it reflects this wheel step only.
-            ThrdValue = i;
+            ThrdValue = thrdValue;
 
             // The input's own ValueChanged handler may have raised ValueChanged already during the
             // write above, so one wheel step can raise it twice.
-            if (pre != i && ValueChanged != null)
+            if (pre != thrdValue && ValueChanged != null)
             {
                 _logo = DrcLogo.Thrd;
 
@@ -2180,19 +2180,19 @@ namespace AppControl
                 SizeF titleSize = g.MeasureString(Text, _textFont);
                 float width = titleSize.Width;
 
-                Rectangle re = new Rectangle(2, 2, Width - 4, (int)(titleSize.Height + 5));
+                Rectangle titleRect = new Rectangle(2, 2, Width - 4, (int)(titleSize.Height + 5));
 
                 if (_titleType == TitleMode.Box)
                 {
-                    using (SolidBrush brush = new SolidBrush(_titleBoxColor)) g.FillRectangle(brush, re);
+                    using (SolidBrush brush = new SolidBrush(_titleBoxColor)) g.FillRectangle(brush, titleRect);
                 }
                 else
                 {
-                    re.X = (Width - UpDownTextWith) / 2;
-                    re.Y = (int)(10 + titleSize.Height);
-                    re.Height = 3;
-                    re.Width = 70;
-                    ControlPaint.DrawBorder3D(e.Graphics, re, Border3DStyle.SunkenInner);
+                    titleRect.X = (Width - UpDownTextWith) / 2;
+                    titleRect.Y = (int)(10 + titleSize.Height);
+                    titleRect.Height = 3;
+                    titleRect.Width = 70;
+                    ControlPaint.DrawBorder3D(e.Graphics, titleRect, Border3DStyle.SunkenInner);
                 }
 
                 StringFormat format = new StringFormat(StringFormatFlags.FitBlackBox);
