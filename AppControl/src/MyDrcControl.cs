@@ -931,7 +931,7 @@ namespace AppControl
                 _tickFrequency = value;
                 // The major tick spacing is also in hundredths. For example, 5 dB gives a bar
                 // TickFrequency of 500.
-                tBar.TickFrequency = Convert.ToInt32(_tickFrequency * 100);
+                tBar.TickFrequency = _tickFrequency * 100;
 
                 pLeft.Invalidate();
             }
