@@ -987,7 +987,7 @@ namespace AppControl
             {
                 _thrdValue = value;
                 // The text is written before the bar value. A bar value outside tBar's Minimum and
-                // Maximum may be rejected by the bar; that depends on MyNewTrackBar.
+                // Maximum is clamped by the bar.
                 txt_Thrd.Text = _thrdValue.ToString();
                 // Thrd values are stored on the bar scaled by 100. For example, -12.5 dB becomes
                 // -1250. The bar's limits are scaled the same way in ThrdMaxValue and
@@ -1998,7 +1998,7 @@ namespace AppControl
             string format = "0.".PadRight(txt_Thrd.Places + 2, '0');
 
             // The bar works in hundredths of a dB, so dividing by 100 gives dB, and the format
-            // rounds to Places + 1 decimals. For example, -1250 gives -12.5.
+            // rounds to Places decimals. For example, -1270 gives -13 with Places = 0.
             float thrdValue = float.Parse((tBar.Value / 100.0f).ToString(format));
 
             float pre = txt_Thrd.Value;
