@@ -78,8 +78,7 @@ namespace AppClient
         public static void PrasteFilter(String Ex, DataRow dr, string chn)
         {
             String key = Ex + CSysMess.CurDevRow["proid"];
-            Object obj = CopyDic[key];
-            List<object> ls = (List<object>)obj;
+            List<object> ls = (List<object>)CopyDic[key];
             
             DevMess dm = dr["mess"] as DevMess;
             ProHlpf hpf = new ProHlpf();
@@ -187,8 +186,7 @@ namespace AppClient
                         byte[] bts = new byte[fs.Length];
                         fs.Read(bts, 0, (int)fs.Length);
                         fs.Close();
-                        object obj = ObjHelper.DeserializeObject(bts);
-                        CSysMess.SystemSet = obj as SystemSet;
+                        CSysMess.SystemSet = ObjHelper.DeserializeObject(bts) as SystemSet;
                         if (CSysMess.SystemSet.AppLanguage == 0)
                             LanguageHelper.AppLanguage = LanguageHelper.Language.ZH;
                         else
@@ -639,12 +637,10 @@ namespace AppClient
             DevHelper.InlitTable();
             CSysMess.ProMode = pcset.ProMode;
 
-            DevPreset DevSet;
             DataRow dr;
-            foreach (DevPreset _devSet in pcset.sPreset)
+            foreach (DevPreset devSet in pcset.sPreset)
             {
-                DevSet = (DevPreset)_devSet;
-                dr = ResolveRow(DevSet);
+                dr = ResolveRow(devSet);
                 CSysMess.ProjectDt.Rows.Add(dr);
             }
             CSysMess.ProjectDt.AcceptChanges();
@@ -823,10 +819,8 @@ namespace AppClient
         {
             if (arc == null) return;
             int intNo = 0;
-            String key;
-            foreach (String str in dm.OutputNames.Keys)
+            foreach (String key in dm.OutputNames.Keys)
             {
-                key = str;
                 dm.ClipBypassList[key].Bypass = arc.ClipBypassList[intNo].Bypass.Clone() as Bypass;
                 dm.ClipList[key].PeakDrc = arc.ClipList[intNo].PeakDrc.Clone() as PeakDrc;
                 if (dm.CompList.ContainsKey(key))
@@ -844,9 +838,8 @@ namespace AppClient
                 intNo++;
             }
             int inNo = 0;
-            foreach (String str in dm.InputNames.Keys)
+            foreach (String key in dm.InputNames.Keys)
             {
-                key = str;
                 if (dm.DelayList.ContainsKey(key))
                 {
                     dm.DelayList[key].Delay = arc.InDelayList[inNo].Delay.Clone() as Delay;
@@ -861,16 +854,14 @@ namespace AppClient
                 inNo++;
             }
             int mixNo = 0;
-            foreach (string str in dm.MixerList.Keys)
+            foreach (string key in dm.MixerList.Keys)
             {
-                key = str;
                 dm.MixerList[key].Mixer = arc.MixerList[mixNo].Mixer.Clone() as Mixer;
                 mixNo++;
             }
             inNo = 0;
-            foreach (string str in dm.InputModeList.Keys)
+            foreach (string key in dm.InputModeList.Keys)
             {
-                key = str;
                 dm.InputModeList[key].InputMode.Mode = arc.InputModeList[inNo].InputMode.Mode;
                 inNo++;
             }
@@ -909,70 +900,58 @@ namespace AppClient
                     queue.Enqueue(df);
                 }
             }
-            string key;
-            foreach (String str in dm.ClipBypassList.Keys)
+            foreach (String key in dm.ClipBypassList.Keys)
             {
-                key = str;
                 DataFrame df = FrameBuild.BuildFrame(dr, dm.ClipBypassList[key], funIndex);
                 queue.Enqueue(df);
             }
-            foreach (String str in dm.ClipList.Keys)
+            foreach (String key in dm.ClipList.Keys)
             {
-                key = str;
                 DataFrame df = FrameBuild.BuildFrame(dr, dm.ClipList[key], funIndex);
                 queue.Enqueue(df);
             }
-            foreach (String str in dm.CompList.Keys)
+            foreach (String key in dm.CompList.Keys)
             {
-                key = str;
                 DataFrame df = FrameBuild.BuildFrame(dr, dm.CompList[key], funIndex);
                 queue.Enqueue(df);
             }
-            foreach (String str in dm.DelayList.Keys)
+            foreach (String key in dm.DelayList.Keys)
             {
-                key = str;
                 DataFrame df = FrameBuild.BuildFrame(dr, dm.DelayList[key], funIndex);
                 queue.Enqueue(df);
             }
-            foreach (String str in dm.GainList.Keys)
+            foreach (String key in dm.GainList.Keys)
             {
-                key = str;
                 DataFrame df = FrameBuild.BuildFrame(dr, dm.GainList[key], funIndex);
                 queue.Enqueue(df);
             }
-            foreach (String str in dm.HpfList.Keys)
+            foreach (String key in dm.HpfList.Keys)
             {
-                key = str;
                 DataFrame df = FrameBuild.BuildFrame(dr, dm.HpfList[key], funIndex);
                 queue.Enqueue(df);
             }
-            foreach (String str in dm.LpfList.Keys)
+            foreach (String key in dm.LpfList.Keys)
             {
-                key = str;
                 DataFrame df = FrameBuild.BuildFrame(dr, dm.LpfList[key], funIndex);
                 queue.Enqueue(df);
             }
-            foreach (String str in dm.MixerList.Keys)
+            foreach (String key in dm.MixerList.Keys)
             {
-                key = str;
                 DataFrame df = FrameBuild.BuildFrame(dr, dm.MixerList[key], funIndex);
                 queue.Enqueue(df);
             }
-            foreach (String str in dm.NgBypassList.Keys)
+            foreach (String key in dm.NgBypassList.Keys)
             {
-                key = str;
                 DataFrame df = FrameBuild.BuildFrame(dr, dm.NgBypassList[key], funIndex);
                 queue.Enqueue(df);
             }
-            foreach (String str in dm.NoiseGateList.Keys)
+            foreach (String key in dm.NoiseGateList.Keys)
             {
-                key = str;
                 DataFrame df = FrameBuild.BuildFrame(dr, dm.NoiseGateList[key], funIndex);
                 queue.Enqueue(df);
             }
-            foreach (String str in dm.PeqList.Keys)
+            foreach (String key in dm.PeqList.Keys)
             {
-                key = str;
                 ProPeq[] ppqs = dm.PeqList[key];
                 foreach (ProPeq peq in ppqs)
                 {
@@ -982,9 +961,8 @@ namespace AppClient
             }
             if (dm.InputModeList.Keys.Count > 0)
             {
-                foreach (String str in dm.InputModeList.Keys)
+                foreach (String key in dm.InputModeList.Keys)
                 {
-                    key = str;
                     DataFrame df = FrameBuild.BuildFrame(dr, dm.InputModeList[key], funIndex);
                     queue.Enqueue(df);
                 }
@@ -1120,8 +1098,7 @@ namespace AppClient
                 FrmLanguageSet frms = new FrmLanguageSet(f);
                 if (o[1] != null)
                 {
-                    ContextMenuStrip cm1 = o[1] as ContextMenuStrip;
-                    frms.FormContextMenu = cm1;
+                    frms.FormContextMenu = o[1] as ContextMenuStrip;
                 }
                 frms.ShowDialog();
             }
@@ -1162,9 +1139,7 @@ namespace AppClient
             if (CSysMess.TextDt == null) return str;
             DataRow[] drs1 = CSysMess.TextDt.Select("frm='Control' and cname='" + textIndex + "' and texttype=2");
             if (drs1.Length == 0) return str;
-            string text = "ctext";
-            str = drs1[0][text].ToString();
-            return str;
+            return drs1[0]["ctext"].ToString();
         }
         public static string GetText(string frm, string textIndex)
         {
@@ -1172,9 +1147,7 @@ namespace AppClient
             if (CSysMess.TextDt == null) return str;
             DataRow[] drs1 = CSysMess.TextDt.Select("frm='" + frm + "' and cname='" + textIndex + "'");
             if (drs1.Length == 0) return str;
-            string text = "ctext";
-            str = drs1[0][text].ToString();
-            return str;
+            return drs1[0]["ctext"].ToString();
         }
         /// <summary>
         /// 设置菜单栏
@@ -1209,8 +1182,7 @@ namespace AppClient
             string text2 = "tptext";
             string text3 = "lbltext";
             if (CSysMess.TextDt == null) return;
-            DataTable dt = CSysMess.TextDt;
-            DataRow[] drs = dt.Select("frm='" + frm.Name + "' and cname='" + frm.Name + "'");
+            DataRow[] drs = CSysMess.TextDt.Select("frm='" + frm.Name + "' and cname='" + frm.Name + "'");
             if (drs.Length > 0)
             {
                 frm.Text = drs[0][text1].ToString();
