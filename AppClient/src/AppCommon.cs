@@ -611,11 +611,11 @@ namespace AppClient
                 sp.sPreset = dps;
                 //Serialize=序列化
                 Byte[] buff = ObjHelper.SerializeObject(sp);
-                using (FileStream inStream = new FileStream(path, FileMode.Create))
+                using (FileStream outStream = new FileStream(path, FileMode.Create))
                 {
-                    inStream.Write(buff, 0, buff.Length);
-                    inStream.Flush();
-                    inStream.Close();
+                    outStream.Write(buff, 0, buff.Length);
+                    outStream.Flush();
+                    outStream.Close();
                 }
                 CSysMess.Saved = true;
                 CSysMess.SavePath = path;
@@ -1040,9 +1040,9 @@ namespace AppClient
         {
             if (CSysMess.IsAdmin)
             {
-                List<object> o = new List<object>();
-                o.Add(f);
-                o.Add(cm);
+                List<object> formAndMenu = new List<object>();
+                formAndMenu.Add(f);
+                formAndMenu.Add(cm);
                 MyContextMenuStrip mms = new MyContextMenuStrip();
                 mms.RadiusStyle = RoundStyle.None;
                 mms.ItemRadiusStyle = RoundStyle.None;
@@ -1050,35 +1050,35 @@ namespace AppClient
                 ToolStripMenuItem tsmifrm = new ToolStripMenuItem();
                 tsmifrm.Name = "Form";
                 tsmifrm.Text = "窗体语言设置";
-                tsmifrm.Tag = o;
+                tsmifrm.Tag = formAndMenu;
                 tsmifrm.Click += new EventHandler(item_Click);
                 mms.Items.Add(tsmifrm);
 
                 ToolStripMenuItem tsmimss = new ToolStripMenuItem();
                 tsmimss.Name = "FrmMessBox";
                 tsmimss.Text = "提示语言设置";
-                tsmimss.Tag = o;
+                tsmimss.Tag = formAndMenu;
                 tsmimss.Click += new EventHandler(item_Click);
                 mms.Items.Add(tsmimss);
 
                 ToolStripMenuItem tsmictrl = new ToolStripMenuItem();
                 tsmictrl.Name = "Control";
                 tsmictrl.Text = "控件语言设置";
-                tsmictrl.Tag = o;
+                tsmictrl.Tag = formAndMenu;
                 tsmictrl.Click += new EventHandler(item_Click);
                 mms.Items.Add(tsmictrl);
 
                 ToolStripMenuItem tsmimodu = new ToolStripMenuItem();
                 tsmimodu.Name = "ModIndex";
                 tsmimodu.Text = "模块地址维护";
-                tsmimodu.Tag = o;
+                tsmimodu.Tag = formAndMenu;
                 tsmimodu.Click += new EventHandler(item_Click);
                 mms.Items.Add(tsmimodu);
 
                 ToolStripMenuItem tsmiparam = new ToolStripMenuItem();
                 tsmiparam.Name = "Param";
                 tsmiparam.Text = "默认参数维护";
-                tsmiparam.Tag = o;
+                tsmiparam.Tag = formAndMenu;
                 tsmiparam.Click += new EventHandler(item_Click);
                 mms.Items.Add(tsmiparam);
 
@@ -1091,14 +1091,14 @@ namespace AppClient
         private static void item_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem tsmi = sender as ToolStripMenuItem;
-            List<object> o = tsmi.Tag as List<object>;
-            Form f = o[0] as Form;
+            List<object> formAndMenu = tsmi.Tag as List<object>;
+            Form f = formAndMenu[0] as Form;
             if (tsmi.Name == "Form")
             {
                 FrmLanguageSet frms = new FrmLanguageSet(f);
-                if (o[1] != null)
+                if (formAndMenu[1] != null)
                 {
-                    frms.FormContextMenu = o[1] as ContextMenuStrip;
+                    frms.FormContextMenu = formAndMenu[1] as ContextMenuStrip;
                 }
                 frms.ShowDialog();
             }
@@ -1178,14 +1178,14 @@ namespace AppClient
         /// <param name="frm"></param>
         public static void SetText(Form frm)
         {
-            string text1 = "ctext";
-            string text2 = "tptext";
-            string text3 = "lbltext";
+            string textCol = "ctext";
+            string tipCol = "tptext";
+            string lblCol = "lbltext";
             if (CSysMess.TextDt == null) return;
             DataRow[] drs = CSysMess.TextDt.Select("frm='" + frm.Name + "' and cname='" + frm.Name + "'");
             if (drs.Length > 0)
             {
-                frm.Text = drs[0][text1].ToString();
+                frm.Text = drs[0][textCol].ToString();
             }
             DataRow[] drs1 = CSysMess.TextDt.Select("frm='" + frm.Name + "'");
             foreach (DataRow dr in drs1)
@@ -1199,34 +1199,34 @@ namespace AppClient
                 if (ctrl is Form)
                 {
                     Form frm1 = ctrl as Form;
-                    frm1.Text = dr[text1].ToString();
+                    frm1.Text = dr[textCol].ToString();
                 }
                 else if (ctrl is MyImageButton)
                 {
                     MyImageButton mib = ctrl as MyImageButton;
-                    mib.Text = dr[text1].ToString();
-                    mib.ToolTipText = dr[text2].ToString();
+                    mib.Text = dr[textCol].ToString();
+                    mib.ToolTipText = dr[tipCol].ToString();
                 }
                 else if (ctrl is IText)
                 {
                     IText itext = ctrl as IText;
-                    itext.Text = dr[text1].ToString();
-                    itext.SetLableText(dr[text3].ToString());
+                    itext.Text = dr[textCol].ToString();
+                    itext.SetLableText(dr[lblCol].ToString());
                 }
                 else if (ctrl is Button)
                 {
                     Button btn = ctrl as Button;
-                    btn.Text = dr[text1].ToString();
+                    btn.Text = dr[textCol].ToString();
                 }
                 else if (ctrl is Label)
                 {
                     Label lbl = ctrl as Label;
-                    lbl.Text = dr[text1].ToString();
+                    lbl.Text = dr[textCol].ToString();
                 }
                 else if (ctrl is CheckBox)
                 {
                     CheckBox chb = ctrl as CheckBox;
-                    chb.Text = dr[text1].ToString();
+                    chb.Text = dr[textCol].ToString();
                 }
                 else if (ctrl is MenuStrip)
                 {
