@@ -896,7 +896,7 @@ namespace AppClient
                 {
                     if (dm.PresetFlag[i] != 1) continue;
                     ps.PresetNo = Convert.ToUInt32(i);
-                    DataFrame df = FrameBuild.BuildFrame(dr, ps, (ushort)17);
+                    DataFrame df = FrameBuild.BuildFrame(dr, ps, (ushort)FrameTypes.FrameName);
                     queue.Enqueue(df);
                 }
             }
