@@ -29,8 +29,7 @@ namespace AppClient
             CSysMess.VerDate = "2015-10-12";
             string mysdatabase = Application.StartupPath + "\\data\\data.mdb";
 
-            DataBaseUseType dbust = DataBaseUseType.Ole;
-            string dbconnecting = DbOpt.GetDBTypeString("", mysdatabase, "", "", dbust);
+            string dbconnecting = DbOpt.GetDBTypeString("", mysdatabase, "", "", DataBaseUseType.Ole);
             CSysMess.DBConnecting = dbconnecting;
             CSysMess.DB = new DbOleCtrl(dbconnecting);
             // The language id is concatenated into the SQL, so each single quote is doubled to
