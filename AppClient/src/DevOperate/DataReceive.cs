@@ -103,10 +103,10 @@ namespace DevOperate
             DevMess dm = sent.Row["mess"] as DevMess;
             if (df.Fun == (ushort)FrameTypes.FrameInfo)
             {
-                uint flag = br.ReadUInt32();
+                uint presetBits = br.ReadUInt32();
                 for (int i = 0; i < dm.PresetFlag.Length; i++)
                 {
-                    dm.PresetFlag[i] = (byte)(flag >> i & 1);
+                    dm.PresetFlag[i] = (byte)(presetBits >> i & 1);
                 }
                 dm.BootPreset = br.ReadUInt32();
                 dm.CurrentPreset = br.ReadUInt32();

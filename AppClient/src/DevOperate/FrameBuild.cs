@@ -26,8 +26,8 @@ namespace DevOperate
         /// <param name="dr">设备行</param>
         /// <param name="obj">参数包</param>
         /// <param name="funIndex">功能码</param>
-        /// <param name="flag">最终修改（松开鼠标等）为true，拖动中的修改为false；两者同样发送</param>
-        public static void BuildFrame(DataRow dr, object obj, ushort funIndex, bool flag)
+        /// <param name="isFinal">最终修改（松开鼠标等）为true，拖动中的修改为false；两者同样发送</param>
+        public static void BuildFrame(DataRow dr, object obj, ushort funIndex, bool isFinal)
         {
             DataFrame df = BuildFrame(dr, obj, funIndex);
             DataSend.DevFrameList[df.Key].Enqueue(df);
