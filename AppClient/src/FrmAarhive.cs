@@ -182,7 +182,7 @@ namespace AppClient
                 if (CSysMess.ProMode == 0)
                 {
                     ProPresetInfoGet proPreset = new ProPresetInfoGet();
-                    FrameBuild.BuildFrame(CSysMess.CurDevRow, proPreset, 8, false); 
+                    FrameBuild.BuildFrame(CSysMess.CurDevRow, proPreset, (ushort)FrameTypes.FrameInfo, false); 
                     _isAddFrame = true;
                 }
                 else
@@ -190,7 +190,7 @@ namespace AppClient
                     frm.ProStyle = FrmProcess.Style.LableText; 
                     ProPresetLoad proPresetLoad = new ProPresetLoad();
                     proPresetLoad.LoadNo = (uint)PresetLoadNo; 
-                    FrameBuild.BuildFrame(CSysMess.CurDevRow, proPresetLoad, 10, false);
+                    FrameBuild.BuildFrame(CSysMess.CurDevRow, proPresetLoad, (ushort)FrameTypes.FrameLoad, false);
                     // An acknowledgement that came before this recall (a delete, say) must not end it.
                     _loadSucce = false;
                     bworker.RunWorkerAsync();
@@ -234,7 +234,7 @@ namespace AppClient
             // indexes must stay below 31 for the bit to fit in the mask.
             int valid = 1 << index;
             proDelPreset.Valid = (uint)valid;
-            FrameBuild.BuildFrame(CSysMess.CurDevRow, proDelPreset, 18, true);
+            FrameBuild.BuildFrame(CSysMess.CurDevRow, proDelPreset, (ushort)FrameTypes.FrameDel, true);
             item.Text = index.ToString() + ":";
             item.ImageKey = "empt.png"; 
         }
@@ -258,7 +258,7 @@ namespace AppClient
            
             ProPresetLoad proPresetLoad = new ProPresetLoad(); 
             proPresetLoad.LoadNo = devMess.BootPreset;
-            FrameBuild.BuildFrame(CSysMess.CurDevRow, proPresetLoad, 7, true);
+            FrameBuild.BuildFrame(CSysMess.CurDevRow, proPresetLoad, (ushort)FrameTypes.FrameBoot, true);
             AppCommon.ShowTips("M0034"); 
             Close(); 
         }
@@ -300,10 +300,10 @@ namespace AppClient
                   DevMess arcMess = CSysMess.CurDevRow["mess"] as DevMess;
                   //使用恢复的子系统点替换当前使用的点
                   AppCommon.TbCurrPreset(arcMess, arcMess.Aarhive[PresetLoadNo]);
-                  _tempDic = AppCommon.GetDevParam(CSysMess.CurDevRow, 6, (byte)PresetLoadNo, false);
+                  _tempDic = AppCommon.GetDevParam(CSysMess.CurDevRow, (ushort)FrameTypes.FramePresetProg, (byte)PresetLoadNo, false);
                   ProPresetLoad proPresetLoad = new ProPresetLoad();
                   proPresetLoad.LoadNo = (uint)PresetLoadNo;
-                  DataFrame fr = FrameBuild.BuildFrame(CSysMess.CurDevRow, proPresetLoad, 10); 
+                  DataFrame fr = FrameBuild.BuildFrame(CSysMess.CurDevRow, proPresetLoad, (ushort)FrameTypes.FrameLoad); 
                   _tempDic.Enqueue(fr); 
                   // The bar counts one step per queued frame plus the step already taken by the
                   // preset-info frame.
@@ -451,7 +451,7 @@ namespace AppClient
             // Clears the delete bit of every slot except 0 and 1, matching the loop that starts at
             // 2; one frame covers all cleared slots.
             proDelPreset.Valid = 4294967292;
-            FrameBuild.BuildFrame(CSysMess.CurDevRow, proDelPreset, 18,false);
+            FrameBuild.BuildFrame(CSysMess.CurDevRow, proDelPreset, (ushort)FrameTypes.FrameDel,false);
             AppCommon.ShowTips("M0036"); 
         }
 

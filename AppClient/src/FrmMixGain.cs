@@ -68,7 +68,7 @@ namespace AppClient
             dm.MixerList[_route].Mixer.Gain = tb_MixGain.Value;
             // Releasing the bar sends at once, so the final value reaches the device without
             // waiting for the timer.
-            FrameBuild.BuildFrame(_dr, dm.MixerList[_route], 5, true);
+            FrameBuild.BuildFrame(_dr, dm.MixerList[_route], (ushort)FrameTypes.FrameProg, true);
         }
 
         private void tb_MixGain_LostFocus(object sender, EventArgs e)
@@ -76,7 +76,7 @@ namespace AppClient
             CSysMess.Saved = false;
             DevMess dm = _dr["mess"] as DevMess;
             dm.MixerList[_route].Mixer.Gain = tb_MixGain.Value;
-            FrameBuild.BuildFrame(_dr, dm.MixerList[_route], 5, true);
+            FrameBuild.BuildFrame(_dr, dm.MixerList[_route], (ushort)FrameTypes.FrameProg, true);
         }
 
         private void tb_MixGain_InvertButtonClick(object sender, EventArgs e)
@@ -84,7 +84,7 @@ namespace AppClient
             CSysMess.Saved = false;
             DevMess dm = _dr["mess"] as DevMess;
             dm.MixerList[_route].Mixer.Phase = tb_MixGain.PhaseValue;
-            FrameBuild.BuildFrame(_dr, dm.MixerList[_route], 5, false);
+            FrameBuild.BuildFrame(_dr, dm.MixerList[_route], (ushort)FrameTypes.FrameProg, false);
         }
 
         void tm_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
@@ -93,7 +93,7 @@ namespace AppClient
             // because SynchronizingObject is the form.
             tm.Enabled = false;
             DevMess dm = _dr["mess"] as DevMess;
-            FrameBuild.BuildFrame(_dr, dm.MixerList[_route], 5, false);
+            FrameBuild.BuildFrame(_dr, dm.MixerList[_route], (ushort)FrameTypes.FrameProg, false);
         }
     }
 }

@@ -567,7 +567,7 @@ namespace AppClient
                     {
                         // Frames are built only while the device is online. Offline changes still
                         // update Mute in the data.
-                        FrameBuild.BuildFrame(_dr, dm.MixerList[s], 5, false);
+                        FrameBuild.BuildFrame(_dr, dm.MixerList[s], (ushort)FrameTypes.FrameProg, false);
                     }
                 }
             }
