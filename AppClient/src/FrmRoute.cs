@@ -145,8 +145,7 @@ namespace AppClient
             // OK and Close are centred as three button widths, with one button width of gap
             // between them. For example, a width of 660 with 75-wide buttons puts OK at
             // (660-225)/2 = 217.
-            int w = (this.Width - btn_Ok.Width * 3) / 2;
-            btn_Ok.Left = w;
+            btn_Ok.Left = (this.Width - btn_Ok.Width * 3) / 2;
             btn_Close.Left = btn_Ok.Right + btn_Ok.Width;
 
             //重置Label位置
@@ -181,7 +180,7 @@ namespace AppClient
                 lbl.Left = Gbox.Controls[0].Left + 125 + 40;
             }
             // Sits the heading one and a half label heights above the first routing row.
-            lbl.Top = (int)top - (int)(lbl.Height * 1.5);
+            lbl.Top = top - (int)(lbl.Height * 1.5);
             Gbox.Controls.Add(lbl);
 
             // Shrinks the name box by however much the form width changed during this method. If
@@ -269,8 +268,7 @@ namespace AppClient
             {
                 //标签
                 Label lbl = new Label();
-                string name = AppCommon.GetText("C0018");
-                lbl.Text = name + " " + CSysMess.Inlist[i] + " = ";
+                lbl.Text = AppCommon.GetText("C0018") + " " + CSysMess.Inlist[i] + " = ";
                 lbl.Name = "ilbl" + i;
                 lbl.AutoSize = false;
                 lbl.TextAlign = ContentAlignment.MiddleRight;
@@ -315,8 +313,7 @@ namespace AppClient
             {
                 //标签
                 Label lbl = new Label();
-                string name = AppCommon.GetText("C0019");
-                lbl.Text = name + " " + CSysMess.Outlist[i] + " = ";
+                lbl.Text = AppCommon.GetText("C0019") + " " + CSysMess.Outlist[i] + " = ";
                 lbl.Name = "olbl" + i;
                 lbl.AutoSize = false;
                 lbl.TextAlign = ContentAlignment.MiddleRight;
@@ -422,8 +419,7 @@ namespace AppClient
                             {
                                 foreach (ButtonItem item in btncomo.Items)
                                 {
-                                    ButtonItem tmi = item;
-                                    tmi.Enable = true;
+                                    item.Enable = true;
                                 }
                             }
                             bitchanges = bitchanges.Replace(bi.Name + ",", "") + bi.Name + ",";
@@ -476,8 +472,7 @@ namespace AppClient
                             {
                                 foreach (ButtonItem item in btncomo.Items)
                                 {
-                                    ButtonItem tmi = item;
-                                    tmi.Enable = true;
+                                    item.Enable = true;
                                 }
                             }
                             bitchanges = bitchanges.Replace(bi.Name + ",", "") + bi.Name + ",";
