@@ -43,18 +43,18 @@ namespace AppClient
             DevMess dm = _dr["mess"] as DevMess;
             this.Text = _dr["unit"].ToString();
             //让frm控件靠左右，根据INPUT/OUT数量排序
-            int left = txt_DevName.Right - label1.Left;
+            int rowWidth = txt_DevName.Right - label1.Left;
             // Each text box gets half of the space left in the device-name row after an input
             // label, an output label and half a label gap. The input column and the output column
             // then share that row's width equally.
-            int w = (left - lbl_InA.Width - lbl_Out1.Width - lbl_InA.Width / 2) / 2;
+            int boxWidth = (rowWidth - lbl_InA.Width - lbl_Out1.Width - lbl_InA.Width / 2) / 2;
             int index;
             //MyTextBox 自动靠右处理  
             foreach (Control c in GpLabels.Controls)
             {
                 if (c is MyTextBox && c.Name != "txt_DevName")
                 {
-                    c.Width = w;
+                    c.Width = boxWidth;
                     if (dm.InputNames.ContainsKey(c.Name))
                     {
                         c.Text = dm.InputNames[c.Name];
@@ -67,7 +67,7 @@ namespace AppClient
                 //Label靠左
                 if (c.Name.Contains("lbl_Out"))
                 {
-                    c.Left = In0.Left + w + lbl_InA.Width / 2;
+                    c.Left = In0.Left + boxWidth + lbl_InA.Width / 2;
                     c.Text = AppCommon.GetText("C0019") + c.Name.Replace("lbl_Out", " ") + "：";
                 }
                 else if (c.Name.Contains("lbl_In"))
@@ -102,7 +102,7 @@ namespace AppClient
         /// </summary>
         private void Initial()
         {
-            int ww = this.Width;
+            int startWidth = this.Width;
             Gbox.Controls.Clear();
             DevMess dm = _dr["mess"] as DevMess;
             RoutingControl rc;
@@ -185,18 +185,18 @@ namespace AppClient
 
             // Shrinks the name box by however much the form width changed during this method. If
             // the width is unchanged this adds nothing.
-            txt_DevName.Width -= ww - this.Width;
+            txt_DevName.Width -= startWidth - this.Width;
 
             //让frm控件靠左右，根据INPUT/OUT数量排序
-            int left1 = txt_DevName.Right - label1.Left;
-            int w1 = (left1 - lbl_InA.Width - lbl_Out1.Width - lbl_InA.Width / 2) / 2;
+            int rowWidth = txt_DevName.Right - label1.Left;
+            int boxWidth = (rowWidth - lbl_InA.Width - lbl_Out1.Width - lbl_InA.Width / 2) / 2;
             int index;
             //MyTextBox 自动靠右处理  
             foreach (Control c in GpLabels.Controls)
             {
                 if (c is MyTextBox && c.Name != "txt_DevName")
                 {
-                    c.Width = w1;
+                    c.Width = boxWidth;
                     if (dm.InputNames.ContainsKey(c.Name))
                     {
                         c.Text = dm.InputNames[c.Name];
@@ -209,7 +209,7 @@ namespace AppClient
                 //Label靠左
                 if (c.Name.Contains("lbl_Out"))
                 {
-                    c.Left = In0.Left + w1 + lbl_InA.Width / 2;
+                    c.Left = In0.Left + boxWidth + lbl_InA.Width / 2;
                 }
                 else if (c.Name.Contains("Out"))
                 {
@@ -241,10 +241,10 @@ namespace AppClient
         /// </summary>
         private void InitGains(DevMess dm)
         {
-            Size outsize = new Size(215, 18);
-            Size outsize1 = new Size(70, 18);
+            Size groupSize = new Size(215, 18);
+            Size labelSize = new Size(70, 18);
 
-            int labelw = outsize1.Width + outsize.Width;
+            int rowWidth = labelSize.Width + groupSize.Width;
 
             // Both panels use the larger channel count for centring, so input rows and output rows
             // start at the same top.
@@ -256,8 +256,8 @@ namespace AppClient
             int space = 10;
 
             pnl_In.Controls.Clear();
-            int left = (pnl_In.Width - labelw) / 2;
-            int top = (pnl_In.Height - (outsize.Height + space) * len - space) / 2;//注意偏移
+            int left = (pnl_In.Width - rowWidth) / 2;
+            int top = (pnl_In.Height - (groupSize.Height + space) * len - space) / 2;//注意偏移
 
             // There is one ';'-separated group per input, in key order. The row must hold at least
             // InputNum segments, because bitchecks[i] is read for each input.
@@ -272,7 +272,7 @@ namespace AppClient
                 lbl.Name = "ilbl" + i;
                 lbl.AutoSize = false;
                 lbl.TextAlign = ContentAlignment.MiddleRight;
-                lbl.Size = outsize1;
+                lbl.Size = labelSize;
                 pnl_In.Controls.Add(lbl);
 
                 MyButtonList btngroup = new MyButtonList();
@@ -282,7 +282,7 @@ namespace AppClient
                 btngroup.RoundStyle = RoundStyle.None;
                 btngroup.SelectColor = Color.FromArgb(218, 190, 31);
                 btngroup.ItemSpace = 2;
-                btngroup.Size = outsize;
+                btngroup.Size = groupSize;
                 btngroup.Tag = bitchecks[i];
                 btngroup.ButtonClick += new System.EventHandler(btn_ButtonClick);
 
@@ -301,7 +301,7 @@ namespace AppClient
 
                 //重置位置
                 lbl.Left = left;
-                lbl.Top = top + (outsize.Height + space) * i;
+                lbl.Top = top + (groupSize.Height + space) * i;
                 btngroup.Left = lbl.Right;
                 btngroup.Top = lbl.Top-2;
             }
@@ -317,7 +317,7 @@ namespace AppClient
                 lbl.Name = "olbl" + i;
                 lbl.AutoSize = false;
                 lbl.TextAlign = ContentAlignment.MiddleRight;
-                lbl.Size = outsize1;
+                lbl.Size = labelSize;
                 pnl_Out.Controls.Add(lbl);
 
                 MyButtonList btngroup = new MyButtonList();
@@ -327,7 +327,7 @@ namespace AppClient
                 btngroup.RoundStyle = RoundStyle.None;
                 btngroup.SelectColor = Color.FromArgb(218, 190, 31);
                 btngroup.ItemSpace = 2;
-                btngroup.Size = outsize;
+                btngroup.Size = groupSize;
                 btngroup.Tag = bitcheck[i];
                 btngroup.ButtonClick += new System.EventHandler(btn_ButtonClick);
 
@@ -347,7 +347,7 @@ namespace AppClient
 
                 //重置位置
                 lbl.Left = left;
-                lbl.Top = top + (outsize.Height + space) * i;
+                lbl.Top = top + (groupSize.Height + space) * i;
                 btngroup.Left = lbl.Right;
                 btngroup.Top = lbl.Top-2;
             }
