@@ -89,14 +89,14 @@ namespace AppClient
             lbl.Name = "lbl";
             lbl.Size = new System.Drawing.Size(88, 16);
             lbl.TabIndex = 9;
-            string left = AppCommon.GetText("C0017");
+            string caption = AppCommon.GetText("C0017");
             if (devinfo.InputNum < 3)
             {
-                lbl.Text = left;
+                lbl.Text = caption;
             }
             else
             {
-                lbl.Text = "==== " + left;
+                lbl.Text = "==== " + caption;
             }
             if (devinfo.InputNum > 1)
             {
