@@ -11,7 +11,7 @@ namespace AppClient
 {
     public partial class FrmAarhive :Win8Base
     {
-        Queue<DataFrame> _tempDic = new Queue<DataFrame>();//系统恢复时使用
+        Queue<DataFrame> _restoreQueue = new Queue<DataFrame>();//系统恢复时使用
         bool _isAddFrame = false;
         bool _loadSucce = false;
         uint _loadErr = 0;//载入应答的错误码
@@ -300,20 +300,20 @@ namespace AppClient
                   DevMess arcMess = CSysMess.CurDevRow["mess"] as DevMess;
                   //使用恢复的子系统点替换当前使用的点
                   AppCommon.TbCurrPreset(arcMess, arcMess.Aarhive[PresetLoadNo]);
-                  _tempDic = AppCommon.GetDevParam(CSysMess.CurDevRow, (ushort)FrameTypes.FramePresetProg, (byte)PresetLoadNo, false);
+                  _restoreQueue = AppCommon.GetDevParam(CSysMess.CurDevRow, (ushort)FrameTypes.FramePresetProg, (byte)PresetLoadNo, false);
                   ProPresetLoad proPresetLoad = new ProPresetLoad();
                   proPresetLoad.LoadNo = (uint)PresetLoadNo;
                   DataFrame fr = FrameBuild.BuildFrame(CSysMess.CurDevRow, proPresetLoad, (ushort)FrameTypes.FrameLoad); 
-                  _tempDic.Enqueue(fr); 
+                  _restoreQueue.Enqueue(fr); 
                   // The bar counts one step per queued frame plus the step already taken by the
                   // preset-info frame.
-                  frm.Maximum = _tempDic.Count + 1; 
+                  frm.Maximum = _restoreQueue.Count + 1; 
                   _isAddFrame = false; 
               }
 
                 // Each acknowledgement sends the next queued frame; once the queue is empty, the
                 // last frame has been acknowledged and the recall is finished.
-                if (_tempDic.Count == 0) 
+                if (_restoreQueue.Count == 0) 
                 {
                     frm.BarValue = frm.Maximum ; 
                     frm.Close();
@@ -337,7 +337,7 @@ namespace AppClient
                     frm.BarValue += 1; 
                     // The next frame goes onto the send queue of the device that raised the
                     // acknowledgement.
-                    DataSend.DevFrameList[key].Enqueue(_tempDic.Dequeue()); 
+                    DataSend.DevFrameList[key].Enqueue(_restoreQueue.Dequeue()); 
                 }
             }));
         }
