@@ -232,8 +232,7 @@ namespace AppClient
             devMess.PresetFlag[index] = 0;
             // The device takes a bitmask of slots to delete: slot 5 gives 1 << 5 = 32. Slot
             // indexes must stay below 31 for the bit to fit in the mask.
-            int valid = 1 << index;
-            proDelPreset.Valid = (uint)valid;
+            proDelPreset.Valid = (uint)(1 << index);
             FrameBuild.BuildFrame(CSysMess.CurDevRow, proDelPreset, (ushort)FrameTypes.FrameDel, true);
             item.Text = index.ToString() + ":";
             item.ImageKey = "empt.png"; 
