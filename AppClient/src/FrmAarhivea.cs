@@ -17,12 +17,12 @@ namespace AppClient
 
         public int ArcIndex
         {
-            get { return this.bn; }
-            set { this.bn = value; }
+            get { return this._arcIndex; }
+            set { this._arcIndex = value; }
         }
 
         private string _arcname="";
-        private int bn;
+        private int _arcIndex;
         public string ArcName
         {
             get
@@ -62,12 +62,12 @@ namespace AppClient
             }
             
             //验证名称是否重复
-            DevMess DEV_MIH = DevOperate.CSysMess.CurDevRow["mess"] as DevMess;
+            DevMess devMess = DevOperate.CSysMess.CurDevRow["mess"] as DevMess;
             // A name may repeat only in the slot being saved, so re-saving a preset under its own
             // name is allowed.
-            for (int i = 0; i < DEV_MIH.ArchiveNames.Length; i++)
+            for (int i = 0; i < devMess.ArchiveNames.Length; i++)
             {
-                if (DEV_MIH.ArchiveNames[i] == this.txt_name.Text && i != this.ArcIndex)
+                if (devMess.ArchiveNames[i] == this.txt_name.Text && i != this.ArcIndex)
                 {
                     AppCommon.ShowTips("M0058");
                     return;
@@ -75,11 +75,11 @@ namespace AppClient
             }
 
             //保存参数
-            DevArchive aH = AppCommon.BuildArchive(DevOperate.CSysMess.CurDevRow);
+            DevArchive archive = AppCommon.BuildArchive(DevOperate.CSysMess.CurDevRow);
 
             #region 异常验证
             // A flag of 1 marks the slot as already used, so the user must confirm the overwrite.
-            if (DEV_MIH.PresetFlag[this.ArcIndex] == 1)
+            if (devMess.PresetFlag[this.ArcIndex] == 1)
             {
                 //是否覆盖
                 if (AppCommon.ShowYesNoQuestion("M0007") != DialogResult.Yes) return;
@@ -89,17 +89,17 @@ namespace AppClient
             #region 保存参数
 
             //命令生成
-            DEV_MIH.Aarhive[this.ArcIndex] = aH;
-            DEV_MIH.ArchiveNames[this.ArcIndex] = this.txt_name.Text;
+            devMess.Aarhive[this.ArcIndex] = archive;
+            devMess.ArchiveNames[this.ArcIndex] = this.txt_name.Text;
             _arcname = this.txt_name.Text;
-            DEV_MIH.PresetFlag[this.ArcIndex] = 1;            
-            ProPresetSave pie = new ProPresetSave();
-            pie.PresetNo = (uint)this.ArcIndex;
+            devMess.PresetFlag[this.ArcIndex] = 1;            
+            ProPresetSave presetSave = new ProPresetSave();
+            presetSave.PresetNo = (uint)this.ArcIndex;
             // The name is padded to 20 characters, matching the text box MaxLength of 20. A longer
             // name would not be truncated here.
-            pie.PresetName = this.txt_name.Text.PadRight(20,' ').ToArray();
+            presetSave.PresetName = this.txt_name.Text.PadRight(20,' ').ToArray();
             
-            FrameBuild.BuildFrame(DevOperate.CSysMess.CurDevRow, pie, (ushort)FrameTypes.FrameReq, true);
+            FrameBuild.BuildFrame(DevOperate.CSysMess.CurDevRow, presetSave, (ushort)FrameTypes.FrameReq, true);
             #endregion
 
             this.DialogResult = DialogResult.OK;
