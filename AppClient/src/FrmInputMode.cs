@@ -14,12 +14,12 @@ namespace AppClient
             InitializeComponent();
         }
 
-        private DataRow bl;
+        private DataRow _devRow;
 
         public DataRow DevRow
         {
-            get { return bl; }
-            set { bl = value; }
+            get { return _devRow; }
+            set { _devRow = value; }
         }
 
         private void FrmInputMode_Load(object sender, EventArgs e)
@@ -32,7 +32,7 @@ namespace AppClient
         private void Initi()
         {
             if (this.DevRow == null) return;
-            DevMess MIH = this.DevRow["mess"] as DevMess;
+            DevMess dm = this.DevRow["mess"] as DevMess;
             int cH = 59;//单个控件高     
             int cJ = 25;//控件间距
             int k = 0;
@@ -40,7 +40,7 @@ namespace AppClient
             // Centres the stacked source rows vertically in the panel: n rows of 59 px with n-1
             // gaps of 25 px. Example: panel height 349 and 3 rows gives (349 - 50 - 177) / 2 = 61.
             // With more rows than fit, top goes negative.
-            int top = (pnl.Height - (MIH.InputModeList.Keys.Count - 1) * cJ - (MIH.InputModeList.Keys.Count) * cH) / 2;
+            int top = (pnl.Height - (dm.InputModeList.Keys.Count - 1) * cJ - (dm.InputModeList.Keys.Count) * cH) / 2;
 
 
 
@@ -52,7 +52,7 @@ namespace AppClient
             string[] DataArray = str.Split('|');
             string[] MICROLIST = DataArray[0].Split(',');
             InputSource ips;
-            foreach (string key in MIH.InputModeList.Keys)
+            foreach (string key in dm.InputModeList.Keys)
             {   
                 ips = new InputSource();
                 ips.Name = key;
@@ -63,13 +63,13 @@ namespace AppClient
                 string[] names = new string[tmp.Length];
                 for (int j = 0; j < tmp.Length; j++)
                 {
-                    names[j] = MIH.InputNames[tmp[j]];
+                    names[j] = dm.InputNames[tmp[j]];
                 }
 
                 ips.InputList = names;
                 ips.SourceList = MICROLIST;
                 // Set before SelectChanged is hooked, so the initial value does not send a frame.
-                ips.SelectValue = MIH.InputModeList[key].InputMode.Mode;
+                ips.SelectValue = dm.InputModeList[key].InputMode.Mode;
                 // Row k sits k * (59 + 25) px below the first row.
                 ips.Top = top + k * cJ+ k * cH;
                 ips.Left = (pnl.Width - ips.Width) / 2;
@@ -92,16 +92,16 @@ namespace AppClient
                         PreRows = dt.Select("module='PINK_NOISE' and parmname='Gain'");
                         nc.GainMaxValue = float.Parse(PreRows[0]["maxvalue"].ToString());
                         nc.GainMinValue = float.Parse(PreRows[0]["minvalue"].ToString());
-                        nc.OnOff = MIH.DevPinkNoise.PinkNoise.OnOff;
-                        nc.GainValue = MIH.DevPinkNoise.PinkNoise.Gain;
+                        nc.OnOff = dm.DevPinkNoise.PinkNoise.OnOff;
+                        nc.GainValue = dm.DevPinkNoise.PinkNoise.Gain;
                     }
                     else if (nc.Name == "WHITE_NOISE")
                     {
                         PreRows = dt.Select("module='WHITE_NOISE' and parmname='Gain'");
                         nc.GainMaxValue = float.Parse(PreRows[0]["maxvalue"].ToString());
                         nc.GainMinValue = float.Parse(PreRows[0]["minvalue"].ToString());
-                        nc.OnOff = MIH.DevWhiteNoise.WhiteNoise.OnOff;
-                        nc.GainValue = MIH.DevWhiteNoise.WhiteNoise.Gain;
+                        nc.OnOff = dm.DevWhiteNoise.WhiteNoise.OnOff;
+                        nc.GainValue = dm.DevWhiteNoise.WhiteNoise.Gain;
                     }
                 }
                 else if (c is MySineNoise)
@@ -113,9 +113,9 @@ namespace AppClient
                     sn.FreqMinValue = float.Parse(PreRows[0]["minvalue"].ToString());
                     sn.GainMaxValue = float.Parse(PreRows1[0]["maxvalue"].ToString());
                     sn.GainMinValue = float.Parse(PreRows1[0]["minvalue"].ToString());
-                    sn.FreqValue = MIH.DevSineWave.SineWave.Freq;
-                    sn.GainValue = MIH.DevSineWave.SineWave.Gain;
-                    sn.OnOff = MIH.DevSineWave.SineWave.OnOff;
+                    sn.FreqValue = dm.DevSineWave.SineWave.Freq;
+                    sn.GainValue = dm.DevSineWave.SineWave.Gain;
+                    sn.OnOff = dm.DevSineWave.SineWave.OnOff;
                 }
             }
         }
@@ -134,9 +134,9 @@ namespace AppClient
         {
             InputSource ips = sender as InputSource;
             if (this.DevRow == null) return;
-            DevMess MIH = this.DevRow["mess"] as DevMess;
-            MIH.InputModeList[ips.Name].InputMode.Mode = ips.SelectValue;
-            FrameBuild.BuildFrame(this.DevRow, MIH.InputModeList[ips.Name], (ushort)FrameTypes.FrameProg, true);
+            DevMess dm = this.DevRow["mess"] as DevMess;
+            dm.InputModeList[ips.Name].InputMode.Mode = ips.SelectValue;
+            FrameBuild.BuildFrame(this.DevRow, dm.InputModeList[ips.Name], (ushort)FrameTypes.FrameProg, true);
         }
 
         /// <summary>
@@ -145,29 +145,29 @@ namespace AppClient
         /// </summary>
         private void SINE_WAVE_BarMouseUp(object sender, MouseEventArgs e)
         {
-            DevMess MIH = this.DevRow["mess"] as DevMess;
-            MIH.DevSineWave.SineWave.OnOff = this.SINE_WAVE.OnOff;
-            MIH.DevSineWave.SineWave.Freq = Convert.ToUInt32(this.SINE_WAVE.FreqValue);
-            MIH.DevSineWave.SineWave.Gain = this.SINE_WAVE.GainValue;
-            FrameBuild.BuildFrame(this.DevRow, MIH.DevSineWave, (ushort)FrameTypes.FrameProg, true);
+            DevMess dm = this.DevRow["mess"] as DevMess;
+            dm.DevSineWave.SineWave.OnOff = this.SINE_WAVE.OnOff;
+            dm.DevSineWave.SineWave.Freq = Convert.ToUInt32(this.SINE_WAVE.FreqValue);
+            dm.DevSineWave.SineWave.Gain = this.SINE_WAVE.GainValue;
+            FrameBuild.BuildFrame(this.DevRow, dm.DevSineWave, (ushort)FrameTypes.FrameProg, true);
         }
 
         private void SINE_WAVE_PowerChanged(object sender, EventArgs e)
         {
-            DevMess MIH = this.DevRow["mess"] as DevMess;
-            MIH.DevSineWave.SineWave.OnOff = this.SINE_WAVE.OnOff;
-            MIH.DevSineWave.SineWave.Freq = Convert.ToUInt32(this.SINE_WAVE.FreqValue);
-            MIH.DevSineWave.SineWave.Gain = this.SINE_WAVE.GainValue;
-            FrameBuild.BuildFrame(this.DevRow, MIH.DevSineWave, (ushort)FrameTypes.FrameProg, true);
+            DevMess dm = this.DevRow["mess"] as DevMess;
+            dm.DevSineWave.SineWave.OnOff = this.SINE_WAVE.OnOff;
+            dm.DevSineWave.SineWave.Freq = Convert.ToUInt32(this.SINE_WAVE.FreqValue);
+            dm.DevSineWave.SineWave.Gain = this.SINE_WAVE.GainValue;
+            FrameBuild.BuildFrame(this.DevRow, dm.DevSineWave, (ushort)FrameTypes.FrameProg, true);
         }
 
         private void SINE_WAVE_UpDowClick(object sender, EventArgs e)
         {
-            DevMess MIH = this.DevRow["mess"] as DevMess;
-            MIH.DevSineWave.SineWave.OnOff = this.SINE_WAVE.OnOff;
-            MIH.DevSineWave.SineWave.Freq = Convert.ToUInt32(this.SINE_WAVE.FreqValue);
-            MIH.DevSineWave.SineWave.Gain = this.SINE_WAVE.GainValue;
-            FrameBuild.BuildFrame(this.DevRow, MIH.DevSineWave, (ushort)FrameTypes.FrameProg, true);
+            DevMess dm = this.DevRow["mess"] as DevMess;
+            dm.DevSineWave.SineWave.OnOff = this.SINE_WAVE.OnOff;
+            dm.DevSineWave.SineWave.Freq = Convert.ToUInt32(this.SINE_WAVE.FreqValue);
+            dm.DevSineWave.SineWave.Gain = this.SINE_WAVE.GainValue;
+            FrameBuild.BuildFrame(this.DevRow, dm.DevSineWave, (ushort)FrameTypes.FrameProg, true);
         }
 
         /// <summary>
@@ -176,10 +176,10 @@ namespace AppClient
         /// </summary>
         private void SINE_WAVE_ValueChanged(object sender, EventArgs e)
         {
-            DevMess MIH = this.DevRow["mess"] as DevMess;
-            MIH.DevSineWave.SineWave.OnOff = this.SINE_WAVE.OnOff;
-            MIH.DevSineWave.SineWave.Freq = Convert.ToUInt32(this.SINE_WAVE.FreqValue);
-            MIH.DevSineWave.SineWave.Gain = this.SINE_WAVE.GainValue;
+            DevMess dm = this.DevRow["mess"] as DevMess;
+            dm.DevSineWave.SineWave.OnOff = this.SINE_WAVE.OnOff;
+            dm.DevSineWave.SineWave.Freq = Convert.ToUInt32(this.SINE_WAVE.FreqValue);
+            dm.DevSineWave.SineWave.Gain = this.SINE_WAVE.GainValue;
             // The timer holds a single channel. A change of another generator that it has not
             // sent yet is sent first.
             if (tm.Enabled && tm.Channel != "SINE_WAVE") tm_Elapsed(tm, null);
@@ -190,18 +190,18 @@ namespace AppClient
         private void nc_BarMouseUp(object sender, MouseEventArgs e)
         {
             MyNoiseControl nc = sender as MyNoiseControl;
-            DevMess MIH = this.DevRow["mess"] as DevMess;
+            DevMess dm = this.DevRow["mess"] as DevMess;
             if (nc.Name == "PINK_NOISE")
             {
-                MIH.DevPinkNoise.PinkNoise.OnOff = nc.OnOff;
-                MIH.DevPinkNoise.PinkNoise.Gain = nc.GainValue;
-                FrameBuild.BuildFrame(this.DevRow, MIH.DevPinkNoise, (ushort)FrameTypes.FrameProg, true);
+                dm.DevPinkNoise.PinkNoise.OnOff = nc.OnOff;
+                dm.DevPinkNoise.PinkNoise.Gain = nc.GainValue;
+                FrameBuild.BuildFrame(this.DevRow, dm.DevPinkNoise, (ushort)FrameTypes.FrameProg, true);
             }
             else if (nc.Name == "WHITE_NOISE")
             {
-                MIH.DevWhiteNoise.WhiteNoise.OnOff = nc.OnOff;
-                MIH.DevWhiteNoise.WhiteNoise.Gain = nc.GainValue;
-                FrameBuild.BuildFrame(this.DevRow, MIH.DevWhiteNoise, (ushort)FrameTypes.FrameProg, true);
+                dm.DevWhiteNoise.WhiteNoise.OnOff = nc.OnOff;
+                dm.DevWhiteNoise.WhiteNoise.Gain = nc.GainValue;
+                FrameBuild.BuildFrame(this.DevRow, dm.DevWhiteNoise, (ushort)FrameTypes.FrameProg, true);
             }
         }
 
@@ -212,34 +212,34 @@ namespace AppClient
         private void nc_PowerChanged(object sender, EventArgs e)
         {
             MyNoiseControl nc = sender as MyNoiseControl;
-            DevMess MIH = this.DevRow["mess"] as DevMess;
+            DevMess dm = this.DevRow["mess"] as DevMess;
             if (nc.Name == "PINK_NOISE")
             {
-                MIH.DevPinkNoise.PinkNoise.OnOff = nc.OnOff;                
-                FrameBuild.BuildFrame(this.DevRow, MIH.DevPinkNoise, (ushort)FrameTypes.FrameProg, true);
+                dm.DevPinkNoise.PinkNoise.OnOff = nc.OnOff;                
+                FrameBuild.BuildFrame(this.DevRow, dm.DevPinkNoise, (ushort)FrameTypes.FrameProg, true);
             }
             else if (nc.Name == "WHITE_NOISE")
             {
-                MIH.DevWhiteNoise.WhiteNoise.OnOff = nc.OnOff;               
-                FrameBuild.BuildFrame(this.DevRow, MIH.DevWhiteNoise, (ushort)FrameTypes.FrameProg, true);
+                dm.DevWhiteNoise.WhiteNoise.OnOff = nc.OnOff;               
+                FrameBuild.BuildFrame(this.DevRow, dm.DevWhiteNoise, (ushort)FrameTypes.FrameProg, true);
             }
         }
 
         private void nc_UpDowClick(object sender, EventArgs e)
         {
             MyNoiseControl nc = sender as MyNoiseControl;
-            DevMess MIH = this.DevRow["mess"] as DevMess;
+            DevMess dm = this.DevRow["mess"] as DevMess;
             if (nc.Name == "PINK_NOISE")
             {
-                MIH.DevPinkNoise.PinkNoise.OnOff = nc.OnOff;
-                MIH.DevPinkNoise.PinkNoise.Gain = nc.GainValue;
-                FrameBuild.BuildFrame(this.DevRow, MIH.DevPinkNoise, (ushort)FrameTypes.FrameProg, true);
+                dm.DevPinkNoise.PinkNoise.OnOff = nc.OnOff;
+                dm.DevPinkNoise.PinkNoise.Gain = nc.GainValue;
+                FrameBuild.BuildFrame(this.DevRow, dm.DevPinkNoise, (ushort)FrameTypes.FrameProg, true);
             }
             else if (nc.Name == "WHITE_NOISE")
             {
-                MIH.DevWhiteNoise.WhiteNoise.OnOff = nc.OnOff;
-                MIH.DevWhiteNoise.WhiteNoise.Gain = nc.GainValue;
-                FrameBuild.BuildFrame(this.DevRow, MIH.DevWhiteNoise, (ushort)FrameTypes.FrameProg, true);
+                dm.DevWhiteNoise.WhiteNoise.OnOff = nc.OnOff;
+                dm.DevWhiteNoise.WhiteNoise.Gain = nc.GainValue;
+                FrameBuild.BuildFrame(this.DevRow, dm.DevWhiteNoise, (ushort)FrameTypes.FrameProg, true);
             }
         }
 
@@ -249,16 +249,16 @@ namespace AppClient
         private void nc_ValueChanged(object sender, EventArgs e)
         {
             MyNoiseControl nc = sender as MyNoiseControl;
-            DevMess MIH = this.DevRow["mess"] as DevMess;
+            DevMess dm = this.DevRow["mess"] as DevMess;
             if (nc.Name == "PINK_NOISE")
             {
-                MIH.DevPinkNoise.PinkNoise.OnOff = nc.OnOff;
-                MIH.DevPinkNoise.PinkNoise.Gain = nc.GainValue;
+                dm.DevPinkNoise.PinkNoise.OnOff = nc.OnOff;
+                dm.DevPinkNoise.PinkNoise.Gain = nc.GainValue;
             }
             else if (nc.Name == "WHITE_NOISE")
             {
-                MIH.DevWhiteNoise.WhiteNoise.OnOff = nc.OnOff;
-                MIH.DevWhiteNoise.WhiteNoise.Gain = nc.GainValue;
+                dm.DevWhiteNoise.WhiteNoise.OnOff = nc.OnOff;
+                dm.DevWhiteNoise.WhiteNoise.Gain = nc.GainValue;
             }
             if (tm.Enabled && tm.Channel != nc.Name) tm_Elapsed(tm, null);
             tm.Channel = nc.Name;
@@ -273,19 +273,19 @@ namespace AppClient
         private void tm_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             tm.Enabled = false;
-            DevMess MIH = this.DevRow["mess"] as DevMess;
+            DevMess dm = this.DevRow["mess"] as DevMess;
             if (tm.Channel == "SINE_WAVE")
             {
-                FrameBuild.BuildFrame(this.DevRow, MIH.DevSineWave, (ushort)FrameTypes.FrameProg, false);
+                FrameBuild.BuildFrame(this.DevRow, dm.DevSineWave, (ushort)FrameTypes.FrameProg, false);
             }
             else if(tm.Channel == "PINK_NOISE")
             {
-                FrameBuild.BuildFrame(this.DevRow,MIH.DevPinkNoise
+                FrameBuild.BuildFrame(this.DevRow,dm.DevPinkNoise
                     , (ushort)FrameTypes.FrameProg, false);
             }
             else if (tm.Channel == "WHITE_NOISE")
             {
-                FrameBuild.BuildFrame(DevRow, MIH.DevWhiteNoise, (ushort)FrameTypes.FrameProg, false);
+                FrameBuild.BuildFrame(DevRow, dm.DevWhiteNoise, (ushort)FrameTypes.FrameProg, false);
             }
         }
     }
