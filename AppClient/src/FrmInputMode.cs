@@ -33,14 +33,14 @@ namespace AppClient
         {
             if (this.DevRow == null) return;
             DevMess dm = this.DevRow["mess"] as DevMess;
-            int cH = 59;//单个控件高     
-            int cJ = 25;//控件间距
+            int rowHeight = 59;//单个控件高     
+            int rowSpace = 25;//控件间距
             int k = 0;
 
             // Centres the stacked source rows vertically in the panel: n rows of 59 px with n-1
             // gaps of 25 px. Example: panel height 349 and 3 rows gives (349 - 50 - 177) / 2 = 61.
             // With more rows than fit, top goes negative.
-            int top = (pnl.Height - (dm.InputModeList.Keys.Count - 1) * cJ - (dm.InputModeList.Keys.Count) * cH) / 2;
+            int top = (pnl.Height - (dm.InputModeList.Keys.Count - 1) * rowSpace - (dm.InputModeList.Keys.Count) * rowHeight) / 2;
 
 
 
@@ -48,9 +48,9 @@ namespace AppClient
             DataRow[] PreRows=null;
             // The first '|' segment of the IN_MODE fixed value, split on commas, is the list of
             // selectable sources shared by every row. This throws if the table has no IN_MODE row.
-            string str = dt.Select("module='IN_MODE'")[0]["fixedval"].ToString();
-            string[] DataArray = str.Split('|');
-            string[] MICROLIST = DataArray[0].Split(',');
+            string fixedVal = dt.Select("module='IN_MODE'")[0]["fixedval"].ToString();
+            string[] segments = fixedVal.Split('|');
+            string[] sources = segments[0].Split(',');
             InputSource ips;
             foreach (string key in dm.InputModeList.Keys)
             {   
@@ -59,19 +59,19 @@ namespace AppClient
               
                 // A key may join several inputs with '-'. Each part must exist in InputNames or
                 // the indexer throws.
-                string[] tmp = key.Split('-');
-                string[] names = new string[tmp.Length];
-                for (int j = 0; j < tmp.Length; j++)
+                string[] parts = key.Split('-');
+                string[] names = new string[parts.Length];
+                for (int j = 0; j < parts.Length; j++)
                 {
-                    names[j] = dm.InputNames[tmp[j]];
+                    names[j] = dm.InputNames[parts[j]];
                 }
 
                 ips.InputList = names;
-                ips.SourceList = MICROLIST;
+                ips.SourceList = sources;
                 // Set before SelectChanged is hooked, so the initial value does not send a frame.
                 ips.SelectValue = dm.InputModeList[key].InputMode.Mode;
                 // Row k sits k * (59 + 25) px below the first row.
-                ips.Top = top + k * cJ+ k * cH;
+                ips.Top = top + k * rowSpace+ k * rowHeight;
                 ips.Left = (pnl.Width - ips.Width) / 2;
                 ips.SelectChanged += new EventHandler(ips_SelectChanged);
                 this.pnl.Controls.Add(ips);
@@ -108,11 +108,11 @@ namespace AppClient
                 {
                     MySineNoise sn = c as MySineNoise;
                     PreRows = dt.Select("module='SINE_WAVE' and parmname='Freq'");
-                    DataRow[] PreRows1 = dt.Select("module='SINE_WAVE' and parmname='Gain'");
+                    DataRow[] gainRows = dt.Select("module='SINE_WAVE' and parmname='Gain'");
                     sn.FreqMaxValue = float.Parse(PreRows[0]["maxvalue"].ToString());
                     sn.FreqMinValue = float.Parse(PreRows[0]["minvalue"].ToString());
-                    sn.GainMaxValue = float.Parse(PreRows1[0]["maxvalue"].ToString());
-                    sn.GainMinValue = float.Parse(PreRows1[0]["minvalue"].ToString());
+                    sn.GainMaxValue = float.Parse(gainRows[0]["maxvalue"].ToString());
+                    sn.GainMinValue = float.Parse(gainRows[0]["minvalue"].ToString());
                     sn.FreqValue = dm.DevSineWave.SineWave.Freq;
                     sn.GainValue = dm.DevSineWave.SineWave.Gain;
                     sn.OnOff = dm.DevSineWave.SineWave.OnOff;
