@@ -119,13 +119,12 @@ namespace AppClient
         void Inilt()
         {
             // An empty list still lays out two rows.
-            int num = 2;
+            int rowCount = 2;
             if (_inputList.Length > 0)
             {
-                num = _inputList.Length;
+                rowCount = _inputList.Length;
             }
-            int H = _textSize.Height * num + _y_space * (num - 1) + h_off;
-            Height = H;
+            Height = _textSize.Height * rowCount + _y_space * (rowCount - 1) + h_off;
             Width = _textSize.Width + _x_space * 2 + txt.Width;
             txt.Top = (Height - txt.Height) /2 ;
             txt.Left= Width - txt.Width - w_off/2;
@@ -141,35 +140,35 @@ namespace AppClient
             base.OnPaint(e);
             var g = e.Graphics;
             Color color = ControlMess.AppColor;
-            int num = 2;
+            int rowCount = 2;
             if (_inputList.Length > 0)
             {
-                num = _inputList.Length;
+                rowCount = _inputList.Length;
             }
             // Top margin that centres the stack. With the defaults, (59 - 55) / 2 = 2.
-            int j = (Height - (_textSize.Height * num + _y_space * (num - 1))) / 2;
+            int top = (Height - (_textSize.Height * rowCount + _y_space * (rowCount - 1))) / 2;
             Brush brush = new SolidBrush(color);
             Brush brushText = new SolidBrush(ControlMess.TextColor);
             Pen pen = new Pen(color, 2);
-            StringFormat fft = new StringFormat(StringFormatFlags.FitBlackBox);
-            fft.Alignment = StringAlignment.Center;
-            fft.LineAlignment = StringAlignment.Center;
+            StringFormat format = new StringFormat(StringFormatFlags.FitBlackBox);
+            format.Alignment = StringAlignment.Center;
+            format.LineAlignment = StringAlignment.Center;
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < rowCount; i++)
             {
 
-                Rectangle r = new Rectangle(new Point(w_off/2, j + (_textSize.Height + _y_space) * i), _textSize);
+                Rectangle r = new Rectangle(new Point(w_off/2, top + (_textSize.Height + _y_space) * i), _textSize);
                 g.FillRectangle(brush, r);
                 g.DrawLine(pen, r.Right, r.Top + r.Height/2, r.Right + _x_space, r.Top + r.Height / 2);
                 if (i < _inputList.Length)
                 {
-                    g.DrawString(_inputList[i], _textFont, brushText, r, fft);
+                    g.DrawString(_inputList[i], _textFont, brushText, r, format);
                 }
             }
 
 
             // The vertical line runs from the centre of the first box to the centre of the last.
-            g.DrawLine(pen, w_off / 2 + _textSize.Width + _x_space, j + _textSize.Height / 2, w_off / 2 + _textSize.Width + _x_space, Height - j - _textSize.Height / 2);
+            g.DrawLine(pen, w_off / 2 + _textSize.Width + _x_space, top + _textSize.Height / 2, w_off / 2 + _textSize.Width + _x_space, Height - top - _textSize.Height / 2);
             // Links the vertical line to the left edge of the drop-down box.
             g.DrawLine(pen, w_off / 2 + _textSize.Width + _x_space, txt.Top + txt.Height / 2, txt.Left, txt.Top + txt.Height / 2);
             if (_borderStyle == BorderStyle.Fixed3D)
@@ -183,7 +182,7 @@ namespace AppClient
             brush.Dispose();
             brushText.Dispose();
             pen.Dispose();
-            fft.Dispose();
+            format.Dispose();
         }
 
 
@@ -223,15 +222,15 @@ namespace AppClient
         private void item_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem item = sender as ToolStripMenuItem;
-            bool flag = false;
+            bool changed = false;
             if (_selectText != item.Text)
-                flag = true;
+                changed = true;
             _selectText = item.Text;
             _selectValue = Convert.ToUInt32(item.Name);
             txt.Text = _selectText;
             // Only a pick that changes the text raises SelectChanged. Picking the current item
             // does not.
-            if (flag)
+            if (changed)
             {
                 if (SelectChanged != null)
                 {
