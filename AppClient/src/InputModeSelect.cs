@@ -18,7 +18,7 @@ namespace AppClient
         private Color _normalColor = Color.FromArgb(0x80, 0xd0, 0xff);
         private MyBaseButton _seletBtn = null;
         private uint _inputMode = 0;
-        private EventHandler bo = null;
+        private EventHandler _buttonClick = null;
         private int lspace = 20;
         private int sspace = 10;
         private IContainer components = null;
@@ -46,9 +46,9 @@ namespace AppClient
             // Each button's Tag must hold a uint string ("0" Analog, "1" SPDIF), or Parse throws.
             // Setting InputMode also recolours the buttons before the host is notified.
             this.InputMode = uint.Parse(button.Tag.ToString());
-            if (this.bo != null)
+            if (this._buttonClick != null)
             {
-                this.bo(this, e);
+                this._buttonClick(this, e);
             }
         }
 
@@ -144,31 +144,31 @@ namespace AppClient
         {
             add
             {
-                // Lock-free add: if another thread replaced bo between the read and the swap,
+                // Lock-free add: if another thread replaced _buttonClick between the read and the swap,
                 // CompareExchange returns that newer value and the loop retries with it.
-                EventHandler handler2;
-                EventHandler bo = this.bo;
+                EventHandler original;
+                EventHandler current = this._buttonClick;
                 do
                 {
-                    handler2 = bo;
-                    EventHandler handler3 = (EventHandler) Delegate.Combine(handler2, value);
-                    bo = Interlocked.CompareExchange<EventHandler>(ref this.bo, handler3, handler2);
+                    original = current;
+                    EventHandler updated = (EventHandler) Delegate.Combine(original, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this._buttonClick, updated, original);
                 }
-                while (bo != handler2);
+                while (current != original);
             }
             remove
             {
                 // Same retry loop as add, using Delegate.Remove so that only this handler is
                 // dropped.
-                EventHandler handler2;
-                EventHandler bo = this.bo;
+                EventHandler original;
+                EventHandler current = this._buttonClick;
                 do
                 {
-                    handler2 = bo;
-                    EventHandler handler3 = (EventHandler) Delegate.Remove(handler2, value);
-                    bo = Interlocked.CompareExchange<EventHandler>(ref this.bo, handler3, handler2);
+                    original = current;
+                    EventHandler updated = (EventHandler) Delegate.Remove(original, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this._buttonClick, updated, original);
                 }
-                while (bo != handler2);
+                while (current != original);
             }
         }
 
