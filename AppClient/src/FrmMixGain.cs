@@ -35,13 +35,13 @@ namespace AppClient
             System.Data.DataTable dtdef = _dr["defdt"] as System.Data.DataTable;
             // If no MIXER Gain row exists, the designer range of -40 to 6 with step 1 stays in
             // effect.
-            System.Data.DataRow[] rep = dtdef.Select("module='MIXER' and parmname='Gain'");
-            if (rep.Length > 0)
+            System.Data.DataRow[] gainRows = dtdef.Select("module='MIXER' and parmname='Gain'");
+            if (gainRows.Length > 0)
             {
                 // Invariant culture parses a "." decimal point the same under any system locale.
-                tb_MixGain.MaxValue = (float)Convert.ToDecimal(rep[0]["maxvalue"].ToString(), culture);
-                tb_MixGain.MinValue = (float)Convert.ToDecimal(rep[0]["minvalue"].ToString(), culture);
-                tb_MixGain.SmallChange = (float)Convert.ToDecimal(rep[0]["step"].ToString(), culture);
+                tb_MixGain.MaxValue = (float)Convert.ToDecimal(gainRows[0]["maxvalue"].ToString(), culture);
+                tb_MixGain.MinValue = (float)Convert.ToDecimal(gainRows[0]["minvalue"].ToString(), culture);
+                tb_MixGain.SmallChange = (float)Convert.ToDecimal(gainRows[0]["step"].ToString(), culture);
             }
             tb_MixGain.Value = dm.MixerList[_route].Mixer.Gain;
             tb_MixGain.PhaseValue = dm.MixerList[_route].Mixer.Phase;
