@@ -157,7 +157,7 @@ namespace AppClient
             // Every bit is set except bits 0 and 1, so all presets except the first two are
             // cleared. The loop below likewise starts rewriting at index 2.
             del.Valid = ~(0x00000001u << 0) & ~(0x00000001u << 1);
-            DataFrame delf = FrameBuild.BuildFrame(dr, del, 0x12);
+            DataFrame delf = FrameBuild.BuildFrame(dr, del, (ushort)FrameTypes.FrameDel);
             AddFrame(key, delf);
 
             //保存Archive参数
@@ -172,72 +172,72 @@ namespace AppClient
                 ProPresetCopy pc = new ProPresetCopy();
                 pc.PresetNo = (uint)p;
                 pc.SaveFlag = 0x01;
-                DataFrame pcopyf = FrameBuild.BuildFrame(dr, pc, 0x0F);
+                DataFrame pcopyf = FrameBuild.BuildFrame(dr, pc, (ushort)FrameTypes.FrameCopy);
                 AddFrame(key, pcopyf);
 
                 for (int i = 0; i < mess.OutputNum; i++)
                 {
-                    DataFrame outBypassf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].ClipBypassList[i], 0x05);
+                    DataFrame outBypassf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].ClipBypassList[i], (ushort)FrameTypes.FrameProg);
                     AddFrame(key, outBypassf);
-                    DataFrame outClipf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].ClipList[i], 0x05);
+                    DataFrame outClipf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].ClipList[i], (ushort)FrameTypes.FrameProg);
                     AddFrame(key, outClipf);
                     // Compressor, input delay and input-mode frames are optional per model; an
                     // empty or null list means the unit lacks that block.
                     if (mess.Aarhive[p].CompList != null && mess.Aarhive[p].CompList.Length > 0)
                     {
-                        DataFrame outCompf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].CompList[i], 0x05);
+                        DataFrame outCompf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].CompList[i], (ushort)FrameTypes.FrameProg);
                         AddFrame(key, outCompf);
                     }
-                    DataFrame outHpff = FrameBuild.BuildFrame(dr, mess.Aarhive[p].HpfList[i], 0x05);
+                    DataFrame outHpff = FrameBuild.BuildFrame(dr, mess.Aarhive[p].HpfList[i], (ushort)FrameTypes.FrameProg);
                     AddFrame(key, outHpff);
-                    DataFrame outLpff = FrameBuild.BuildFrame(dr, mess.Aarhive[p].LpfList[i], 0x05);
+                    DataFrame outLpff = FrameBuild.BuildFrame(dr, mess.Aarhive[p].LpfList[i], (ushort)FrameTypes.FrameProg);
                     AddFrame(key, outLpff);
-                    DataFrame outDelayf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].OutDelayList[i], 0x05);
+                    DataFrame outDelayf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].OutDelayList[i], (ushort)FrameTypes.FrameProg);
                     AddFrame(key, outDelayf);
-                    DataFrame outGainf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].OutGainList[i], 0x05);
+                    DataFrame outGainf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].OutGainList[i], (ushort)FrameTypes.FrameProg);
                     AddFrame(key, outGainf);
                     for (int j = 0; j < mess.OutPeqCount; j++)
                     {
-                        DataFrame outPeqf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].OutPeqList[i, j], 0x05);
+                        DataFrame outPeqf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].OutPeqList[i, j], (ushort)FrameTypes.FrameProg);
                         AddFrame(key, outPeqf);
                     }
                 }
                 for (int i = 0; i < mess.InputNum; i++)
                 {
-                    DataFrame inBypassf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].NgBypassList[i], 0x05);
+                    DataFrame inBypassf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].NgBypassList[i], (ushort)FrameTypes.FrameProg);
                     AddFrame(key, inBypassf);
-                    DataFrame inNgf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].NoiseGateList[i], 0x05);
+                    DataFrame inNgf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].NoiseGateList[i], (ushort)FrameTypes.FrameProg);
                     AddFrame(key, inNgf);
                     if (mess.Aarhive[p].InDelayList != null && mess.Aarhive[p].InDelayList.Length > 0)
                     {
-                        DataFrame inDelayf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].InDelayList[i], 0x05);
+                        DataFrame inDelayf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].InDelayList[i], (ushort)FrameTypes.FrameProg);
                         AddFrame(key, inDelayf);
                     }
-                    DataFrame inGainf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].InGainList[i], 0x05);
+                    DataFrame inGainf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].InGainList[i], (ushort)FrameTypes.FrameProg);
                     AddFrame(key, inGainf);
                     for (int j = 0; j < mess.InPeqCount; j++)
                     {
-                        DataFrame inPeqf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].InPeqList[i, j], 0x05);
+                        DataFrame inPeqf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].InPeqList[i, j], (ushort)FrameTypes.FrameProg);
                         AddFrame(key, inPeqf);
                     }
                 }
                 for (int i = 0; i < mess.Aarhive[p].MixerList.Length; i++)
                 {
-                    DataFrame meterf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].MixerList[i], 0x05);
+                    DataFrame meterf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].MixerList[i], (ushort)FrameTypes.FrameProg);
                     AddFrame(key, meterf);
                 }
                 if (mess.Aarhive[p].InputModeList != null && mess.Aarhive[p].InputModeList.Length > 0)
                 {
                     for (int i = 0; i < mess.Aarhive[p].InputModeList.Length; i++)
                     {
-                        DataFrame meterf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].InputModeList[i], 0x05);
+                        DataFrame meterf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].InputModeList[i], (ushort)FrameTypes.FrameProg);
                         AddFrame(key, meterf);
                     }
-                    DataFrame pinkf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].DevPinkNoise, 0x05);
+                    DataFrame pinkf = FrameBuild.BuildFrame(dr, mess.Aarhive[p].DevPinkNoise, (ushort)FrameTypes.FrameProg);
                     AddFrame(key, pinkf);
-                    DataFrame sinef = FrameBuild.BuildFrame(dr, mess.Aarhive[p].DevSineWave, 0x05);
+                    DataFrame sinef = FrameBuild.BuildFrame(dr, mess.Aarhive[p].DevSineWave, (ushort)FrameTypes.FrameProg);
                     AddFrame(key, sinef);
-                    DataFrame whitef = FrameBuild.BuildFrame(dr, mess.Aarhive[p].DevWhiteNoise, 0x05);
+                    DataFrame whitef = FrameBuild.BuildFrame(dr, mess.Aarhive[p].DevWhiteNoise, (ushort)FrameTypes.FrameProg);
                     AddFrame(key, whitef);
                 }
                 ProPresetSave sp = new ProPresetSave();
@@ -245,107 +245,95 @@ namespace AppClient
                 // Names are padded to a fixed 20 characters, e.g. "Live" becomes "Live" plus 16
                 // spaces. A name longer than 20 is not truncated here.
                 sp.PresetName = mess.ArchiveNames[p].PadRight(20, ' ').ToCharArray();
-                DataFrame savef = FrameBuild.BuildFrame(dr, sp, 0x09);
+                DataFrame savef = FrameBuild.BuildFrame(dr, sp, (ushort)FrameTypes.FrameReq);
                 AddFrame(key, savef);
               
                 pc.SaveFlag = 0x02;
-                DataFrame pcopyf2 = FrameBuild.BuildFrame(dr, pc, 0x0F);
+                DataFrame pcopyf2 = FrameBuild.BuildFrame(dr, pc, (ushort)FrameTypes.FrameCopy);
                 AddFrame(key, pcopyf2);
 
             }
             //调出当前设置的ARCHIVE
             ProPresetLoad load = new ProPresetLoad();
             load.LoadNo = mess.BootPreset;
-            DataFrame loadf = FrameBuild.BuildFrame(dr, load, 0x07);
+            DataFrame loadf = FrameBuild.BuildFrame(dr, load, (ushort)FrameTypes.FrameBoot);
             AddFrame(key, loadf);
             
             //发送其他信息
             foreach (string s in mess.ClipBypassList.Keys)
             {
-                string skey = s;
-                DataFrame outBypassf = FrameBuild.BuildFrame(dr, mess.ClipBypassList[skey], 0x05);
+                DataFrame outBypassf = FrameBuild.BuildFrame(dr, mess.ClipBypassList[s], (ushort)FrameTypes.FrameProg);
                 AddFrame(key, outBypassf);
             }
             foreach (string s in mess.ClipList.Keys)
             {
-                string skey = s;
-                DataFrame outClipf = FrameBuild.BuildFrame(dr, mess.ClipList[skey], 0x05);
+                DataFrame outClipf = FrameBuild.BuildFrame(dr, mess.ClipList[s], (ushort)FrameTypes.FrameProg);
                 AddFrame(key, outClipf);
             }
             foreach (string s in mess.CompList.Keys)
             {
-                string skey = s;
-                DataFrame outCompf = FrameBuild.BuildFrame(dr, mess.CompList[skey], 0x05);
+                DataFrame outCompf = FrameBuild.BuildFrame(dr, mess.CompList[s], (ushort)FrameTypes.FrameProg);
                 AddFrame(key, outCompf);
             }
             foreach (string s in mess.DelayList.Keys)
             {
-                string skey = s;
-                DataFrame outDelayf = FrameBuild.BuildFrame(dr, mess.DelayList[skey], 0x05);
+                DataFrame outDelayf = FrameBuild.BuildFrame(dr, mess.DelayList[s], (ushort)FrameTypes.FrameProg);
                 AddFrame(key, outDelayf);
             }
             foreach (string s in mess.GainList.Keys)
             {
-                string skey = s;
-                DataFrame outGainf = FrameBuild.BuildFrame(dr, mess.GainList[skey], 0x05);
+                DataFrame outGainf = FrameBuild.BuildFrame(dr, mess.GainList[s], (ushort)FrameTypes.FrameProg);
                 AddFrame(key, outGainf);
             }
             foreach (string s in mess.HpfList.Keys)
             {
-                string skey = s;
-                DataFrame outHpff = FrameBuild.BuildFrame(dr, mess.HpfList[skey], 0x05);
+                DataFrame outHpff = FrameBuild.BuildFrame(dr, mess.HpfList[s], (ushort)FrameTypes.FrameProg);
                 AddFrame(key, outHpff);
             }
             foreach (string s in mess.LpfList.Keys)
             {
-                string skey = s;
-                DataFrame outLpff = FrameBuild.BuildFrame(dr, mess.LpfList[skey], 0x05);
+                DataFrame outLpff = FrameBuild.BuildFrame(dr, mess.LpfList[s], (ushort)FrameTypes.FrameProg);
                 AddFrame(key, outLpff);
             }
             foreach (string s in mess.MixerList.Keys)
             {
-                string skey = s;
-                DataFrame outMixerf = FrameBuild.BuildFrame(dr, mess.MixerList[skey], 0x05);
+                DataFrame outMixerf = FrameBuild.BuildFrame(dr, mess.MixerList[s], (ushort)FrameTypes.FrameProg);
                 AddFrame(key, outMixerf);
             }
             foreach (string s in mess.NgBypassList.Keys)
             {
-                string skey = s;
-                DataFrame inBypassf = FrameBuild.BuildFrame(dr, mess.NgBypassList[skey], 0x05);
+                DataFrame inBypassf = FrameBuild.BuildFrame(dr, mess.NgBypassList[s], (ushort)FrameTypes.FrameProg);
                 AddFrame(key, inBypassf);
             }
             foreach (string s in mess.NoiseGateList.Keys)
             {
-                string skey = s;
-                DataFrame inNgf = FrameBuild.BuildFrame(dr, mess.NoiseGateList[skey], 0x05);
+                DataFrame inNgf = FrameBuild.BuildFrame(dr, mess.NoiseGateList[s], (ushort)FrameTypes.FrameProg);
                 AddFrame(key, inNgf);
             }
             foreach (string s in mess.PeqList.Keys)
             {
-                string skey = s;
-                ProPeq[] eqs = mess.PeqList[skey];
+                ProPeq[] eqs = mess.PeqList[s];
                 foreach (ProPeq eq in eqs)
                 {
-                    DataFrame inPeqf = FrameBuild.BuildFrame(dr, eq, 0x05);
+                    DataFrame inPeqf = FrameBuild.BuildFrame(dr, eq, (ushort)FrameTypes.FrameProg);
                     AddFrame(key, inPeqf);
                 }
 
             }
             foreach (string s in mess.InputModeList.Keys)
             {
-                string skey = s;
-                DataFrame inGeneratef = FrameBuild.BuildFrame(dr, mess.InputModeList[skey], 0x05);
+                DataFrame inGeneratef = FrameBuild.BuildFrame(dr, mess.InputModeList[s], (ushort)FrameTypes.FrameProg);
                 AddFrame(key, inGeneratef);
             }
             // Generator frames are sent only for units that have input modes, mirroring the
             // per-preset check above.
             if(mess.InputModeList.Keys.Count>0)
             {
-                DataFrame pinkf = FrameBuild.BuildFrame(dr, mess.DevPinkNoise, 0x05);
+                DataFrame pinkf = FrameBuild.BuildFrame(dr, mess.DevPinkNoise, (ushort)FrameTypes.FrameProg);
                 AddFrame(key, pinkf);
-                DataFrame sinef = FrameBuild.BuildFrame(dr, mess.DevSineWave, 0x05);
+                DataFrame sinef = FrameBuild.BuildFrame(dr, mess.DevSineWave, (ushort)FrameTypes.FrameProg);
                 AddFrame(key, sinef);
-                DataFrame whitef = FrameBuild.BuildFrame(dr, mess.DevWhiteNoise, 0x05);
+                DataFrame whitef = FrameBuild.BuildFrame(dr, mess.DevWhiteNoise, (ushort)FrameTypes.FrameProg);
                 AddFrame(key, whitef);
             }
 
@@ -353,7 +341,7 @@ namespace AppClient
             // in SendForAck.
             pBar.Maximum = TempDic[key].Count;
             //发送个无济于事的数据包 解决第一次发送数据的问题
-            FrameBuild.BuildFrame(dr, mess.GainList["In0"], 0x05,false);
+            FrameBuild.BuildFrame(dr, mess.GainList["In0"], (ushort)FrameTypes.FrameProg,false);
         }
 
         /// <summary>
