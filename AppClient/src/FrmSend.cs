@@ -370,13 +370,12 @@ namespace AppClient
         private void SendForAck(string key, uint err)
         {
             if (!this.IsHandleCreated) return;
-            MethodInvoker invoker = null;
             try
             {
                 // The handler can fire off the UI thread, so all work is marshalled onto the form
                 // thread. The empty catch below swallows failures such as the form closing between
                 // the handle check and Invoke.
-                this.Invoke(invoker ?? (invoker = delegate
+                this.Invoke((MethodInvoker)delegate
                 {
                     // Acks that arrive before a send has started, or after "Just Connect", are
                     // ignored.
@@ -444,7 +443,7 @@ namespace AppClient
                     }
 
 
-                }));
+                });
 
             }
             catch
