@@ -50,8 +50,8 @@ namespace AppClient
                 // Reading fields of a deleted DataRow throws, so deleted rows are skipped first.
                 if (dr.RowState == DataRowState.Deleted)
                     continue;
-                DevMess d = dr["mess"] as DevMess;
-                if (!d.Online)
+                DevMess mess = dr["mess"] as DevMess;
+                if (!mess.Online)
                     continue;
                 string key = dr["guid"].ToString();
                 MyCheckBox cb = new MyCheckBox();
@@ -115,10 +115,10 @@ namespace AppClient
                 return;
             }
             DataRow[] drs = CSysMess.ProjectDt.Select("guid='" + keys.Dequeue() + "'");
-            DevMess d = drs[0]["mess"] as DevMess;
+            DevMess mess = drs[0]["mess"] as DevMess;
             // An offline first unit aborts the whole run; the remaining keys are dropped, so the
             // next click starts again from the checked units.
-            if (!d.Online)
+            if (!mess.Online)
             {
                 txt.Text = AppCommon.GetText("C0015") + " <ID:" + drs[0]["addr"] + "> " + drs[0]["devname"] + " " + drs[0]["unit"];
                 keys.Clear();
@@ -416,10 +416,10 @@ namespace AppClient
                         {
                             string tempKey = keys.Dequeue();
                             DataRow[] drs= CSysMess.ProjectDt.Select("guid='" + tempKey + "'");
-                            DevMess d = drs[0]["mess"] as DevMess;
+                            DevMess mess = drs[0]["mess"] as DevMess;
                             // An offline unit never acks, so it ends the run as an offline first
                             // unit does.
-                            if (!d.Online)
+                            if (!mess.Online)
                             {
                                 txt.Text = AppCommon.GetText("C0015") + " <ID:" + drs[0]["addr"] + "> " + drs[0]["devname"] + " " + drs[0]["unit"];
                                 keys.Clear();
