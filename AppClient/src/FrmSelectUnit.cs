@@ -65,24 +65,24 @@ namespace AppClient
                     {
                         if (control is MyRadioButton)
                         {
-                            MyRadioButton button2 = control as MyRadioButton;
+                            MyRadioButton button = control as MyRadioButton;
                             // Tags hold hex product ids such as "0x01020A02". Base-16 parsing
                             // accepts the 0x prefix. The matching model is checked, and every
                             // other model is disabled so the user cannot override the detected
                             // unit.
                             if (Convert.ToUInt32(control.Tag.ToString(), 0x10) == inf.ProId)
                             {
-                                button2.Checked = true;
+                                button.Checked = true;
                                 this._selectUint = control.Name;
                                 this._selectDevId = Convert.ToUInt32(control.Tag.ToString(), 0x10);
-                                button2.Enabled = true;
+                                button.Enabled = true;
                                 // Setting this stops the polling loop in bworker_DoWork on its
                                 // next tick.
                                 this._isFind = true;
                             }
                             else
                             {
-                                button2.Enabled = false;
+                                button.Enabled = false;
                             }
                         }
                     }
@@ -97,7 +97,7 @@ namespace AppClient
         /// </summary>
         private void bworker_DoWork(object sender, DoWorkEventArgs e)
         {
-            int num = 0;
+            int tick = 0;
             while (true)
             {
                 // _isFind is set on the UI thread by AddDeviceEvents, so the loop only sees the
@@ -106,11 +106,11 @@ namespace AppClient
                 {
                     break;
                 }
-                if (num > 50)
+                if (tick > 50)
                 {
                     break;
                 }
-                if ((num % 20) == 0)
+                if ((tick % 20) == 0)
                 {
                     this.SendBroadcast();
                 }
@@ -119,21 +119,21 @@ namespace AppClient
                     e.Cancel = true;
                     return;
                 }
-                num++;
+                tick++;
                 // The percentage is the raw tick count, 1 to 51, not a true percent. It feeds the
                 // progress bar value directly.
-                this.bworker.ReportProgress(num);
+                this.bworker.ReportProgress(tick);
                 Thread.Sleep(200);
             }
-            e.Result = num;
+            e.Result = tick;
         }
 
         private void bworker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            FrmProcess control = this.Controls["FrmProcess"] as FrmProcess;
-            if (control != null)
+            FrmProcess process = this.Controls["FrmProcess"] as FrmProcess;
+            if (process != null)
             {
-                control.BarValue = e.ProgressPercentage;
+                process.BarValue = e.ProgressPercentage;
             }
         }
 
@@ -473,22 +473,22 @@ namespace AppClient
         {
             if (!this.bworker.IsBusy)
             {
-                FrmProcess control = this.Controls["FrmProcess"] as FrmProcess;
-                if (control == null)
+                FrmProcess process = this.Controls["FrmProcess"] as FrmProcess;
+                if (process == null)
                 {
-                    control = new FrmProcess();
-                    control.ProStyle = FrmProcess.Style.LableText;
-                    control.TopLevel = false;
-                    control.FormBorderStyle = FormBorderStyle.None;
-                    control.CloseButtonVisible = true;
-                    control.CloseClick += new EventHandler(this.fp_CloseClick);
-                    this.Controls.Add(control);
-                    control.Show();
+                    process = new FrmProcess();
+                    process.ProStyle = FrmProcess.Style.LableText;
+                    process.TopLevel = false;
+                    process.FormBorderStyle = FormBorderStyle.None;
+                    process.CloseButtonVisible = true;
+                    process.CloseClick += new EventHandler(this.fp_CloseClick);
+                    this.Controls.Add(process);
+                    process.Show();
                     // Centers the progress form over this form. Show must come first so the form
                     // has its final size.
-                    control.Top = (this.Height - control.Height) / 2;
-                    control.Left = (this.Width - control.Width) / 2;
-                    control.BringToFront();
+                    process.Top = (this.Height - process.Height) / 2;
+                    process.Left = (this.Width - process.Width) / 2;
+                    process.BringToFront();
                 }
                 // This must be reset before the worker starts. A true value left over from an
                 // earlier scan would end the loop at once.
@@ -531,8 +531,8 @@ namespace AppClient
                 {
                     if (control is MyRadioButton)
                     {
-                        MyRadioButton button2 = control as MyRadioButton;
-                        if (button2.Checked)
+                        MyRadioButton button = control as MyRadioButton;
+                        if (button.Checked)
                         {
                             this._selectDevId = Convert.ToUInt32(control.Tag.ToString(), 0x10);
                             break;
@@ -550,15 +550,15 @@ namespace AppClient
                 {
                     if (control is MyRadioButton)
                     {
-                        MyRadioButton button2 = control as MyRadioButton;
+                        MyRadioButton button = control as MyRadioButton;
                         if (Convert.ToUInt32(control.Tag.ToString(), 0x10) == this._selectDevId)
                         {
-                            button2.Checked = true;
-                            button2.Enabled = true;
+                            button.Checked = true;
+                            button.Enabled = true;
                         }
                         else
                         {
-                            button2.Enabled = false;
+                            button.Enabled = false;
                         }
                     }
                 }
@@ -574,10 +574,10 @@ namespace AppClient
                 {
                     if (control is MyRadioButton)
                     {
-                        MyRadioButton button2 = control as MyRadioButton;
-                        if (button2.Checked)
+                        MyRadioButton button = control as MyRadioButton;
+                        if (button.Checked)
                         {
-                            this._selectUint = button2.Name;
+                            this._selectUint = button.Name;
                             break;
                         }
                     }
@@ -593,14 +593,14 @@ namespace AppClient
                 {
                     if (control is MyRadioButton)
                     {
-                        MyRadioButton button2 = control as MyRadioButton;
+                        MyRadioButton button = control as MyRadioButton;
                         if (control.Name == this._selectUint)
                         {
-                            button2.Checked = true;
+                            button.Checked = true;
                         }
                         else
                         {
-                            button2.Checked = false;
+                            button.Checked = false;
                         }
                     }
                 }
