@@ -145,7 +145,6 @@ namespace AppClient
         {
             if (!e.Cancelled && (e.Result != null))
             {
-                int num = int.Parse(e.Result.ToString());
                 // No reply set _isFind, so the loop timed out at 51 and no unit answered. Every option
                 // is unlocked again so the user can pick a model by hand.
                 if (!this._isFind)
@@ -514,7 +513,6 @@ namespace AppClient
                     return;
                 }
             }
-            DataTable projectDt = CSysMess.ProjectDt;
             // Each broadcast gets a new key. NewKey exposes the key of the most recent broadcast.
             this._newKey = CCommon.BuiltNewKey();
             FrameBuild.Broadcast(this._newKey);
