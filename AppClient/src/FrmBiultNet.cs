@@ -19,7 +19,7 @@ namespace AppClient
         private FrmMain fmain = null;
         private Form curfrm = null;//当前显示窗口
         private int step = 0;//步骤
-        private string text = "";
+        private string stepText = "";
         private MyBaseButton btn_Cancel;
         private MyPanel pnl;
         private MyBaseButton btn_Finish;
@@ -48,7 +48,7 @@ namespace AppClient
             // Subscribed while the wizard is shown; FormClosing unsubscribes, so a closed wizard is
             // neither kept alive nor called by the static event.
             DataSend.ModAddr += EditDeviceAddr;
-            text = AppCommon.GetText("C0055");
+            stepText = AppCommon.GetText("C0055");
             foreach (Form frm in Application.OpenForms)
             {
                 if (frm is FrmMain)
@@ -116,7 +116,7 @@ namespace AppClient
             f.Top = (pnl.Height - f.Height) / 2;
             f.Left = (pnl.Width - f.Width) / 2;
             step++;
-            Text = text + step + "：" + AppCommon.GetText(f.Name, f.Name);
+            Text = stepText + step + "：" + AppCommon.GetText(f.Name, f.Name);
             pnl.Controls.Add(f);
             f.Show();
         }
@@ -491,7 +491,7 @@ namespace AppClient
            DevHelper.InitlRoute(row);//初始化路由表
 
            //设备模块参数                      
-           List<int> intli = new List<int>();
+           List<int> eqShowNum = new List<int>();
            string inGains = "";
            foreach (string key in mess.InputNames.Keys)
            {
@@ -499,7 +499,7 @@ namespace AppClient
                // Each channel key is written as "key,;" and the final ';' is trimmed. Keys A and B
                // give "A,;B,".
                inGains += ckey1 + ",;";
-               intli.Add(mess.PeqList[ckey1].Length);
+               eqShowNum.Add(mess.PeqList[ckey1].Length);
                // Every input channel gets EqPresetCount preset slots of InPeqCount PEQs each, plus
                // a name array of the same length.
                ProPeq[,] peqs1 = new ProPeq[CSysMess.EqPresetCount, mess.InPeqCount];
@@ -507,24 +507,24 @@ namespace AppClient
                string[] preName1 = new string[CSysMess.EqPresetCount];
                mess.EqPresetNames.Add(ckey1, preName1);
            }
-           row["eqshownum"] = intli;
+           row["eqshownum"] = eqShowNum;
            row["ingains"] = inGains.TrimEnd(';');
-           string  out1Gains = "";
+           string  outGains = "";
            foreach (string key in mess.OutputNames.Keys)
            {
                string ckey1 = key.ToString();
-               out1Gains += ckey1 + ",;";
+               outGains += ckey1 + ",;";
                // Output channels also get high-pass and low-pass preset slots, one per EQ preset.
                ProPeq[,] peqs1 = new ProPeq[CSysMess.EqPresetCount, mess.OutPeqCount];
                mess.EqPreset.Add(ckey1, peqs1);
-               ProHlpf[] prm1 = new ProHlpf[CSysMess.EqPresetCount];
-               mess.HpfPreset.Add(ckey1, prm1);
-               ProHlpf[] prm2 = new ProHlpf[CSysMess.EqPresetCount];
-               mess.LpfPreset.Add(ckey1, prm2);
+               ProHlpf[] hpfs = new ProHlpf[CSysMess.EqPresetCount];
+               mess.HpfPreset.Add(ckey1, hpfs);
+               ProHlpf[] lpfs = new ProHlpf[CSysMess.EqPresetCount];
+               mess.LpfPreset.Add(ckey1, lpfs);
                string[] preName1 = new string[CSysMess.EqPresetCount];
                mess.EqPresetNames.Add(ckey1, preName1);
            }
-           row["outgains"] = out1Gains.TrimEnd(';');
+           row["outgains"] = outGains.TrimEnd(';');
            // The row is added to the table before the archive is built and the tree is
            // initialised, since those steps use the finished row.
            CSysMess.ProjectDt.Rows.Add(row);
@@ -592,10 +592,10 @@ namespace AppClient
         private void bworker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Result == null) return;
-            int k = int.Parse(e.Result.ToString());
+            int index = int.Parse(e.Result.ToString());
             // A result of 50 or more with no confirmation counts as a timeout. The device is then
             // marked offline and its address reset to 0.
-            if (k >= 50&&!isUpdate)
+            if (index >= 50&&!isUpdate)
             {
                 DevMess mess = CSysMess.CurDevRow["mess"] as DevMess;
                 mess.Online = false;
