@@ -74,8 +74,7 @@ namespace AppClient
                 // Without a configured serial port, the wizard has to start at port selection.
                 if (CSysMess.Port == null || CSysMess.Port == "")
                 {
-                    FrmPortSelecta f1 = new FrmPortSelecta();
-                    AddFrm(f1);
+                    AddFrm(new FrmPortSelecta());
                 }
                 else
                 {
@@ -229,8 +228,7 @@ namespace AppClient
                     // Port selection is always the first page, so the counter restarts and AddFrm
                     // numbers it 1. The port is closed first so a different one can be chosen.
                     step = 0;
-                    FrmPortSelecta f = new FrmPortSelecta();
-                    AddFrm(f);
+                    AddFrm(new FrmPortSelecta());
                     break;
                 case "FrmDevName":
                     DevNameBack();
@@ -287,8 +285,7 @@ namespace AppClient
             {
                 case "FrmPortSelecta":     
                     FrmPortSelecta f = curfrm as FrmPortSelecta;
-                    bool flag=f.SetPort();
-                        if(!flag)return;
+                    if (!f.SetPort()) return;
                     FrmSelectUnit f1 = new FrmSelectUnit();
                     AddFrm(f1);
                    
@@ -323,7 +320,7 @@ namespace AppClient
                     // The random address goes into the row before the frame is built. tm_Elapsed
                     // later reads it back from the row as a ushort.
                     int addr = CCommon.GetRandomNum();
-                    ProDevAddr da = new ProDevAddr(); ;
+                    ProDevAddr da = new ProDevAddr();
                     da.Addr = (ushort)addr;
                     f3.DevRow["addr"] =addr;
                     string key = f3.DevRow["guid"].ToString();
