@@ -29,17 +29,17 @@ namespace AppClient
             // DevRow must be set before the form loads, and its "mess" cell must hold a DevMess;
             // otherwise mess is null and the first dictionary lookup throws.
             DevOperate.DevMess mess = _dr["mess"] as DevOperate.DevMess;
-            int left=this.txt_DevName.Right-this.label1.Left;
+            int rowWidth=this.txt_DevName.Right-this.label1.Left;
             // Width shared by every channel box so two columns fit under the name box. With the
             // designer sizes: 608 - 21 = 587, then (587 - 70 - 77 - 35) / 2 = 202 (integer
             // division).
-            int w = (left -this.lbl_InA.Width -this.lbl_Out1.Width -this.lbl_InA.Width/2)/2;
+            int boxWidth = (rowWidth -this.lbl_InA.Width -this.lbl_Out1.Width -this.lbl_InA.Width/2)/2;
             
             foreach (Control c in this.GpLabels.Controls)
             {
                 if (c is MyTextBox && c.Name != "txt_DevName")
                 {
-                    c.Width = w;
+                    c.Width = boxWidth;
                     // The box's Name is the dictionary key; boxes with no key keep their designer
                     // text.
                     if (mess.InputNames.ContainsKey(c.Name))
@@ -58,7 +58,7 @@ namespace AppClient
                 {
                     // Puts output labels right after the input column plus a half-label gap, e.g.
                     // 91 + 202 + 35 = 328.
-                    c.Left = this.In0.Left + w + this.lbl_InA.Width/2;
+                    c.Left = this.In0.Left + boxWidth + this.lbl_InA.Width/2;
                     // The label suffix comes from the control name, so "lbl_Out3" reads as the
                     // C0019 text followed by " 3".
                     c.Text = AppCommon.GetText("C0019") + c.Name.Replace("lbl_Out", " ") + "：";
