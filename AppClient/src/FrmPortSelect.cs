@@ -92,10 +92,10 @@ namespace AppClient
 
         private void SetColor()
         {
-            Color temp = ControlMess.AppColor;
-            this.btn_Close.BaseColor = temp;
-            this.btn_Ok.BaseColor = temp;
-            this.btn_Refresh.BaseColor = temp;
+            Color c = ControlMess.AppColor;
+            this.btn_Close.BaseColor = c;
+            this.btn_Ok.BaseColor = c;
+            this.btn_Refresh.BaseColor = c;
         }
 
         private void btn_Refresh_Click(object sender, EventArgs e)

@@ -68,8 +68,8 @@ namespace AppClient
             DevOperate.CSysMess.Port = cob_Port.Text;
             // "115200 bps" becomes 115200.
             DevOperate.CSysMess.BaudRate = Convert.ToInt32(cob_Rate.Text.Replace(" bps", ""));
-            bool ref_flag = DevOperate.PortHelper.OpenComPort(DevOperate.CSysMess.Port, DevOperate.CSysMess.BaudRate, 8);
-            if (!ref_flag)
+            bool isOpen = DevOperate.PortHelper.OpenComPort(DevOperate.CSysMess.Port, DevOperate.CSysMess.BaudRate, 8);
+            if (!isOpen)
             {
                 AppCommon.ShowTips("M0004");
             }
@@ -78,7 +78,7 @@ namespace AppClient
             DevOperate.CSysMess.SystemSet.BaudRate = DevOperate.CSysMess.BaudRate;
             DevOperate.CSysMess.SystemSet.Port = DevOperate.CSysMess.Port;
             DevOperate.CCommon.SaveSystemSet();
-            return ref_flag;
+            return isOpen;
         }
     }
 }
