@@ -27,8 +27,7 @@ namespace AppClient
                 string filename = Application.StartupPath + @"\main.ico";
                 if (File.Exists(filename))
                 {
-                    Icon icon = new Icon(filename);
-                    this.Icon = icon;
+                    this.Icon = new Icon(filename);
 
                 }
             }
