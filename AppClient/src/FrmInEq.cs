@@ -16,7 +16,7 @@ namespace AppClient
         /// <summary>
         /// 均衡指令的幀命令號
         /// </summary>
-        private const ushort PeqFrameOrder = 5;
+        private const ushort PeqFrameOrder = (ushort)FrameTypes.FrameProg;
 
         /// <summary>
         /// 关联的设备数据行

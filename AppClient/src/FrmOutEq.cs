@@ -423,7 +423,7 @@ namespace AppClient
             eqc.TypeValue = dm.PeqList[_Chn][index].Peq.Type;
             if (IsSend)
             {
-                FrameBuild.BuildFrame(_dr, dm.PeqList[_Chn][index], (ushort)5, true);
+                FrameBuild.BuildFrame(_dr, dm.PeqList[_Chn][index], (ushort)FrameTypes.FrameProg, true);
             }
         }
 
@@ -471,7 +471,7 @@ namespace AppClient
                 Eq.SetEq(eqc.EqIndex, dm.PeqList[_Chn][eqc.EqIndex].Peq.Type, dm.PeqList[_Chn][eqc.EqIndex].Peq.Fc,
                     dm.PeqList[_Chn][eqc.EqIndex].Peq.Gain, dm.PeqList[_Chn][eqc.EqIndex].Peq.Q, dm.PeqList[_Chn][eqc.EqIndex].Peq.Bypass);
 
-                FrameBuild.BuildFrame(_dr, dm.PeqList[_Chn][i], (ushort)5, false);
+                FrameBuild.BuildFrame(_dr, dm.PeqList[_Chn][i], (ushort)FrameTypes.FrameProg, false);
             }
             Eq.AllByPass = false;
         }
@@ -499,7 +499,7 @@ namespace AppClient
                  }
                  dm.PeqList[_Chn][i].Peq.Bypass = eqc.ByPassValue;
                  Eq.PeqList[0][eqc.EqIndex].Bypass = dm.PeqList[_Chn][eqc.EqIndex].Peq.Bypass;
-                 FrameBuild.BuildFrame(_dr, dm.PeqList[_Chn][i], (ushort)5, false);
+                 FrameBuild.BuildFrame(_dr, dm.PeqList[_Chn][i], (ushort)FrameTypes.FrameProg, false);
             }
 
              if (Eq.AllByPass)
@@ -564,7 +564,7 @@ namespace AppClient
             }
             if (IsSend)
             {
-                FrameBuild.BuildFrame(_dr, obj, (ushort)5, true);
+                FrameBuild.BuildFrame(_dr, obj, (ushort)FrameTypes.FrameProg, true);
             }
         }
 
@@ -632,7 +632,7 @@ namespace AppClient
                 dm.LpfList[_Chn].Hlpf.Type = LPF.SlopeId;
                 obj = dm.LpfList[_Chn];
             }
-            FrameBuild.BuildFrame(_dr, obj, (ushort)5, true);
+            FrameBuild.BuildFrame(_dr, obj, (ushort)FrameTypes.FrameProg, true);
         }
         #endregion
 
@@ -676,17 +676,17 @@ namespace AppClient
             if (dm.PeqList[tmEq.Channel][tmEq.EqIndex].Peq.Bypass == 0)
             {
                 dm.PeqList[tmEq.Channel][tmEq.EqIndex].Peq.Bypass = 1;
-                FrameBuild.BuildFrame(_dr, dm.PeqList[tmEq.Channel][tmEq.EqIndex], (ushort)5, false);
+                FrameBuild.BuildFrame(_dr, dm.PeqList[tmEq.Channel][tmEq.EqIndex], (ushort)FrameTypes.FrameProg, false);
                 isset = true;
             }
             if (isset)
             {
                 dm.PeqList[tmEq.Channel][tmEq.EqIndex].Peq.Bypass = 0;
-                FrameBuild.BuildFrame(_dr, dm.PeqList[tmEq.Channel][tmEq.EqIndex], (ushort)5, false);
+                FrameBuild.BuildFrame(_dr, dm.PeqList[tmEq.Channel][tmEq.EqIndex], (ushort)FrameTypes.FrameProg, false);
             }
             else
             {
-                FrameBuild.BuildFrame(_dr, dm.PeqList[tmEq.Channel][tmEq.EqIndex], (ushort)5, false);
+                FrameBuild.BuildFrame(_dr, dm.PeqList[tmEq.Channel][tmEq.EqIndex], (ushort)FrameTypes.FrameProg, false);
             }
         }
 
@@ -701,11 +701,11 @@ namespace AppClient
             DevMess dm = _dr["mess"] as DevMess;
             if (tmHlp.HlpfType == "H")
             {
-                FrameBuild.BuildFrame(_dr, dm.HpfList[tmEq.Channel], (ushort)5, false);
+                FrameBuild.BuildFrame(_dr, dm.HpfList[tmEq.Channel], (ushort)FrameTypes.FrameProg, false);
             }
             else
             {
-                FrameBuild.BuildFrame(_dr, dm.LpfList[tmEq.Channel], (ushort)5, false);
+                FrameBuild.BuildFrame(_dr, dm.LpfList[tmEq.Channel], (ushort)FrameTypes.FrameProg, false);
             }
         }
         #endregion
