@@ -805,27 +805,27 @@ namespace AppClient
             // subscription is not lost.
             add
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler valueChanged = ValueChanged_;
                 do
                 {
-                    handler2 = valueChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    valueChanged = Interlocked.CompareExchange<EventHandler>(ref ValueChanged_, handler3, handler2);
+                    expected = valueChanged;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    valueChanged = Interlocked.CompareExchange<EventHandler>(ref ValueChanged_, updated, expected);
                 }
-                while (valueChanged != handler2);
+                while (valueChanged != expected);
             }
             remove
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler valueChanged = ValueChanged_;
                 do
                 {
-                    handler2 = valueChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    valueChanged = Interlocked.CompareExchange<EventHandler>(ref ValueChanged_, handler3, handler2);
+                    expected = valueChanged;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    valueChanged = Interlocked.CompareExchange<EventHandler>(ref ValueChanged_, updated, expected);
                 }
-                while (valueChanged != handler2);
+                while (valueChanged != expected);
             }
         }
 
@@ -837,27 +837,27 @@ namespace AppClient
         {
             add
             {
-                EventHandler handler2;
-                EventHandler valueChanged = TypeValueChanged_;
+                EventHandler expected;
+                EventHandler typeValueChanged = TypeValueChanged_;
                 do
                 {
-                    handler2 = valueChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    valueChanged = Interlocked.CompareExchange<EventHandler>(ref TypeValueChanged_, handler3, handler2);
+                    expected = typeValueChanged;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    typeValueChanged = Interlocked.CompareExchange<EventHandler>(ref TypeValueChanged_, updated, expected);
                 }
-                while (valueChanged != handler2);
+                while (typeValueChanged != expected);
             }
             remove
             {
-                EventHandler handler2;
-                EventHandler valueChanged = TypeValueChanged_;
+                EventHandler expected;
+                EventHandler typeValueChanged = TypeValueChanged_;
                 do
                 {
-                    handler2 = valueChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    valueChanged = Interlocked.CompareExchange<EventHandler>(ref TypeValueChanged_, handler3, handler2);
+                    expected = typeValueChanged;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    typeValueChanged = Interlocked.CompareExchange<EventHandler>(ref TypeValueChanged_, updated, expected);
                 }
-                while (valueChanged != handler2);
+                while (typeValueChanged != expected);
             }
         }
 
@@ -989,27 +989,27 @@ namespace AppClient
         {
             add
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler freqValueChanged = FreqValueChanged_;
                 do
                 {
-                    handler2 = freqValueChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    freqValueChanged = Interlocked.CompareExchange<EventHandler>(ref FreqValueChanged_, handler3, handler2);
+                    expected = freqValueChanged;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    freqValueChanged = Interlocked.CompareExchange<EventHandler>(ref FreqValueChanged_, updated, expected);
                 }
-                while (freqValueChanged != handler2);
+                while (freqValueChanged != expected);
             }
             remove
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler freqValueChanged = FreqValueChanged_;
                 do
                 {
-                    handler2 = freqValueChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    freqValueChanged = Interlocked.CompareExchange<EventHandler>(ref FreqValueChanged_, handler3, handler2);
+                    expected = freqValueChanged;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    freqValueChanged = Interlocked.CompareExchange<EventHandler>(ref FreqValueChanged_, updated, expected);
                 }
-                while (freqValueChanged != handler2);
+                while (freqValueChanged != expected);
             }
         }
 
@@ -1040,27 +1040,27 @@ namespace AppClient
         {
             add
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler eqValueChanged = EqValueChanged_;
                 do
                 {
-                    handler2 = eqValueChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    eqValueChanged = Interlocked.CompareExchange<EventHandler>(ref EqValueChanged_, handler3, handler2);
+                    expected = eqValueChanged;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    eqValueChanged = Interlocked.CompareExchange<EventHandler>(ref EqValueChanged_, updated, expected);
                 }
-                while (eqValueChanged != handler2);
+                while (eqValueChanged != expected);
             }
             remove
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler eqValueChanged = EqValueChanged_;
                 do
                 {
-                    handler2 = eqValueChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    eqValueChanged = Interlocked.CompareExchange<EventHandler>(ref EqValueChanged_, handler3, handler2);
+                    expected = eqValueChanged;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    eqValueChanged = Interlocked.CompareExchange<EventHandler>(ref EqValueChanged_, updated, expected);
                 }
-                while (eqValueChanged != handler2);
+                while (eqValueChanged != expected);
             }
         }
 
@@ -1089,27 +1089,27 @@ namespace AppClient
         {
             add
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler gainValueChanged = GainValueChanged_;
                 do
                 {
-                    handler2 = gainValueChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    gainValueChanged = Interlocked.CompareExchange<EventHandler>(ref GainValueChanged_, handler3, handler2);
+                    expected = gainValueChanged;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    gainValueChanged = Interlocked.CompareExchange<EventHandler>(ref GainValueChanged_, updated, expected);
                 }
-                while (gainValueChanged != handler2);
+                while (gainValueChanged != expected);
             }
             remove
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler gainValueChanged = GainValueChanged_;
                 do
                 {
-                    handler2 = gainValueChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    gainValueChanged = Interlocked.CompareExchange<EventHandler>(ref GainValueChanged_, handler3, handler2);
+                    expected = gainValueChanged;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    gainValueChanged = Interlocked.CompareExchange<EventHandler>(ref GainValueChanged_, updated, expected);
                 }
-                while (gainValueChanged != handler2);
+                while (gainValueChanged != expected);
             }
         }
 
@@ -1138,27 +1138,27 @@ namespace AppClient
         {
             add
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler byPassButtonClick = ByPassButtonClick_;
                 do
                 {
-                    handler2 = byPassButtonClick;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    byPassButtonClick = Interlocked.CompareExchange<EventHandler>(ref ByPassButtonClick_, handler3, handler2);
+                    expected = byPassButtonClick;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    byPassButtonClick = Interlocked.CompareExchange<EventHandler>(ref ByPassButtonClick_, updated, expected);
                 }
-                while (byPassButtonClick != handler2);
+                while (byPassButtonClick != expected);
             }
             remove
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler byPassButtonClick = ByPassButtonClick_;
                 do
                 {
-                    handler2 = byPassButtonClick;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    byPassButtonClick = Interlocked.CompareExchange<EventHandler>(ref ByPassButtonClick_, handler3, handler2);
+                    expected = byPassButtonClick;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    byPassButtonClick = Interlocked.CompareExchange<EventHandler>(ref ByPassButtonClick_, updated, expected);
                 }
-                while (byPassButtonClick != handler2);
+                while (byPassButtonClick != expected);
             }
         }
 
