@@ -721,8 +721,7 @@ namespace AppClient
                 // far applied.
                 if (string.IsNullOrEmpty(NameAndTexts))
                     return;
-                string text = NameAndTexts;
-                string[] texts = text.Split(';');
+                string[] texts = NameAndTexts.Split(';');
                 foreach (string t in texts)
                 {
                     string[] str = t.Split('|');
@@ -877,10 +876,10 @@ namespace AppClient
             if (indx == _typeValue)
                 return;
 
-            string value = _textList["qText"] + " " + cob_Type.Text + " ？";
+            string question = _textList["qText"] + " " + cob_Type.Text + " ？";
             // The question is built from the "qText" entry, which SetLableText can replace. Any
             // answer other than Yes puts the previous type back and raises no event.
-            if (AppCommon.ShowYesNoQuestion(value) != DialogResult.Yes)
+            if (AppCommon.ShowYesNoQuestion(question) != DialogResult.Yes)
             {
                 cob_Type.Text = cob_Type.Items[_typeValue];
                 return;
