@@ -123,7 +123,6 @@ namespace AppClient
         public void InitiEqControl()
         {
             DevMess dm = _dr["mess"] as DevMess;
-            int height = this.Height;
             DataTable datTable = _dr["defdt"] as DataTable;
             System.Globalization.CultureInfo myCltureInfo = System.Globalization.CultureInfo.InvariantCulture;
             pnl.Controls.Clear();
@@ -132,8 +131,7 @@ namespace AppClient
             for (int i = 0; i < 31; i++)
             {
                 EqControl eqc = new EqControl();
-                string s = AppCommon.GetText("C0029");
-                eqc.SetLableText(s);
+                eqc.SetLableText(AppCommon.GetText("C0029"));
                 eqc.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
                 // Handlers find a row by this name, as "eqc_" + (index+1). Changing the pattern
                 // breaks those lookups.
@@ -158,8 +156,7 @@ namespace AppClient
                 eqc.QIncrement = (float)Convert.ToDecimal(drq[0]["step"].ToString(), myCltureInfo);
                 // The type list is read from the 'Out' PEQ row, not the 'In' row.
                 DataRow[] drt = datTable.Select("module='PEQ' and chntype='Out' and parmname='Type' ");
-                string[] ss = drt[0]["fixedval"].ToString().Split(',');
-                eqc.TypeItems = ss;
+                eqc.TypeItems = drt[0]["fixedval"].ToString().Split(',');
                 int j = i / 2;
                 if (i % 2 == 0)
                 {
@@ -208,7 +205,6 @@ namespace AppClient
                 if (!(c is EqControl))
                     continue;
                 EqControl eqc = c as EqControl;
-                string name = eqc.Name;
                 // A row is shown only when its index is below both the channel's band count and
                 // the chosen visible count. Row 0 is made active and scrolled into view.
                 if (eqc.EqIndex < Eq.PeqCount) //如果EqIndex小於均衡值
@@ -321,7 +317,6 @@ namespace AppClient
         private void Eq_EqPressed(object sender, EventArgs e)
         {
             int index = Eq.CurrEqIndex;
-            EqControl eqc = this.pnl.Controls["eqc_" + (index + 1)] as EqControl;
             SetActivity(index);
         }
 
@@ -577,8 +572,7 @@ namespace AppClient
                 if (!(c is EqControl))
                     continue;
                 mc = c as EqControl;
-                string s = AppCommon.GetText("C0029");
-                mc.SetLableText(s);
+                mc.SetLableText(AppCommon.GetText("C0029"));
             }
         }
         #endregion
