@@ -252,15 +252,15 @@ namespace AppClient
         /// <param name="eqc"></param>
         private void SendData(DevMess dm, EqControl eqc, bool IsSend)
         {
-            int eqnums = eqc.EqIndex;
-            eqc.ByPassValue = dm.PeqList[_Chn][eqnums].Peq.Bypass;
-            eqc.FreqValue = dm.PeqList[_Chn][eqnums].Peq.Fc;
-            eqc.GainValue = dm.PeqList[_Chn][eqnums].Peq.Gain;
-            eqc.QValue = dm.PeqList[_Chn][eqnums].Peq.Q;
-            eqc.TypeValue = dm.PeqList[_Chn][eqnums].Peq.Type;
+            int index = eqc.EqIndex;
+            eqc.ByPassValue = dm.PeqList[_Chn][index].Peq.Bypass;
+            eqc.FreqValue = dm.PeqList[_Chn][index].Peq.Fc;
+            eqc.GainValue = dm.PeqList[_Chn][index].Peq.Gain;
+            eqc.QValue = dm.PeqList[_Chn][index].Peq.Q;
+            eqc.TypeValue = dm.PeqList[_Chn][index].Peq.Type;
             if (IsSend)
             {
-                FrameBuild.BuildFrame(_dr, dm.PeqList[_Chn][eqnums], PeqFrameOrder, true);
+                FrameBuild.BuildFrame(_dr, dm.PeqList[_Chn][index], PeqFrameOrder, true);
             }
         }
         /// <summary>
@@ -566,13 +566,13 @@ namespace AppClient
         {
             AppCommon.SetContextMenuStripText(this, CMenu);
             AppCommon.SetText(this);
-            EqControl mc;
+            EqControl eqc;
             foreach (Control c in this.pnl.Controls)
             {
                 if (!(c is EqControl))
                     continue;
-                mc = c as EqControl;
-                mc.SetLableText(AppCommon.GetText("C0029"));
+                eqc = c as EqControl;
+                eqc.SetLableText(AppCommon.GetText("C0029"));
             }
         }
         #endregion
