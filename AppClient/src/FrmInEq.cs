@@ -45,7 +45,7 @@ namespace AppClient
                 DevMess dm = _dr["mess"] as DevMess;
                 Eq.PeqCount = dm.PeqList[_Chn].Length;
                 // With fewer than 15 bands on a channel, the band-count selector is hidden for the
-                // life of the form. Nothing in the shown code makes it visible again.
+                // life of the form. Nothing in this form makes it visible again.
                 if (Eq.PeqCount < 15)
                 {
                     this.lbl_PeqCount.Visible = false;
