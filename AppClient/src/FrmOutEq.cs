@@ -99,7 +99,6 @@ namespace AppClient
         public void InitiEqControl()
         {
             DevMess dm = _dr["mess"] as DevMess;
-            int FormHeight = this.Height;
             DataTable dt = _dr["defdt"] as DataTable;
             System.Globalization.CultureInfo CI = System.Globalization.CultureInfo.InvariantCulture;
 
@@ -111,8 +110,7 @@ namespace AppClient
             for (int i = 0; i < 10; i++)
             {
                 EqControl eqc = new EqControl();
-                string text = AppCommon.GetText("C0029");
-                eqc.SetLableText(text);
+                eqc.SetLableText(AppCommon.GetText("C0029"));
                 eqc.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
                 eqc.Name = "eqc_" + (i+1).ToString();
                 eqc.ShowUpDown = true;
@@ -137,9 +135,7 @@ namespace AppClient
                 eqc.QIncrement = (float)Convert.ToDecimal(drs1[0]["step"].ToString(), CI);
 
                 DataRow[] drs2 = dt.Select("module='PEQ' and chntype='Out' and parmname='Type' ");
-                string strt = drs2[0]["fixedval"].ToString();
-                string[] eqType = strt.Split(',');
-                eqc.TypeItems = eqType;
+                eqc.TypeItems = drs2[0]["fixedval"].ToString().Split(',');
 
                 // Rows go in two columns of 28 px each, with even indices on the left under Line1
                 // and odd ones on the right under Line2. Index 5 goes to the right column at y = 2
@@ -185,8 +181,7 @@ namespace AppClient
             // names and the part after it lists the byte codes, both separated by commas.
             string[] hpfType = strfHPF.Split('|');
             HPF.SlopeItems = hpfType[0].Split(',');
-            string tValue = hpfType[1];
-            byte[] arr = DevOperate.CCommon.ArrStringToArrByte(tValue.Split(','),true);
+            byte[] arr = DevOperate.CCommon.ArrStringToArrByte(hpfType[1].Split(','),true);
             HPF.SlopeValues = arr;
 
             DataRow[] drsLPF = dt.Select("module='LPF' and chntype='Out' and parmname='Fc'");
@@ -250,7 +245,6 @@ namespace AppClient
                     continue;
                 }
                 EqControl eqc = ocs[i] as EqControl;
-                string name = eqc.Name;
                 if (eqc.EqIndex < Eq.PeqCount)
                 {
                     RefreshPeq(eqc, dm);
@@ -315,7 +309,6 @@ namespace AppClient
         private void Eq_EqPressed(object sender, EventArgs e)
         {
             int index = Eq.CurrEqIndex;
-            EqControl eqc = (pnl.Controls["eqc_" + (index+1).ToString()] as EqControl);
             SetActivity(index);
 
             // The band's frequency is recorded in lastFc when the band is pressed.
@@ -584,7 +577,7 @@ namespace AppClient
                 HPF.SlopeValue = Eq.HLpList[0][hpfBtn].Slope;
 
                 dm.HpfList[_Chn].Hlpf.Bypass = Eq.HLpList[0][hpfBtn].Enable;
-                dm.HpfList[_Chn].Hlpf.Fc = (uint)Eq.HLpList[0][hpfBtn].Fc;
+                dm.HpfList[_Chn].Hlpf.Fc = Eq.HLpList[0][hpfBtn].Fc;
                 dm.HpfList[_Chn].Hlpf.Type = HPF.SlopeId;
                 obj = dm.HpfList[_Chn];
             }
@@ -595,7 +588,7 @@ namespace AppClient
                 LPF.SlopeValue = Eq.HLpList[0][hpfBtn + 1].Slope;
 
                 dm.LpfList[_Chn].Hlpf.Bypass = Eq.HLpList[0][hpfBtn + 1].Enable;
-                dm.LpfList[_Chn].Hlpf.Fc = (uint)Eq.HLpList[0][hpfBtn + 1].Fc;
+                dm.LpfList[_Chn].Hlpf.Fc = Eq.HLpList[0][hpfBtn + 1].Fc;
                 dm.LpfList[_Chn].Hlpf.Type = LPF.SlopeId;
                 obj = dm.LpfList[_Chn];
             }
@@ -617,7 +610,7 @@ namespace AppClient
                 HPF.SlopeValue = Eq.HLpList[0][hpfBtn].Slope;
 
                 dm.HpfList[_Chn].Hlpf.Bypass = Eq.HLpList[0][hpfBtn].Enable;
-                dm.HpfList[_Chn].Hlpf.Fc = (uint)Eq.HLpList[0][hpfBtn].Fc;
+                dm.HpfList[_Chn].Hlpf.Fc = Eq.HLpList[0][hpfBtn].Fc;
                 dm.HpfList[_Chn].Hlpf.Type = HPF.SlopeId;
                 obj = dm.HpfList[_Chn];
             }
@@ -628,7 +621,7 @@ namespace AppClient
                 LPF.SlopeValue = Eq.HLpList[0][hpfBtn + 1].Slope;
 
                 dm.LpfList[_Chn].Hlpf.Bypass = Eq.HLpList[0][hpfBtn + 1].Enable;
-                dm.LpfList[_Chn].Hlpf.Fc = (uint)Eq.HLpList[0][hpfBtn + 1].Fc;
+                dm.LpfList[_Chn].Hlpf.Fc = Eq.HLpList[0][hpfBtn + 1].Fc;
                 dm.LpfList[_Chn].Hlpf.Type = LPF.SlopeId;
                 obj = dm.LpfList[_Chn];
             }
@@ -762,8 +755,7 @@ namespace AppClient
                 if (!(ctr is EqControl))
                 { continue; }
                 EqControl eq = ctr as EqControl;
-                string text = AppCommon.GetText("C0029");
-                eq.SetLableText(text);
+                eq.SetLableText(AppCommon.GetText("C0029"));
             }
         }
 
