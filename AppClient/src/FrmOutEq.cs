@@ -104,7 +104,7 @@ namespace AppClient
 
             #region control for equalizer
             this.pnl.Controls.Clear();
-            bool mybp = true;
+            bool allByPass = true;
             // Always ten rows, whatever PeqCount is. RefreshForm hides the rows past PeqCount or
             // _showNum.
             for (int i = 0; i < 10; i++)
@@ -140,14 +140,14 @@ namespace AppClient
                 // Rows go in two columns of 28 px each, with even indices on the left under Line1
                 // and odd ones on the right under Line2. Index 5 goes to the right column at y = 2
                 // * 28 = 56.
-                int tmp = i / 2;
+                int row = i / 2;
                 if (i % 2 == 0)
                 {
-                    eqc.Location = new Point(Line1.Right - eqc.Width, tmp * 28);
+                    eqc.Location = new Point(Line1.Right - eqc.Width, row * 28);
                 }
                 else
                 {
-                    eqc.Location = new Point(Line2.Right - eqc.Width, tmp * 28);
+                    eqc.Location = new Point(Line2.Right - eqc.Width, row * 28);
                 }
                 eqc.Text = (i + 1).ToString() + ".";
                 eqc.ValueChanged += new EventHandler(eqc_ValueChanged);
@@ -161,10 +161,10 @@ namespace AppClient
                 // default value, not device data. RefreshForm recomputes the flag from the model.
                 if (eqc.ByPassValue == 0)
                 {
-                    mybp = false;
+                    allByPass = false;
                 }
             }
-            Eq.AllByPass = mybp;
+            Eq.AllByPass = allByPass;
             #endregion
 
 
@@ -181,8 +181,8 @@ namespace AppClient
             // names and the part after it lists the byte codes, both separated by commas.
             string[] hpfType = strfHPF.Split('|');
             HPF.SlopeItems = hpfType[0].Split(',');
-            byte[] arr = DevOperate.CCommon.ArrStringToArrByte(hpfType[1].Split(','),true);
-            HPF.SlopeValues = arr;
+            byte[] slopeValues = DevOperate.CCommon.ArrStringToArrByte(hpfType[1].Split(','),true);
+            HPF.SlopeValues = slopeValues;
 
             DataRow[] drsLPF = dt.Select("module='LPF' and chntype='Out' and parmname='Fc'");
             LPF.MaxValue = (float)Convert.ToDecimal(drsLPF[0]["maxvalue"].ToString(), CI);
@@ -192,7 +192,7 @@ namespace AppClient
             // The LPF reuses the HPF slope names and codes. The LPF Type row is queried but not
             // read.
             LPF.SlopeItems = hpfType[0].Split(',');
-            LPF.SlopeValues = arr;
+            LPF.SlopeValues = slopeValues;
             #endregion
         }
 
@@ -754,8 +754,8 @@ namespace AppClient
             {
                 if (!(ctr is EqControl))
                 { continue; }
-                EqControl eq = ctr as EqControl;
-                eq.SetLableText(AppCommon.GetText("C0029"));
+                EqControl eqc = ctr as EqControl;
+                eqc.SetLableText(AppCommon.GetText("C0029"));
             }
         }
 
