@@ -41,27 +41,27 @@ namespace AppClient
         /// <summary>
         /// 通道标识
         /// </summary>
-        private string bv;
+        private string _Channel;
         /// <summary>
         /// 通道标识
         /// </summary>
         public string Channel
         {
-            get { return bv; }
-            set { bv = value; }
+            get { return _Channel; }
+            set { _Channel = value; }
         }
 
         /// <summary>
         /// 设备信息
         /// </summary>
-        private System.Data.DataRow bw;
+        private System.Data.DataRow _DevRow;
         /// <summary>
         /// 设备信息
         /// </summary>
         public System.Data.DataRow DevRow
         {
-            get { return bw; }
-            set { bw = value; }
+            get { return _DevRow; }
+            set { _DevRow = value; }
         }
 
         #endregion
@@ -125,18 +125,18 @@ namespace AppClient
                         System.IO.Directory.CreateDirectory(dir);
 
                     string[] files = System.IO.Directory.GetFiles(dir);
-                    string value;
+                    string fileMark;
 
                     // A file belongs to this channel and unit when its path contains ".E", then
                     // the channel name without its last character, then the unit text from its
                     // fifth character on. For example, Channel "InA" with unit "Unit02" gives
                     // ".EIn02". A unit text shorter than four characters throws here and ends the
                     // load.
-                    value = ".E" + Channel.Substring(0, Channel.Length - 1) + DevRow["unit"].ToString().Substring(4);
+                    fileMark = ".E" + Channel.Substring(0, Channel.Length - 1) + DevRow["unit"].ToString().Substring(4);
 
                     foreach (var item in files)
                     {
-                        if (!item.Contains(value)) continue;
+                        if (!item.Contains(fileMark)) continue;
                         DevOperate.DevEqPreset eqPreset = DevOperate.CCommon.ReadEqPreset(item);
                         // Only presets with this device's product ID and a matching direction are
                         // listed. InOrOut 2 is skipped for input channels and 1 for output
