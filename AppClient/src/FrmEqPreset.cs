@@ -149,7 +149,7 @@ namespace AppClient
                         // index. An index at or above EqPresetCount throws and stops loading the
                         // remaining files. If two files share an index, the later one in GetFiles
                         // order is shown.
-                        lvi = lv.Items[eqPreset.Index] as ListViewItem;
+                        lvi = lv.Items[eqPreset.Index];
 
                         lvi.Tag = item;
                         lvi.ImageIndex = 1;
@@ -164,8 +164,7 @@ namespace AppClient
                 catch (Exception exp)
                 {
                     // Any failure ends the load here, and rows already filled stay as they are.
-                    string tip = AppCommon.GetText("FrmMessBox", "M0025") + exp.ToString();
-                    AppCommon.ShowTips(tip);
+                    AppCommon.ShowTips(AppCommon.GetText("FrmMessBox", "M0025") + exp.ToString());
                 }
             }
             else//PRO机型
@@ -529,8 +528,7 @@ namespace AppClient
             }
             catch (Exception exp)
             {
-                string tip = AppCommon.GetText("FrmMessBox", "M0027")+exp.ToString();
-                AppCommon.ShowTips(tip);
+                AppCommon.ShowTips(AppCommon.GetText("FrmMessBox", "M0027")+exp.ToString());
             } 
         }
 
