@@ -724,15 +724,15 @@ namespace AppClient
                 string[] texts = NameAndTexts.Split(';');
                 foreach (string t in texts)
                 {
-                    string[] str = t.Split('|');
-                    if (str.Length < 2)
+                    string[] nameText = t.Split('|');
+                    if (nameText.Length < 2)
                         continue;
-                    if (_textList.ContainsKey(str[0]))
+                    if (_textList.ContainsKey(nameText[0]))
                     {
-                        _textList[str[0]] = str[1];
+                        _textList[nameText[0]] = nameText[1];
                         continue;
                     }
-                    Control[] ctls = this.Controls.Find(str[0], true);
+                    Control[] ctls = this.Controls.Find(nameText[0], true);
                     if (ctls.Length == 0)
                         continue;
 
@@ -740,7 +740,7 @@ namespace AppClient
                     if (btn == null)
                         continue;
 
-                    btn.Text = str[1];
+                    btn.Text = nameText[1];
 
                 }
             }
