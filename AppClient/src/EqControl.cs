@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 using AppControl;
 
@@ -102,18 +101,6 @@ namespace AppClient
         private bool _showUpDown = true;
 
         private bool _activity = false;
-
-        private EventHandler ValueChanged_ = null;
-
-        private EventHandler TypeValueChanged_ = null;
-
-        private EventHandler FreqValueChanged_ = null;
-
-        private EventHandler EqValueChanged_ = null;
-
-        private EventHandler GainValueChanged_ = null;
-
-        private EventHandler ByPassButtonClick_ = null;
 
         /// <summary>
         /// _isKeyPress, _focus and _lostfocus are one-shot flags. Each lets a single forwarded
@@ -796,69 +783,13 @@ namespace AppClient
         /// </summary>
         [Description("控件的任何一个值改变时触发")]
         [Category("附加属性")]
-        public event EventHandler ValueChanged
-        {
-            // The add and remove accessors use a lock-free loop. The handler list is read, a
-            // combined copy is built, and it is swapped in only if the field still holds the list
-            // that was read. Otherwise the loop retries with the newer list, so a concurrent
-            // subscription is not lost.
-            add
-            {
-                EventHandler expected;
-                EventHandler valueChanged = ValueChanged_;
-                do
-                {
-                    expected = valueChanged;
-                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
-                    valueChanged = Interlocked.CompareExchange<EventHandler>(ref ValueChanged_, updated, expected);
-                }
-                while (valueChanged != expected);
-            }
-            remove
-            {
-                EventHandler expected;
-                EventHandler valueChanged = ValueChanged_;
-                do
-                {
-                    expected = valueChanged;
-                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
-                    valueChanged = Interlocked.CompareExchange<EventHandler>(ref ValueChanged_, updated, expected);
-                }
-                while (valueChanged != expected);
-            }
-        }
+        public event EventHandler ValueChanged;
 
         /// <summary>
         /// 类型值改变
         /// </summary>
         [Category("附加属性"), Description("类型文本改变时触发")]
-        public event EventHandler TypeValueChanged
-        {
-            add
-            {
-                EventHandler expected;
-                EventHandler typeValueChanged = TypeValueChanged_;
-                do
-                {
-                    expected = typeValueChanged;
-                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
-                    typeValueChanged = Interlocked.CompareExchange<EventHandler>(ref TypeValueChanged_, updated, expected);
-                }
-                while (typeValueChanged != expected);
-            }
-            remove
-            {
-                EventHandler expected;
-                EventHandler typeValueChanged = TypeValueChanged_;
-                do
-                {
-                    expected = typeValueChanged;
-                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
-                    typeValueChanged = Interlocked.CompareExchange<EventHandler>(ref TypeValueChanged_, updated, expected);
-                }
-                while (typeValueChanged != expected);
-            }
-        }
+        public event EventHandler TypeValueChanged;
 
         /// <summary>
         /// 类型改变
@@ -942,13 +873,13 @@ namespace AppClient
             // and those set ChangeValue to Q or Gain. Setting Type here, after those calls, keeps
             // the last change reported as the type.
             _changeValue = ValueType.Type;
-            if (TypeValueChanged_ != null)
+            if (TypeValueChanged != null)
             {
-                TypeValueChanged_(this, e);
+                TypeValueChanged(this, e);
             }
-            if (ValueChanged_ != null)
+            if (ValueChanged != null)
             {
-                ValueChanged_(this, e);
+                ValueChanged(this, e);
             }
 
         }
@@ -969,13 +900,13 @@ namespace AppClient
             // Q, so the result is the same either way.
             txt_Q.Value = float.Parse(cob_SlvQ.Text, System.Globalization.CultureInfo.InvariantCulture);
             _changeValue = ValueType.Q;
-            if (EqValueChanged_ != null)
+            if (EqValueChanged != null)
             {
-                EqValueChanged_(this, e);
+                EqValueChanged(this, e);
             }
-            if (ValueChanged_ != null)
+            if (ValueChanged != null)
             {
-                ValueChanged_(this, e);
+                ValueChanged(this, e);
             }
         }
 
@@ -984,33 +915,7 @@ namespace AppClient
         /// </summary>
         [Description("频段值改变时触发")]
         [Category("附加属性")]
-        public event EventHandler FreqValueChanged
-        {
-            add
-            {
-                EventHandler expected;
-                EventHandler freqValueChanged = FreqValueChanged_;
-                do
-                {
-                    expected = freqValueChanged;
-                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
-                    freqValueChanged = Interlocked.CompareExchange<EventHandler>(ref FreqValueChanged_, updated, expected);
-                }
-                while (freqValueChanged != expected);
-            }
-            remove
-            {
-                EventHandler expected;
-                EventHandler freqValueChanged = FreqValueChanged_;
-                do
-                {
-                    expected = freqValueChanged;
-                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
-                    freqValueChanged = Interlocked.CompareExchange<EventHandler>(ref FreqValueChanged_, updated, expected);
-                }
-                while (freqValueChanged != expected);
-            }
-        }
+        public event EventHandler FreqValueChanged;
 
         /// <summary>
         /// 频段发生改变
@@ -1019,14 +924,14 @@ namespace AppClient
         {
             _changeValue = ValueType.Freq;
 
-            if (FreqValueChanged_ != null)
+            if (FreqValueChanged != null)
             {
-                FreqValueChanged_(this, e);
+                FreqValueChanged(this, e);
             }
 
-            if (ValueChanged_ != null)
+            if (ValueChanged != null)
             {
-                ValueChanged_(this, e);
+                ValueChanged(this, e);
             }
         }
 
@@ -1035,33 +940,7 @@ namespace AppClient
         /// </summary>
         [Description("Q值改变时触发")]
         [Category("附加属性")]
-        public event EventHandler EqValueChanged
-        {
-            add
-            {
-                EventHandler expected;
-                EventHandler eqValueChanged = EqValueChanged_;
-                do
-                {
-                    expected = eqValueChanged;
-                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
-                    eqValueChanged = Interlocked.CompareExchange<EventHandler>(ref EqValueChanged_, updated, expected);
-                }
-                while (eqValueChanged != expected);
-            }
-            remove
-            {
-                EventHandler expected;
-                EventHandler eqValueChanged = EqValueChanged_;
-                do
-                {
-                    expected = eqValueChanged;
-                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
-                    eqValueChanged = Interlocked.CompareExchange<EventHandler>(ref EqValueChanged_, updated, expected);
-                }
-                while (eqValueChanged != expected);
-            }
-        }
+        public event EventHandler EqValueChanged;
 
         /// <summary>
         /// Q值改变
@@ -1070,13 +949,13 @@ namespace AppClient
         {
             _changeValue = ValueType.Q;
 
-            if (EqValueChanged_ != null)
+            if (EqValueChanged != null)
             {
-                EqValueChanged_(this, e);
+                EqValueChanged(this, e);
             }
-            if (ValueChanged_ != null)
+            if (ValueChanged != null)
             {
-                ValueChanged_(this, e);
+                ValueChanged(this, e);
             }
         }
 
@@ -1084,33 +963,7 @@ namespace AppClient
         /// 增益值改变
         /// </summary>
         [Category("附加属性"), Description("增益值改变时触发")]
-        public event EventHandler GainValueChanged
-        {
-            add
-            {
-                EventHandler expected;
-                EventHandler gainValueChanged = GainValueChanged_;
-                do
-                {
-                    expected = gainValueChanged;
-                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
-                    gainValueChanged = Interlocked.CompareExchange<EventHandler>(ref GainValueChanged_, updated, expected);
-                }
-                while (gainValueChanged != expected);
-            }
-            remove
-            {
-                EventHandler expected;
-                EventHandler gainValueChanged = GainValueChanged_;
-                do
-                {
-                    expected = gainValueChanged;
-                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
-                    gainValueChanged = Interlocked.CompareExchange<EventHandler>(ref GainValueChanged_, updated, expected);
-                }
-                while (gainValueChanged != expected);
-            }
-        }
+        public event EventHandler GainValueChanged;
 
         /// <summary>
         /// 增益值改变
@@ -1119,13 +972,13 @@ namespace AppClient
         {
             _changeValue = ValueType.Gain;
 
-            if (GainValueChanged_ != null)
+            if (GainValueChanged != null)
             {
-                GainValueChanged_(this, e);
+                GainValueChanged(this, e);
             }
-            if (ValueChanged_ != null)
+            if (ValueChanged != null)
             {
-                ValueChanged_(this, e);
+                ValueChanged(this, e);
             }
         }
 
@@ -1133,33 +986,7 @@ namespace AppClient
         /// 旁通按钮按下
         /// </summary>
         [Description("旁通按钮按下时触发"), Category("附加属性")]
-        public event EventHandler ByPassButtonClick
-        {
-            add
-            {
-                EventHandler expected;
-                EventHandler byPassButtonClick = ByPassButtonClick_;
-                do
-                {
-                    expected = byPassButtonClick;
-                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
-                    byPassButtonClick = Interlocked.CompareExchange<EventHandler>(ref ByPassButtonClick_, updated, expected);
-                }
-                while (byPassButtonClick != expected);
-            }
-            remove
-            {
-                EventHandler expected;
-                EventHandler byPassButtonClick = ByPassButtonClick_;
-                do
-                {
-                    expected = byPassButtonClick;
-                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
-                    byPassButtonClick = Interlocked.CompareExchange<EventHandler>(ref ByPassButtonClick_, updated, expected);
-                }
-                while (byPassButtonClick != expected);
-            }
-        }
+        public event EventHandler ByPassButtonClick;
 
         /// <summary>
         /// 旁通按钮按下
@@ -1181,14 +1008,14 @@ namespace AppClient
             // ChangeValue is set before the handlers run, so they read ByPass.
             _changeValue = ValueType.ByPass;
 
-            if (ByPassButtonClick_ != null)
+            if (ByPassButtonClick != null)
             {
-                ByPassButtonClick_(this, e);
+                ByPassButtonClick(this, e);
             }
 
-            if (ValueChanged_ != null)
+            if (ValueChanged != null)
             {
-                ValueChanged_(this, e);
+                ValueChanged(this, e);
             }
         }
 

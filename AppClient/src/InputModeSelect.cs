@@ -4,7 +4,6 @@ namespace AppClient
     using System;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Threading;
     using System.Windows.Forms;
 
     public class InputModeSelect : UserControl
@@ -18,7 +17,6 @@ namespace AppClient
         private Color _normalColor = Color.FromArgb(0x80, 0xd0, 0xff);
         private MyBaseButton _seletBtn = null;
         private uint _inputMode = 0;
-        private EventHandler _buttonClick = null;
         private int lspace = 20;
         private int sspace = 10;
         private IContainer components = null;
@@ -46,9 +44,9 @@ namespace AppClient
             // Each button's Tag must hold a uint string ("0" Analog, "1" SPDIF), or Parse throws.
             // Setting InputMode also recolours the buttons before the host is notified.
             this.InputMode = uint.Parse(button.Tag.ToString());
-            if (this._buttonClick != null)
+            if (this.ButtonClick != null)
             {
-                this._buttonClick(this, e);
+                this.ButtonClick(this, e);
             }
         }
 
@@ -140,37 +138,7 @@ namespace AppClient
         }
 
         [Category("附加属性"), Description("在高低通控点上按下鼠标时触发")]
-        public event EventHandler ButtonClick
-        {
-            add
-            {
-                // Lock-free add: if another thread replaced _buttonClick between the read and the swap,
-                // CompareExchange returns that newer value and the loop retries with it.
-                EventHandler original;
-                EventHandler current = this._buttonClick;
-                do
-                {
-                    original = current;
-                    EventHandler updated = (EventHandler) Delegate.Combine(original, value);
-                    current = Interlocked.CompareExchange<EventHandler>(ref this._buttonClick, updated, original);
-                }
-                while (current != original);
-            }
-            remove
-            {
-                // Same retry loop as add, using Delegate.Remove so that only this handler is
-                // dropped.
-                EventHandler original;
-                EventHandler current = this._buttonClick;
-                do
-                {
-                    original = current;
-                    EventHandler updated = (EventHandler) Delegate.Remove(original, value);
-                    current = Interlocked.CompareExchange<EventHandler>(ref this._buttonClick, updated, original);
-                }
-                while (current != original);
-            }
-        }
+        public event EventHandler ButtonClick;
 
         public string InputText
         {
