@@ -344,20 +344,19 @@ namespace AppClient
                         case ("Gain"):
                             // Each setting is cloned from the source so the target does not share
                             // the source's object, and a frame is built from the target's updated
-                            // entry. The final argument 5 is passed unchanged for every frame
-                            // here.
+                            // entry. Every frame here is a FrameProg write.
                             _mess.GainList[chk.Name].Gain = _mess.GainList[_inSource].Gain.Clone() as Gain;
-                            DataFrame gFrame = FrameBuild.BuildFrame(DevRow, _mess.GainList[chk.Name], 5);
+                            DataFrame gFrame = FrameBuild.BuildFrame(DevRow, _mess.GainList[chk.Name], (ushort)FrameTypes.FrameProg);
                             _tempDic.Enqueue(gFrame);
                             break;
                         case ("NoiseGate"):
                             // Noise gate and clipper each send two frames, one for the dynamics
                             // settings and one for their bypass state.
                             _mess.NoiseGateList[chk.Name].RmsDrc = _mess.NoiseGateList[_inSource].RmsDrc.Clone() as RmsDrc;
-                            DataFrame nFrame = FrameBuild.BuildFrame(DevRow, _mess.NoiseGateList[chk.Name], 5);
+                            DataFrame nFrame = FrameBuild.BuildFrame(DevRow, _mess.NoiseGateList[chk.Name], (ushort)FrameTypes.FrameProg);
                             _tempDic.Enqueue(nFrame);
                             _mess.NgBypassList[chk.Name].Bypass = _mess.NgBypassList[_inSource].Bypass.Clone() as Bypass;
-                            DataFrame nbFrame = FrameBuild.BuildFrame(DevRow, _mess.NgBypassList[chk.Name], 5);
+                            DataFrame nbFrame = FrameBuild.BuildFrame(DevRow, _mess.NgBypassList[chk.Name], (ushort)FrameTypes.FrameProg);
                             _tempDic.Enqueue(nbFrame);
 
                             break;
@@ -367,7 +366,7 @@ namespace AppClient
                             for (int ii = 0; ii < _mess.PeqList[_inSource].Length; ii++)
                             {
                                 _mess.PeqList[chk.Name][ii].Peq = _mess.PeqList[_inSource][ii].Peq.Clone() as Peq;
-                                DataFrame pFrame = FrameBuild.BuildFrame(DevRow, _mess.PeqList[chk.Name][ii], 5);
+                                DataFrame pFrame = FrameBuild.BuildFrame(DevRow, _mess.PeqList[chk.Name][ii], (ushort)FrameTypes.FrameProg);
                                 _tempDic.Enqueue(pFrame);
                             }
 
@@ -382,7 +381,7 @@ namespace AppClient
                                 continue;
 
                             _mess.DelayList[chk.Name].Delay = _mess.DelayList[_inSource].Delay.Clone() as Delay;
-                            DataFrame dFrame = FrameBuild.BuildFrame(DevRow, _mess.DelayList[chk.Name], 5);
+                            DataFrame dFrame = FrameBuild.BuildFrame(DevRow, _mess.DelayList[chk.Name], (ushort)FrameTypes.FrameProg);
                             _tempDic.Enqueue(dFrame);
                             break;
 
@@ -410,16 +409,16 @@ namespace AppClient
                     {
                         case ("Gain"):
                             _mess.GainList[chk.Name].Gain = _mess.GainList[_outSource].Gain.Clone() as Gain;
-                            DataFrame gFrame = FrameBuild.BuildFrame(DevRow, _mess.GainList[chk.Name], 5);
+                            DataFrame gFrame = FrameBuild.BuildFrame(DevRow, _mess.GainList[chk.Name], (ushort)FrameTypes.FrameProg);
                             _tempDic.Enqueue(gFrame);
                             break;
 
                         case ("Clipper"):
                             _mess.ClipList[chk.Name].PeakDrc = _mess.ClipList[_outSource].PeakDrc.Clone() as PeakDrc;
-                            DataFrame cFrame = FrameBuild.BuildFrame(DevRow, _mess.ClipList[chk.Name], 5);
+                            DataFrame cFrame = FrameBuild.BuildFrame(DevRow, _mess.ClipList[chk.Name], (ushort)FrameTypes.FrameProg);
                             _tempDic.Enqueue(cFrame);
                             _mess.ClipBypassList[chk.Name].Bypass = _mess.ClipBypassList[_outSource].Bypass.Clone() as Bypass;
-                            DataFrame cbFrame = FrameBuild.BuildFrame(DevRow, _mess.ClipBypassList[chk.Name], 5);
+                            DataFrame cbFrame = FrameBuild.BuildFrame(DevRow, _mess.ClipBypassList[chk.Name], (ushort)FrameTypes.FrameProg);
                             _tempDic.Enqueue(cbFrame);
                             break;
 
@@ -429,14 +428,14 @@ namespace AppClient
                             for (int ii = 0; ii < _mess.PeqList[_outSource].Length; ii++)
                             {
                                 _mess.PeqList[chk.Name][ii].Peq = _mess.PeqList[_outSource][ii].Peq.Clone() as Peq;
-                                DataFrame pFrame = FrameBuild.BuildFrame(DevRow, _mess.PeqList[chk.Name][ii], 5);
+                                DataFrame pFrame = FrameBuild.BuildFrame(DevRow, _mess.PeqList[chk.Name][ii], (ushort)FrameTypes.FrameProg);
                                 _tempDic.Enqueue(pFrame);
                             }
                             break;
 
                         case ("Delay"):
                             _mess.DelayList[chk.Name].Delay = _mess.DelayList[_outSource].Delay.Clone() as Delay;
-                            DataFrame dFrame = FrameBuild.BuildFrame(DevRow, _mess.DelayList[chk.Name], 5);
+                            DataFrame dFrame = FrameBuild.BuildFrame(DevRow, _mess.DelayList[chk.Name], (ushort)FrameTypes.FrameProg);
                             _tempDic.Enqueue(dFrame);
                             break;
 
@@ -448,19 +447,19 @@ namespace AppClient
                                 continue;
 
                             _mess.CompList[chk.Name].RmsDrc = _mess.CompList[_outSource].RmsDrc.Clone() as RmsDrc;
-                            DataFrame cFrame1 = FrameBuild.BuildFrame(DevRow, _mess.CompList[chk.Name], 5);
+                            DataFrame cFrame1 = FrameBuild.BuildFrame(DevRow, _mess.CompList[chk.Name], (ushort)FrameTypes.FrameProg);
                             _tempDic.Enqueue(cFrame1);
                             break;
 
                         case ("HPF"):
                             _mess.HpfList[chk.Name].Hlpf = _mess.HpfList[_outSource].Hlpf.Clone() as Hlpf;
-                            DataFrame hFrame = FrameBuild.BuildFrame(DevRow, _mess.HpfList[chk.Name], 5);
+                            DataFrame hFrame = FrameBuild.BuildFrame(DevRow, _mess.HpfList[chk.Name], (ushort)FrameTypes.FrameProg);
                             _tempDic.Enqueue(hFrame);
                             break;
 
                         case ("LPF"):
                             _mess.LpfList[chk.Name].Hlpf = _mess.LpfList[_outSource].Hlpf.Clone() as Hlpf;
-                            DataFrame lFrame = FrameBuild.BuildFrame(DevRow, _mess.LpfList[chk.Name], 5);
+                            DataFrame lFrame = FrameBuild.BuildFrame(DevRow, _mess.LpfList[chk.Name], (ushort)FrameTypes.FrameProg);
                             _tempDic.Enqueue(lFrame);
                             break;
 

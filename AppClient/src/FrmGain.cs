@@ -98,7 +98,7 @@ namespace AppClient
             DevMess dm = _dr["mess"] as DevMess;
             CSysMess.Saved = false;
             dm.GainList[tb.Name].Gain.Value = tb.Value;
-            FrameBuild.BuildFrame(_dr, dm.GainList[tb.Name], 5, true);
+            FrameBuild.BuildFrame(_dr, dm.GainList[tb.Name], (ushort)FrameTypes.FrameProg, true);
         }
 
         private void tb_MuteButtonClick(object sender, EventArgs e)
@@ -107,14 +107,14 @@ namespace AppClient
             DevMess dm = _dr["mess"] as DevMess;
             CSysMess.Saved = false;
             dm.GainList[tb.Name].Gain.Mute = tb.MuteValue;
-            FrameBuild.BuildFrame(_dr, dm.GainList[tb.Name], 5, false);
+            FrameBuild.BuildFrame(_dr, dm.GainList[tb.Name], (ushort)FrameTypes.FrameProg, false);
         }
 
         void tm_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             tm.Enabled = false;
             DevMess dm = _dr["mess"] as DevMess;
-            FrameBuild.BuildFrame(_dr, dm.GainList[tm.Channel], 5, false);
+            FrameBuild.BuildFrame(_dr, dm.GainList[tm.Channel], (ushort)FrameTypes.FrameProg, false);
         }
     }
 }

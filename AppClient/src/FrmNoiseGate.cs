@@ -107,7 +107,7 @@ namespace AppClient {
                 // once, so device and panel agree. Nothing is done for a value below the minimum.
                 if (mess.NoiseGateList[chn].RmsDrc.Thrd > dc.ThrdMaxValue) {
                     mess.NoiseGateList[chn].RmsDrc.Thrd = dc.ThrdMaxValue;
-                    FrameBuild.BuildFrame(_dr, mess.NoiseGateList[chn], 0x05, false);
+                    FrameBuild.BuildFrame(_dr, mess.NoiseGateList[chn], (ushort)FrameTypes.FrameProg, false);
                 }
                 dc.ThrdValue = mess.NoiseGateList[chn].RmsDrc.Thrd;
                 dc.SmallChange = int.Parse(result[0]["step"].ToString());
@@ -173,7 +173,7 @@ namespace AppClient {
             mess.NoiseGateList[dc.Name].RmsDrc.Release = dc.ReleaseValue;
             // Mouse-up and the up/down buttons send the current threshold, attack and release
             // immediately.
-            FrameBuild.BuildFrame(_dr, mess.NoiseGateList[dc.Name], 0x05, true);
+            FrameBuild.BuildFrame(_dr, mess.NoiseGateList[dc.Name], (ushort)FrameTypes.FrameProg, true);
         }
 
         //ByPass事件
@@ -181,7 +181,7 @@ namespace AppClient {
             MyDrcControl dc = sender as MyDrcControl;
             DevMess mess = _dr["mess"] as DevMess;
             mess.NgBypassList[dc.Name].Bypass.BpValue = Convert.ToUInt32(dc.IsByPass);
-            FrameBuild.BuildFrame(_dr, mess.NgBypassList[dc.Name], 0x05, false);
+            FrameBuild.BuildFrame(_dr, mess.NgBypassList[dc.Name], (ushort)FrameTypes.FrameProg, false);
         }
 
         //上下键事件
@@ -191,7 +191,7 @@ namespace AppClient {
             mess.NoiseGateList[dc.Name].RmsDrc.Thrd = dc.ThrdValue;
             mess.NoiseGateList[dc.Name].RmsDrc.Attack = dc.AttackValue;
             mess.NoiseGateList[dc.Name].RmsDrc.Release = dc.ReleaseValue;
-            FrameBuild.BuildFrame(_dr, mess.NoiseGateList[dc.Name], 0x05, true);
+            FrameBuild.BuildFrame(_dr, mess.NoiseGateList[dc.Name], (ushort)FrameTypes.FrameProg, true);
         }
 
         //KnDo属性事件
@@ -222,7 +222,7 @@ namespace AppClient {
         //定时事件
         private void tm_Elapsed(object sender, System.Timers.ElapsedEventArgs e) {
             DevMess mess = _dr["mess"] as DevMess;
-            FrameBuild.BuildFrame(_dr, mess.NoiseGateList[tm.Channel], 0x05, false);
+            FrameBuild.BuildFrame(_dr, mess.NoiseGateList[tm.Channel], (ushort)FrameTypes.FrameProg, false);
             // One send per activation: ValueChanged re-enables the timer for the next change.
             tm.Enabled = false;
         }
