@@ -217,31 +217,30 @@ namespace AppClient
         {
             // An empty ChannelName means no strip was selected, so there is nothing to label.
             if (Crt.ChannelName == "") return;
-            string scoretxt1 = AppCommon.GetText("C0043");
-            string scoretxt2 = AppCommon.GetText("C0044");
-            string scoretxt3 = AppCommon.GetText("C0045");
-            string scoretxt4 = AppCommon.GetText("C0046");
-            string scoretxt5 = AppCommon.GetText("C0047");
-            string scoretxt6 = AppCommon.GetText("C0048");
-            string scoretxt7 = AppCommon.GetText("C0050");
+            string ratioText = AppCommon.GetText("C0043");
+            string attackText = AppCommon.GetText("C0044");
+            string releaseText = AppCommon.GetText("C0045");
+            string kneeText = AppCommon.GetText("C0046");
+            string thrdText = AppCommon.GetText("C0047");
+            string bypassText = AppCommon.GetText("C0048");
             MyDrcControl comp = (MyDrcControl)pnl_limit.Controls["Comp_" + Crt.ChannelName];
             MyDrcControl clip = (MyDrcControl)this.pnl_limit.Controls["Clip_" + Crt.ChannelName];
             int offsety = this.line.Height + 3;
             #region
-            if (comp.ShowRatio) this.InitiLable(scoretxt1, ref offsety);
+            if (comp.ShowRatio) this.InitiLable(ratioText, ref offsety);
             if (comp.ShowHold) this.InitiLable("Hold", ref offsety);
-            if (comp.ShowAttack) this.InitiLable(scoretxt2, ref offsety);
-            if (comp.ShowRelease) this.InitiLable(scoretxt3, ref offsety);
-            if (comp.ShowKnee) this.InitiLable(scoretxt4, ref offsety);
+            if (comp.ShowAttack) this.InitiLable(attackText, ref offsety);
+            if (comp.ShowRelease) this.InitiLable(releaseText, ref offsety);
+            if (comp.ShowKnee) this.InitiLable(kneeText, ref offsety);
             // 36 px gap between the compressor captions and the limiter captions.
             int offsety2 = offsety + 36;
-            this.InitiLable(scoretxt5, ref offsety2);
-            if (clip.ShowRatio) this.InitiLable(scoretxt1, ref offsety2);
+            this.InitiLable(thrdText, ref offsety2);
+            if (clip.ShowRatio) this.InitiLable(ratioText, ref offsety2);
             if (clip.ShowHold) this.InitiLable("Hold", ref offsety2);
-            if (clip.ShowAttack) this.InitiLable(scoretxt2, ref offsety2);
-            if (clip.ShowRelease) this.InitiLable(scoretxt3, ref offsety2);
-            if (clip.ShowKnee) this.InitiLable(scoretxt4, ref offsety2);
-            if (clip.ButtonVisible) this.InitiLable(scoretxt6, ref offsety2);
+            if (clip.ShowAttack) this.InitiLable(attackText, ref offsety2);
+            if (clip.ShowRelease) this.InitiLable(releaseText, ref offsety2);
+            if (clip.ShowKnee) this.InitiLable(kneeText, ref offsety2);
+            if (clip.ButtonVisible) this.InitiLable(bypassText, ref offsety2);
             #endregion
         }
         /// <summary>
@@ -362,13 +361,13 @@ namespace AppClient
                 // value, so this must run before the values below are written back.
                 if (dc.Logo == MyDrcControl.DrcLogo.Attack || dc.Logo == MyDrcControl.DrcLogo.Release)
                 {
-                    string satrt2 = "=", satrt3 = "=";
-                    if (dc.AttackValue > mess.CompList[dc.ChannelName].RmsDrc.Attack)  satrt2 = "+";
-                    else if (dc.AttackValue < mess.CompList[dc.ChannelName].RmsDrc.Attack) satrt2 = "-";
-                    if (dc.ReleaseValue > mess.CompList[dc.ChannelName].RmsDrc.Release) satrt3 = "+";
-                    else if (dc.ReleaseValue < mess.CompList[dc.ChannelName].RmsDrc.Release) satrt3 = "-";
-                    dc.AttackValue = (uint)DevHelper.GetValidValue(dc.AttackValue, satrt2);
-                    dc.ReleaseValue = (uint)DevHelper.GetValidValue(dc.ReleaseValue, satrt3);
+                    string attackDir = "=", releaseDir = "=";
+                    if (dc.AttackValue > mess.CompList[dc.ChannelName].RmsDrc.Attack)  attackDir = "+";
+                    else if (dc.AttackValue < mess.CompList[dc.ChannelName].RmsDrc.Attack) attackDir = "-";
+                    if (dc.ReleaseValue > mess.CompList[dc.ChannelName].RmsDrc.Release) releaseDir = "+";
+                    else if (dc.ReleaseValue < mess.CompList[dc.ChannelName].RmsDrc.Release) releaseDir = "-";
+                    dc.AttackValue = (uint)DevHelper.GetValidValue(dc.AttackValue, attackDir);
+                    dc.ReleaseValue = (uint)DevHelper.GetValidValue(dc.ReleaseValue, releaseDir);
                 }
                 // Rule: release is never shorter than attack. For example, attack 50 with release
                 // 20 gives release 50.
@@ -397,12 +396,12 @@ namespace AppClient
                 // on an attack edit.
                 if (dc.Logo == MyDrcControl.DrcLogo.Release)
                 {
-                    string satrt2 = "=";
+                    string releaseDir = "=";
                     if (dc.ReleaseValue > mess.ClipList[dc.ChannelName].PeakDrc.Release)
-                        satrt2 = "+";
+                        releaseDir = "+";
                     else if (dc.ReleaseValue < mess.ClipList[dc.ChannelName].PeakDrc.Release)
-                        satrt2 = "-";
-                    dc.ReleaseValue = (uint)DevHelper.GetValidValue(dc.ReleaseValue, satrt2);
+                        releaseDir = "-";
+                    dc.ReleaseValue = (uint)DevHelper.GetValidValue(dc.ReleaseValue, releaseDir);
                 }
                 if (mess.CompList.ContainsKey(dc.ChannelName))
                 {
