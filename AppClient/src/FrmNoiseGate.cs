@@ -202,13 +202,13 @@ namespace AppClient {
             // Direction is found by comparing against the stored values before they are
             // overwritten below. Moving this after the assignments would always yield "=".
             if (dc.Logo == MyDrcControl.DrcLogo.Attack || dc.Logo == MyDrcControl.DrcLogo.Release) {
-                string s1 = "=", s2 = "=";
-                if (dc.AttackValue > mess.NoiseGateList[dc.Name].RmsDrc.Attack) s1 = "+";
-                else if (dc.AttackValue < mess.NoiseGateList[dc.Name].RmsDrc.Attack) s1 = "-";
-                if (dc.ReleaseValue > mess.NoiseGateList[dc.Name].RmsDrc.Release) s2 = "+";
-                else if (dc.ReleaseValue < mess.NoiseGateList[dc.Name].RmsDrc.Release) s2 = "-";
-                dc.AttackValue = (uint)DevHelper.GetValidValue(dc.AttackValue, s1);
-                dc.ReleaseValue = (uint)DevHelper.GetValidValue(dc.ReleaseValue, s2);
+                string attackDir = "=", releaseDir = "=";
+                if (dc.AttackValue > mess.NoiseGateList[dc.Name].RmsDrc.Attack) attackDir = "+";
+                else if (dc.AttackValue < mess.NoiseGateList[dc.Name].RmsDrc.Attack) attackDir = "-";
+                if (dc.ReleaseValue > mess.NoiseGateList[dc.Name].RmsDrc.Release) releaseDir = "+";
+                else if (dc.ReleaseValue < mess.NoiseGateList[dc.Name].RmsDrc.Release) releaseDir = "-";
+                dc.AttackValue = (uint)DevHelper.GetValidValue(dc.AttackValue, attackDir);
+                dc.ReleaseValue = (uint)DevHelper.GetValidValue(dc.ReleaseValue, releaseDir);
             }
             mess.NoiseGateList[dc.Name].RmsDrc.Attack = dc.AttackValue;
             mess.NoiseGateList[dc.Name].RmsDrc.Release = dc.ReleaseValue;
