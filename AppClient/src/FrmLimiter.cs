@@ -366,8 +366,8 @@ namespace AppClient
                     else if (dc.AttackValue < mess.CompList[dc.ChannelName].RmsDrc.Attack) attackDir = "-";
                     if (dc.ReleaseValue > mess.CompList[dc.ChannelName].RmsDrc.Release) releaseDir = "+";
                     else if (dc.ReleaseValue < mess.CompList[dc.ChannelName].RmsDrc.Release) releaseDir = "-";
-                    dc.AttackValue = (uint)DevHelper.GetValidValue(dc.AttackValue, attackDir);
-                    dc.ReleaseValue = (uint)DevHelper.GetValidValue(dc.ReleaseValue, releaseDir);
+                    dc.AttackValue = DevHelper.GetValidValue(dc.AttackValue, attackDir);
+                    dc.ReleaseValue = DevHelper.GetValidValue(dc.ReleaseValue, releaseDir);
                 }
                 // Rule: release is never shorter than attack. For example, attack 50 with release
                 // 20 gives release 50.
@@ -401,7 +401,7 @@ namespace AppClient
                         releaseDir = "+";
                     else if (dc.ReleaseValue < mess.ClipList[dc.ChannelName].PeakDrc.Release)
                         releaseDir = "-";
-                    dc.ReleaseValue = (uint)DevHelper.GetValidValue(dc.ReleaseValue, releaseDir);
+                    dc.ReleaseValue = DevHelper.GetValidValue(dc.ReleaseValue, releaseDir);
                 }
                 if (mess.CompList.ContainsKey(dc.ChannelName))
                 {

@@ -207,8 +207,8 @@ namespace AppClient {
                 else if (dc.AttackValue < mess.NoiseGateList[dc.Name].RmsDrc.Attack) attackDir = "-";
                 if (dc.ReleaseValue > mess.NoiseGateList[dc.Name].RmsDrc.Release) releaseDir = "+";
                 else if (dc.ReleaseValue < mess.NoiseGateList[dc.Name].RmsDrc.Release) releaseDir = "-";
-                dc.AttackValue = (uint)DevHelper.GetValidValue(dc.AttackValue, attackDir);
-                dc.ReleaseValue = (uint)DevHelper.GetValidValue(dc.ReleaseValue, releaseDir);
+                dc.AttackValue = DevHelper.GetValidValue(dc.AttackValue, attackDir);
+                dc.ReleaseValue = DevHelper.GetValidValue(dc.ReleaseValue, releaseDir);
             }
             mess.NoiseGateList[dc.Name].RmsDrc.Attack = dc.AttackValue;
             mess.NoiseGateList[dc.Name].RmsDrc.Release = dc.ReleaseValue;
