@@ -176,58 +176,58 @@ namespace AppClient
             for (int i = 1; i <= pnl_In.Controls.Count; i++)
             {
                 Control c = pnl_In.Controls[i - 1];
-                MyLightButton a = new MyLightButton();
-                a.Size = new Size(capturewidth, capturewidth);
-                a.NormalColor = Color.Green;
-                a.BorderColor = Color.Green;
-                a.Enabled = false;
-                a.Location = new Point(Decimal.ToInt32(linespan) * i - capturewidth / 2, c.Top + c.Height / 2 - capturewidth / 2);
-                if (addLights) pBox.Controls.Add(a); else a.Dispose();
+                MyLightButton light = new MyLightButton();
+                light.Size = new Size(capturewidth, capturewidth);
+                light.NormalColor = Color.Green;
+                light.BorderColor = Color.Green;
+                light.Enabled = false;
+                light.Location = new Point(Decimal.ToInt32(linespan) * i - capturewidth / 2, c.Top + c.Height / 2 - capturewidth / 2);
+                if (addLights) pBox.Controls.Add(light); else light.Dispose();
                 g.DrawLine(pen, 0, c.Top + c.Height / 2, Decimal.ToInt32(linespan) * i, c.Top + c.Height / 2);
             }
             int lightwidth = 12;
             for (int i = 1; i <= pnl_Out.Controls.Count; i++)
             {
                 Control c = pnl_Out.Controls[i - 1];
-                List<string> subl = new List<string>();
+                List<string> routedInputs = new List<string>();
                 // Routes are "input-output" strings. The output name is the text after '-', and
                 // the input name is the text before it.
                 foreach (string r in _routelist)
                 {
                     if (r.Split('-')[1] == c.Name)
                     {
-                        subl.Add(r.Split('-')[0]);
+                        routedInputs.Add(r.Split('-')[0]);
                     }
                 }
-                subl.Sort();
-                int maxx = 0;
-                // minn starts at 100, so input numbers are expected below 100. maxx ends as the
+                routedInputs.Sort();
+                int startcol = 0;
+                // minn starts at 100, so input numbers are expected below 100. startcol ends as the
                 // column index of the lowest-numbered routed input.
                 int minn = 100;
-                for (int j = 1; j <= subl.Count; j++)
+                for (int j = 1; j <= routedInputs.Count; j++)
                 {
                     // Input names must be "In" followed by an integer, or int.Parse throws.
-                    int num = int.Parse(subl[j - 1].Replace("In", ""));
-                    int cp = _inputlist.IndexOf(subl[j - 1]);
-                    if (num < minn)
+                    int innum = int.Parse(routedInputs[j - 1].Replace("In", ""));
+                    int col = _inputlist.IndexOf(routedInputs[j - 1]);
+                    if (innum < minn)
                     {
-                        minn = num;
-                        maxx = cp;
+                        minn = innum;
+                        startcol = col;
                     }
 
-                    MyLightButton a = new MyLightButton();
-                    a.Name = subl[j - 1] + "-" + c.Name;
-                    a.Size = new Size(lightwidth, lightwidth);
-                    a.NormalColor = Color.FromArgb(200, 50, 162, 228);
-                    a.BorderColor = Color.FromArgb(200, 50, 162, 228);
-                    a.Enabled = false;
-                    a.Location = new Point(Decimal.ToInt32(linespan) * (cp + 1) - lightwidth / 2, c.Top + c.Height / 2 - lightwidth / 2);
-                    if (addLights) pBox.Controls.Add(a); else a.Dispose();
+                    MyLightButton light = new MyLightButton();
+                    light.Name = routedInputs[j - 1] + "-" + c.Name;
+                    light.Size = new Size(lightwidth, lightwidth);
+                    light.NormalColor = Color.FromArgb(200, 50, 162, 228);
+                    light.BorderColor = Color.FromArgb(200, 50, 162, 228);
+                    light.Enabled = false;
+                    light.Location = new Point(Decimal.ToInt32(linespan) * (col + 1) - lightwidth / 2, c.Top + c.Height / 2 - lightwidth / 2);
+                    if (addLights) pBox.Controls.Add(light); else light.Dispose();
                 }
                 // The output's horizontal line runs from its leftmost routed input's vertical to
-                // the right edge. With no routes maxx stays 0, and the line starts at the first
+                // the right edge. With no routes startcol stays 0, and the line starts at the first
                 // vertical.
-                g.DrawLine(pen, (maxx + 1) * Decimal.ToInt32(linespan), c.Top + c.Height / 2, pBox.Width, c.Top + c.Height / 2);
+                g.DrawLine(pen, (startcol + 1) * Decimal.ToInt32(linespan), c.Top + c.Height / 2, pBox.Width, c.Top + c.Height / 2);
             }
             pen.Dispose();
 
