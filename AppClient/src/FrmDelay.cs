@@ -84,8 +84,7 @@ namespace AppClient
             {
                 InDelayControl idc = new InDelayControl();
                 idc.InputText = sm.InputNames[ploc];
-                string ttips = AppCommon.GetText("C0029");
-                idc.SetLableText(ttips);
+                idc.SetLableText(AppCommon.GetText("C0029"));
                 idc.Name = ploc;
                 // Inputs with no DelayList entry stay read-only and get no handlers, so they can
                 // never become curr or send a frame.
@@ -114,7 +113,7 @@ namespace AppClient
                     // sit between the rows of the longer one. If the control height is 26, that is
                     // 28, half the 56 pitch.
                     int addtop = idc.Height + outspan - outspan / 2 - idc.Height / 2;
-                    idc.Top = offset_y + addtop + (idc.Height + outspan) * _inputlist.IndexOf(ploc); ;
+                    idc.Top = offset_y + addtop + (idc.Height + outspan) * _inputlist.IndexOf(ploc);
                 }
                 idc.Left = pnl_In.Width - idc.Width;
                 pnl_In.Controls.Add(idc);
@@ -125,8 +124,7 @@ namespace AppClient
             {
                 OutDelayControl odc = new OutDelayControl();
                 odc.OutputText = sm.OutputNames[ploc];
-                string ttips = AppCommon.GetText("C0029");
-                odc.SetLableText(ttips);
+                odc.SetLableText(AppCommon.GetText("C0029"));
                 odc.Name = ploc;
                 // Unlike inputs, every output name must have a DelayList entry; the lookup has no
                 // guard.
@@ -161,7 +159,6 @@ namespace AppClient
             bool addLights = pBox.Controls.Count == 0;
             Graphics g = e.Graphics;
 
-            Color fc = ControlMess.AppColor;
             Pen pen = new Pen(Color.FromArgb(153, 153, 153), 2);
             // The vertical lines split the box into inputs + 1 equal gaps. Decimal.ToInt32
             // truncates, so a width of 211 with 3 inputs gives 52.75, and the lines fall at 52,
