@@ -147,9 +147,7 @@ namespace AppClient
             // through its entry in AppCommon.OpenForm.
             pnl.Controls.Clear();
             var btnlist = sender as MyButtonList;
-            ButtonItem btnitem = btnlist.SelectedItem;
-            var s = btnitem.Name;
-            OpenAudioFrm(s);
+            OpenAudioFrm(btnlist.SelectedItem.Name);
         }
         private void OpenAudioFrm(string openname)
         {
@@ -164,32 +162,27 @@ namespace AppClient
                     // A channel whose name lacks "In" is swapped for the first input, so InputList
                     // must hold at least one entry or indexing throws.
                     if (!chn.Contains("In")) chn = InputList[0];
-                    var sg = new FrmGain(DevRow, chn);
-                    ControlAdd(sg);
+                    ControlAdd(new FrmGain(DevRow, chn));
                     break;
                 case "OGain":
                     // Output pages fall back to the first output channel, so OutputList must not
                     // be empty when this page is chosen.
                     if (!chn.Contains("Out")) chn = OutputList[0];
-                    var fg = new FrmGain(DevRow, chn);
-                    ControlAdd(fg);
+                    ControlAdd(new FrmGain(DevRow, chn));
                     break;
                 case "Delay":
                     if (!chn.Contains("Out")) chn = OutputList[0];
                     // The chosen channel is not passed here; the delay panel is given only the
                     // device row.
-                    FrmDelay fd = new FrmDelay(DevRow);
-                    ControlAdd(fd);
+                    ControlAdd(new FrmDelay(DevRow));
                     break;
                 case "NoiseGate":
                     if (!chn.Contains("In")) chn = InputList[0];
-                    FrmNoiseGate frmg = new FrmNoiseGate(DevRow, chn);
-                    ControlAdd(frmg);
+                    ControlAdd(new FrmNoiseGate(DevRow, chn));
                     break;
                 case "Limiter":
                     if (!chn.Contains("Out")) chn = OutputList[0];
-                    FrmLimiter ml = new FrmLimiter(DevRow, chn);
-                    ControlAdd(ml);
+                    ControlAdd(new FrmLimiter(DevRow, chn));
                     break;
                 case "IPEQ":
                     if (!chn.Contains("In")) chn = InputList[0];
@@ -286,22 +279,22 @@ namespace AppClient
                         item.Text = AppCommon.GetText("C0051");
                         break;
                     case "NoiseGate":
-                        item.Text = item.Text = AppCommon.GetText("C0053");
+                        item.Text = AppCommon.GetText("C0053");
                         break;
                     case "IPEQ":
-                        item.Text = item.Text = AppCommon.GetText("C0036");
+                        item.Text = AppCommon.GetText("C0036");
                         break;
                     case "Delay":
-                        item.Text = item.Text = AppCommon.GetText("C0037");
+                        item.Text = AppCommon.GetText("C0037");
                         break;
                     case "OPEQ":
-                        item.Text = item.Text = AppCommon.GetText("C0038");
+                        item.Text = AppCommon.GetText("C0038");
                         break;
                     case "OGain":
-                        item.Text = item.Text = AppCommon.GetText("C0052");
+                        item.Text = AppCommon.GetText("C0052");
                         break;
                     case "Limiter":
-                        item.Text = item.Text = AppCommon.GetText("C0054");
+                        item.Text = AppCommon.GetText("C0054");
                         break;
                 }
             }
