@@ -15,9 +15,9 @@ namespace AppClient
 
         #region - Field Define -
 
-        private DataRow bp = null;
-        private string[] iarr = new string[] { "Gain", "NoiseGate", "PEQ", "Delay" };
-        private string[] oarr = new string[] { "Gain", "X-Over", "Delay", "Compressor", "Clipper", "HPF", "LPF" };
+        private DataRow devRow = null;
+        private string[] inFeatures = new string[] { "Gain", "NoiseGate", "PEQ", "Delay" };
+        private string[] outFeatures = new string[] { "Gain", "X-Over", "Delay", "Compressor", "Clipper", "HPF", "LPF" };
 
         #endregion
 
@@ -54,8 +54,8 @@ namespace AppClient
 
         public DataRow DevRow
         {
-            get { return bp; }
-            set { bp = value; }
+            get { return devRow; }
+            set { devRow = value; }
         }
 
         #endregion
@@ -244,7 +244,7 @@ namespace AppClient
                     node.Checked = true;
                     tv_In.Nodes.Add(node);
 
-                    foreach (string str in iarr)
+                    foreach (string str in inFeatures)
                     {
                         if (str == "Delay")
                         {
@@ -272,7 +272,7 @@ namespace AppClient
                     // feature child nodes start checked on both tabs.
                     tv_Out.Nodes.Add(node);
 
-                    foreach (string str in oarr)
+                    foreach (string str in outFeatures)
                     {
                         if (str == "Compressor")
                         {
@@ -499,12 +499,12 @@ namespace AppClient
         /// <summary>
         /// Disabling the controls is what marks the dialog busy for FormClosing.
         /// </summary>
-        private void SetEnable(bool b)
+        private void SetEnable(bool enable)
         {
-            tc.Enabled = b;
-            btn_Close.Enabled = b;
-            btn_Ok.Enabled = b;
-            _isBusy = !b;
+            tc.Enabled = enable;
+            btn_Close.Enabled = enable;
+            btn_Ok.Enabled = enable;
+            _isBusy = !enable;
         }
 
         #endregion
@@ -581,29 +581,29 @@ namespace AppClient
         /// with no children counts as a leaf, and it keeps its text unless its name matches a
         /// feature key.
         /// </summary>
-        private void SetTreeLanguage(TreeNodeCollection node)
+        private void SetTreeLanguage(TreeNodeCollection nodes)
         {
-            foreach (TreeNode node1 in node)
+            foreach (TreeNode node in nodes)
             {
-                if (node1.Nodes.Count == 0)
+                if (node.Nodes.Count == 0)
                 {
-                    switch (node1.Name)
+                    switch (node.Name)
                     {
-                        case "HPF": node1.Text = AppCommon.GetText("C0032"); break;
-                        case "LPF": node1.Text = AppCommon.GetText("C0033"); break;
-                        case "Gain": node1.Text = AppCommon.GetText("C0034"); break;
-                        case "NoiseGate": node1.Text = AppCommon.GetText("C0035"); break;
-                        case "PEQ": node1.Text = AppCommon.GetText("C0036"); break;
-                        case "Delay": node1.Text = AppCommon.GetText("C0037"); break;
-                        case "X-Over": node1.Text = AppCommon.GetText("C0038"); break;
-                        case "Compressor": node1.Text = AppCommon.GetText("C0039"); break;
-                        case "Clipper": node1.Text = AppCommon.GetText("C0040"); break;
+                        case "HPF": node.Text = AppCommon.GetText("C0032"); break;
+                        case "LPF": node.Text = AppCommon.GetText("C0033"); break;
+                        case "Gain": node.Text = AppCommon.GetText("C0034"); break;
+                        case "NoiseGate": node.Text = AppCommon.GetText("C0035"); break;
+                        case "PEQ": node.Text = AppCommon.GetText("C0036"); break;
+                        case "Delay": node.Text = AppCommon.GetText("C0037"); break;
+                        case "X-Over": node.Text = AppCommon.GetText("C0038"); break;
+                        case "Compressor": node.Text = AppCommon.GetText("C0039"); break;
+                        case "Clipper": node.Text = AppCommon.GetText("C0040"); break;
                         default: break;
                     }
                 }
                 else
                 {
-                    SetTreeLanguage(node1.Nodes);
+                    SetTreeLanguage(node.Nodes);
                 }
             }
         }
