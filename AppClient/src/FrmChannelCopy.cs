@@ -196,11 +196,10 @@ namespace AppClient
                 int index = 0;
                 foreach (string key in _mess.InputNames.Keys)
                 {
-                    string _key = key;
-                    if (_key == tBox.Tag.ToString()) continue;
+                    if (key == tBox.Tag.ToString()) continue;
                     MyCheckBox _chk = new MyCheckBox();
-                    _chk.Name = _key;
-                    _chk.Text = _mess.InputNames[_key];
+                    _chk.Name = key;
+                    _chk.Text = _mess.InputNames[key];
                     _chk.Top = _offset + index * (_offset + _chk.Height);
                     _chk.Left = 5;
                     _chk.CheckedChanged += new EventHandler(chk_CheckedChanged);
@@ -214,13 +213,11 @@ namespace AppClient
                 int index = 0;
                 foreach (string key in _mess.OutputNames.Keys)
                 {
-                    string _key = key;
-
-                    if (_key == tBox.Tag.ToString()) continue;
+                    if (key == tBox.Tag.ToString()) continue;
 
                     MyCheckBox _chk = new MyCheckBox();
-                    _chk.Name = _key;
-                    _chk.Text = _mess.OutputNames[_key];
+                    _chk.Name = key;
+                    _chk.Text = _mess.OutputNames[key];
                     _chk.Top = _offset + index * (_offset + _chk.Height);
                     _chk.Left = 5;
                     _chk.CheckedChanged += new EventHandler(chk_CheckedChanged);
