@@ -122,10 +122,10 @@ namespace AppClient
                 }
                 else
                 {
-                    // Shift of half a row: for a 30px row and area 4, t = 30+4-2-15 = 17, so rows
+                    // Shift of half a row: for a 30px row and area 4, shift = 30+4-2-15 = 17, so rows
                     // land centered between neighbours.
-                    int t = im.Height + area - (area / 2) - (im.Height / 2);
-                    im.Top = offset_y + t + (im.Height + area) * _inputlist.IndexOf(s);
+                    int shift = im.Height + area - (area / 2) - (im.Height / 2);
+                    im.Top = offset_y + shift + (im.Height + area) * _inputlist.IndexOf(s);
                 }
                 im.ButtonClick += new EventHandler(im_ButtonClick);
                 pnl_In.Controls.Add(im);
@@ -141,8 +141,8 @@ namespace AppClient
                 if (isOutLarge)
                 {
                     // Same half-row shift as for inputs, used when outputs are the shorter column.
-                    int h = offset_y + om.Height + area - (area / 2) - (om.Height / 2);
-                    om.Top = h + (om.Height + area) * _outputlist.IndexOf(s);
+                    int firstTop = offset_y + om.Height + area - (area / 2) - (om.Height / 2);
+                    om.Top = firstTop + (om.Height + area) * _outputlist.IndexOf(s);
                 }
                 else { om.Top = offset_y + (om.Height + area) * _outputlist.IndexOf(s); }
 
@@ -172,11 +172,11 @@ namespace AppClient
             Color color = Color.FromArgb(153, 153, 153);
             Pen pen = new Pen(color, 2);
             // Column spacing for the input lines; integer division, so with 123px and 3 inputs
-            // index = 30 and lineindex centers the leftover (123-120)/2 = 1.5px.
-            float index = pBox.Width / (_inputlist.Count + 1);
-            float lineindex = (pBox.Width - index * (_inputlist.Count + 1)) / 2;
+            // span = 30 and lineindex centers the leftover (123-120)/2 = 1.5px.
+            float span = pBox.Width / (_inputlist.Count + 1);
+            float lineindex = (pBox.Width - span * (_inputlist.Count + 1)) / 2;
             for (int i = 1; i <= _inputlist.Count; i++)
-            { g.DrawLine(pen, lineindex + index * i, offset_y, lineindex + index * i, offset_y + lineheight); }
+            { g.DrawLine(pen, lineindex + span * i, offset_y, lineindex + span * i, offset_y + lineheight); }
             int lightButton = 10;
             // Relies on pnl_In.Controls keeping the order of _inputlist, as Initi adds them, so
             // control i lines up with vertical line i.
@@ -188,9 +188,9 @@ namespace AppClient
                 mlb.NormalColor = Color.Black;
                 mlb.BorderColor = Color.Black;
                 mlb.Enabled = false;
-                mlb.Location = new Point(Convert.ToInt32(lineindex + index * i - lightButton / 2), (con.Top + con.Height / 2) - lightButton / 2);
+                mlb.Location = new Point(Convert.ToInt32(lineindex + span * i - lightButton / 2), (con.Top + con.Height / 2) - lightButton / 2);
                 if (addLights) pBox.Controls.Add(mlb); else mlb.Dispose();
-                g.DrawLine(pen, 0, con.Top + con.Height / 2, index * i, con.Top + con.Height / 2);
+                g.DrawLine(pen, 0, con.Top + con.Height / 2, span * i, con.Top + con.Height / 2);
             }
 
             int mixGainButton = 12;
@@ -206,14 +206,14 @@ namespace AppClient
                 }
                 clist.Sort();
                 int lightindex = 0;
-                int index2 = 100;
+                int minnum = 100;
                 for (int j = 1; j <= clist.Count; j++)
                 {
                     // Input names must be "In" followed by a number, or int.Parse throws. The
                     // smallest number found marks where the horizontal output line starts; 100 is
                     // the start bound, so numbers of 100 or more are never picked.
-                    int t = int.Parse(clist[j - 1].Replace("In", ""));
-                    if (t < index2) { index2 = t; lightindex = _inputlist.IndexOf(clist[j - 1]); }
+                    int innum = int.Parse(clist[j - 1].Replace("In", ""));
+                    if (innum < minnum) { minnum = innum; lightindex = _inputlist.IndexOf(clist[j - 1]); }
                     MyLightButton mlb = new MyLightButton();
                     // The button name "input-output" is handed to the mix-gain dialog as the
                     // crosspoint key.
@@ -222,13 +222,13 @@ namespace AppClient
                     mlb.NormalColor = Color.FromArgb(200, 50, 162, 228);
                     mlb.HoverColor = mlb.NormalColor;
                     mlb.BorderColor = Color.Black;
-                    mlb.Location = new Point(Convert.ToInt32(lineindex + index * (_inputlist.IndexOf(clist[j - 1]) + 1) - (mixGainButton / 2)), (outcon.Top + outcon.Height / 2) - (mixGainButton / 2));
+                    mlb.Location = new Point(Convert.ToInt32(lineindex + span * (_inputlist.IndexOf(clist[j - 1]) + 1) - (mixGainButton / 2)), (outcon.Top + outcon.Height / 2) - (mixGainButton / 2));
                     mlb.Click += new EventHandler(btn_Click);
                     if (addLights) pBox.Controls.Add(mlb); else mlb.Dispose();
                 }
                 // When no route reaches this output, lightindex stays 0 and the line starts at the
                 // first input column.
-                g.DrawLine(pen, ((lightindex + 1) * index), outcon.Top + outcon.Height / 2, pBox.Width, outcon.Top + outcon.Height / 2);
+                g.DrawLine(pen, ((lightindex + 1) * span), outcon.Top + outcon.Height / 2, pBox.Width, outcon.Top + outcon.Height / 2);
             }
             pen.Dispose(); }
         /// <summary>
