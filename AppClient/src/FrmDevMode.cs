@@ -111,7 +111,7 @@ namespace AppClient
             foreach (string s in _inputlist)
             {
                 InputModel im = new InputModel();
-                string tipText = AppCommon.GetText("C0012"); im.SetLableText(tipText); im.InText = dm.InputNames[s]; im.InputName = s; im.Name = s;
+                im.SetLableText(AppCommon.GetText("C0012")); im.InText = dm.InputNames[s]; im.InputName = s; im.Name = s;
                 if (!dm.DelayList.ContainsKey(s)) { im.ShowDelay = false; }
                 im.Mute = Convert.ToBoolean(dm.GainList[s].Gain.Mute); im.Left = (pnl_In.Width) - im.Width;
                 if (isOutLarge)
@@ -135,7 +135,7 @@ namespace AppClient
             foreach (string s in _outputlist)
             {
                 OutputModel om = new OutputModel();
-                string tipText = AppCommon.GetText("C0013"); om.SetLableText(tipText); om.OutText = dm.OutputNames[s]; om.Name = s; om.OutputName = s;
+                om.SetLableText(AppCommon.GetText("C0013")); om.OutText = dm.OutputNames[s]; om.Name = s; om.OutputName = s;
 
                 om.Left = 0;
                 if (isOutLarge)
@@ -272,7 +272,6 @@ namespace AppClient
             // The row may have been removed from the project while this window stays open; reading
             // it then would throw.
             if (_devRow.RowState == DataRowState.Detached || _devRow.RowState == DataRowState.Deleted) return;
-            DevMess dm = _devRow["mess"] as DevMess;
             FrmAudioCtl fa = new FrmAudioCtl()
             {
                 DevRow = _devRow,
@@ -485,7 +484,7 @@ namespace AppClient
             DevMess dm = _devRow["mess"] as DevMess;
             // The input-mode item and its separator appear only for devices that have input modes.
             if (dm.InputModeList.Keys.Count == 0)
-            { _cMenu.Items["cm_InputMode"].Visible = false; ; _cMenu.Items["line1"].Visible = false; }
+            { _cMenu.Items["cm_InputMode"].Visible = false; _cMenu.Items["line1"].Visible = false; }
             else
             { _cMenu.Items["cm_InputMode"].Visible = true; _cMenu.Items["line1"].Visible = true; }
             if (c is MyBaseButton)
