@@ -70,7 +70,7 @@ namespace AppClient
                 {
                     this.IGain.Text = this._textList["Gain"];
 
-                    this.IGain.BaseColor = ControlMess.AppColor;;
+                    this.IGain.BaseColor = ControlMess.AppColor;
                 }
             }
         }
