@@ -263,22 +263,22 @@ namespace AppClient
                 string[] strs = NameAndTexts.Split(';');
                 foreach(string s in strs)
                 {
-                    string[] strs2 = s.Split('|');
-                    if (strs2.Length < 2)
+                    string[] nameText = s.Split('|');
+                    if (nameText.Length < 2)
                         continue;
-                    else if (strs2[0] == "Gain" || strs2[0] == "Mute")
-                        this._textList[strs2[0]] = strs2[1];
+                    else if (nameText[0] == "Gain" || nameText[0] == "Mute")
+                        this._textList[nameText[0]] = nameText[1];
                     else
                     {
                         // The search covers nested children, and only the first match takes the
                         // text. Names that match nothing are skipped.
-                        Control[] ls = Controls.Find(strs2[0], true);
-                        if (ls.Length == 0)
+                        Control[] found = Controls.Find(nameText[0], true);
+                        if (found.Length == 0)
                             continue;
-                        Control C = ls[0];
-                        if (C == null)
+                        Control ctrl = found[0];
+                        if (ctrl == null)
                             continue;
-                        C.Text = strs2[1];
+                        ctrl.Text = nameText[1];
                     }
                 }
                 // IGain shows whichever of the two stored captions fits the current mute state. A
