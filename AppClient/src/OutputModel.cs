@@ -36,7 +36,7 @@ namespace AppClient
         /// Starts muted, matching the red OGain set in the designer.
         /// </summary>
         private bool _mute = true;
-        private string _inputName;
+        private string _outputName;
         private int _space = 10;
         /// <summary>
         /// 是否静音
@@ -88,8 +88,8 @@ namespace AppClient
         [Category("附加属性"), Description("表示该控件的输出通道身份标识")]
         public string OutputName
         {
-            get { return _inputName; }
-            set { _inputName = value; }
+            get { return _outputName; }
+            set { _outputName = value; }
         }
         /// <summary>
         /// 输出标签宽度
@@ -198,9 +198,9 @@ namespace AppClient
                         _textList[NameText[0]] = NameText[1];
                         continue;
                     }
-                    Control[] ctlines = this.Controls.Find(NameText[0], true);
-                    if (ctlines.Length == 0) continue;
-                    Control c = ctlines[0];
+                    Control[] found = this.Controls.Find(NameText[0], true);
+                    if (found.Length == 0) continue;
+                    Control c = found[0];
                     if (c == null) continue;
                     c.Text = NameText[1];
                 }
