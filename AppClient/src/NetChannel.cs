@@ -25,14 +25,14 @@ namespace AppClient
         public NetChannel()
         {
             Graphics g = this.CreateGraphics();
-            int i = 4;
+            int pad = 4;
             float fH = g.MeasureString(this.Text, this._textFont).Height;
             float fH1 = g.MeasureString("In A", this.Font).Height;
             g.Dispose();
             // Title height plus eight channel rows, each padded by 4 pixels, plus 6 for the
             // borders; the text is still empty here, so the title row is sized from the font
             // alone.
-            this.Height = (int)(fH + i) + (int)(fH1 + i) * 8 + 6;
+            this.Height = (int)(fH + pad) + (int)(fH1 + pad) * 8 + 6;
             this.Width = 110;
         }
 
@@ -108,16 +108,16 @@ namespace AppClient
             foreach (Control ct in this.Parent.Controls)
             {
                 if (!(ct is NetChannel)) continue;
-                NetChannel NetChannel = ct as NetChannel;
+                NetChannel sibling = ct as NetChannel;
                 // Matching is by Name, so siblings that share a name (including empty names) all
                 // become active together.
-                if (NetChannel.Name == this.Name)
+                if (sibling.Name == this.Name)
                 {
-                    NetChannel.Activity = true;
+                    sibling.Activity = true;
                 }
                 else
                 {
-                    NetChannel.Activity = false;
+                    sibling.Activity = false;
                 }
             }
             base.OnClick(e);
