@@ -124,8 +124,7 @@ namespace AppClient {
                 dc.ReleaseValue = mess.NoiseGateList[chn].RmsDrc.Release;
                 dc.ShowRelease = result[0]["enable"].ToString() == "T";
                 // fixedval is a comma list, e.g. "10,50,100" gives {10, 50, 100}.
-                string[] t = result[0]["fixedval"].ToString().Split(',');
-                dc.FixValues = DevOperate.CCommon.ToUInt32Array(t);
+                dc.FixValues = DevOperate.CCommon.ToUInt32Array(result[0]["fixedval"].ToString().Split(','));
 
                 result = dt.Select(sel + " and parmname='Ratio'"); //比例的取值范围
                 dc.RatioMaxValue = (float)Convert.ToDecimal(result[0]["maxvalue"].ToString(), cul);
