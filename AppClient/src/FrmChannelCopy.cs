@@ -34,7 +34,7 @@ namespace AppClient
             base.Dispose(disposing);
         }
 
-        Queue<DataFrame> _tempDic = new Queue<DataFrame>();
+        Queue<DataFrame> _copyQueue = new Queue<DataFrame>();
 
         #endregion
 
@@ -344,17 +344,17 @@ namespace AppClient
                             // entry. Every frame here is a FrameProg write.
                             _mess.GainList[chk.Name].Gain = _mess.GainList[_inSource].Gain.Clone() as Gain;
                             DataFrame gFrame = FrameBuild.BuildFrame(DevRow, _mess.GainList[chk.Name], (ushort)FrameTypes.FrameProg);
-                            _tempDic.Enqueue(gFrame);
+                            _copyQueue.Enqueue(gFrame);
                             break;
                         case ("NoiseGate"):
                             // Noise gate and clipper each send two frames, one for the dynamics
                             // settings and one for their bypass state.
                             _mess.NoiseGateList[chk.Name].RmsDrc = _mess.NoiseGateList[_inSource].RmsDrc.Clone() as RmsDrc;
                             DataFrame nFrame = FrameBuild.BuildFrame(DevRow, _mess.NoiseGateList[chk.Name], (ushort)FrameTypes.FrameProg);
-                            _tempDic.Enqueue(nFrame);
+                            _copyQueue.Enqueue(nFrame);
                             _mess.NgBypassList[chk.Name].Bypass = _mess.NgBypassList[_inSource].Bypass.Clone() as Bypass;
                             DataFrame nbFrame = FrameBuild.BuildFrame(DevRow, _mess.NgBypassList[chk.Name], (ushort)FrameTypes.FrameProg);
-                            _tempDic.Enqueue(nbFrame);
+                            _copyQueue.Enqueue(nbFrame);
 
                             break;
                         case ("PEQ"):
@@ -364,7 +364,7 @@ namespace AppClient
                             {
                                 _mess.PeqList[chk.Name][ii].Peq = _mess.PeqList[_inSource][ii].Peq.Clone() as Peq;
                                 DataFrame pFrame = FrameBuild.BuildFrame(DevRow, _mess.PeqList[chk.Name][ii], (ushort)FrameTypes.FrameProg);
-                                _tempDic.Enqueue(pFrame);
+                                _copyQueue.Enqueue(pFrame);
                             }
 
                             break;
@@ -379,7 +379,7 @@ namespace AppClient
 
                             _mess.DelayList[chk.Name].Delay = _mess.DelayList[_inSource].Delay.Clone() as Delay;
                             DataFrame dFrame = FrameBuild.BuildFrame(DevRow, _mess.DelayList[chk.Name], (ushort)FrameTypes.FrameProg);
-                            _tempDic.Enqueue(dFrame);
+                            _copyQueue.Enqueue(dFrame);
                             break;
 
                         default: break;
@@ -407,16 +407,16 @@ namespace AppClient
                         case ("Gain"):
                             _mess.GainList[chk.Name].Gain = _mess.GainList[_outSource].Gain.Clone() as Gain;
                             DataFrame gFrame = FrameBuild.BuildFrame(DevRow, _mess.GainList[chk.Name], (ushort)FrameTypes.FrameProg);
-                            _tempDic.Enqueue(gFrame);
+                            _copyQueue.Enqueue(gFrame);
                             break;
 
                         case ("Clipper"):
                             _mess.ClipList[chk.Name].PeakDrc = _mess.ClipList[_outSource].PeakDrc.Clone() as PeakDrc;
                             DataFrame cFrame = FrameBuild.BuildFrame(DevRow, _mess.ClipList[chk.Name], (ushort)FrameTypes.FrameProg);
-                            _tempDic.Enqueue(cFrame);
+                            _copyQueue.Enqueue(cFrame);
                             _mess.ClipBypassList[chk.Name].Bypass = _mess.ClipBypassList[_outSource].Bypass.Clone() as Bypass;
                             DataFrame cbFrame = FrameBuild.BuildFrame(DevRow, _mess.ClipBypassList[chk.Name], (ushort)FrameTypes.FrameProg);
-                            _tempDic.Enqueue(cbFrame);
+                            _copyQueue.Enqueue(cbFrame);
                             break;
 
                         case ("X-Over"):
@@ -426,14 +426,14 @@ namespace AppClient
                             {
                                 _mess.PeqList[chk.Name][ii].Peq = _mess.PeqList[_outSource][ii].Peq.Clone() as Peq;
                                 DataFrame pFrame = FrameBuild.BuildFrame(DevRow, _mess.PeqList[chk.Name][ii], (ushort)FrameTypes.FrameProg);
-                                _tempDic.Enqueue(pFrame);
+                                _copyQueue.Enqueue(pFrame);
                             }
                             break;
 
                         case ("Delay"):
                             _mess.DelayList[chk.Name].Delay = _mess.DelayList[_outSource].Delay.Clone() as Delay;
                             DataFrame dFrame = FrameBuild.BuildFrame(DevRow, _mess.DelayList[chk.Name], (ushort)FrameTypes.FrameProg);
-                            _tempDic.Enqueue(dFrame);
+                            _copyQueue.Enqueue(dFrame);
                             break;
 
                         case ("Compressor"):
@@ -445,19 +445,19 @@ namespace AppClient
 
                             _mess.CompList[chk.Name].RmsDrc = _mess.CompList[_outSource].RmsDrc.Clone() as RmsDrc;
                             DataFrame cFrame1 = FrameBuild.BuildFrame(DevRow, _mess.CompList[chk.Name], (ushort)FrameTypes.FrameProg);
-                            _tempDic.Enqueue(cFrame1);
+                            _copyQueue.Enqueue(cFrame1);
                             break;
 
                         case ("HPF"):
                             _mess.HpfList[chk.Name].Hlpf = _mess.HpfList[_outSource].Hlpf.Clone() as Hlpf;
                             DataFrame hFrame = FrameBuild.BuildFrame(DevRow, _mess.HpfList[chk.Name], (ushort)FrameTypes.FrameProg);
-                            _tempDic.Enqueue(hFrame);
+                            _copyQueue.Enqueue(hFrame);
                             break;
 
                         case ("LPF"):
                             _mess.LpfList[chk.Name].Hlpf = _mess.LpfList[_outSource].Hlpf.Clone() as Hlpf;
                             DataFrame lFrame = FrameBuild.BuildFrame(DevRow, _mess.LpfList[chk.Name], (ushort)FrameTypes.FrameProg);
-                            _tempDic.Enqueue(lFrame);
+                            _copyQueue.Enqueue(lFrame);
                             break;
 
                         default: break;
@@ -467,7 +467,7 @@ namespace AppClient
 
             // Targets whose feature nodes were all unchecked or skipped leave nothing to send, which
             // is the same as no target.
-            if (_tempDic.Count == 0)
+            if (_copyQueue.Count == 0)
             {
                 AppCommon.ShowTips("M0055");
                 return;
@@ -481,7 +481,7 @@ namespace AppClient
             _pro.FormBorderStyle = FormBorderStyle.None;
             // Maximum is read before the first Dequeue below, so it is the total number of frames
             // to send.
-            _pro.Maximum = _tempDic.Count;
+            _pro.Maximum = _copyQueue.Count;
             _pro.Show();
             _pro.Top = (this.Height - _pro.Height) / 2;
             _pro.Left = (this.Width - _pro.Width) / 2;
@@ -490,7 +490,7 @@ namespace AppClient
             SetEnable(false);
             // Only the first frame is sent here; each later frame goes out from ReadForAck when
             // the device acknowledges the previous one, so the queue drains one frame per ack.
-            DataSend.DevFrameList[DevRow["guid"].ToString()].Enqueue(_tempDic.Dequeue());
+            DataSend.DevFrameList[DevRow["guid"].ToString()].Enqueue(_copyQueue.Dequeue());
         }
 
         /// <summary>
@@ -531,7 +531,7 @@ namespace AppClient
                 // re-enabled and the error is shown, and the dialog stays open.
                 if (err != 0)
                 {
-                    _tempDic.Clear();
+                    _copyQueue.Clear();
                     _pro.Close();
                     this.SetEnable(true);
                     AppCommon.ShowWarning(CSysMess.Err[err]);
@@ -539,7 +539,7 @@ namespace AppClient
                 // An empty queue on ack means the last frame was just confirmed: the bar is
                 // filled, the controls are re-enabled so _isBusy is false before Close, and
                 // FormClosing then does not ask the user.
-                else if (_tempDic.Count == 0)
+                else if (_copyQueue.Count == 0)
                 {
                     _pro.BarValue = _pro.Maximum;
                     _pro.Close();
@@ -554,7 +554,7 @@ namespace AppClient
                     // set to 5 on the final ack.
                     _pro.BarValue = _pro.BarValue + 1;
                     // The next frame goes to the queue named by the ack's key, this device's.
-                    DataSend.DevFrameList[key].Enqueue(_tempDic.Dequeue());
+                    DataSend.DevFrameList[key].Enqueue(_copyQueue.Dequeue());
                 }
             }));
         }

@@ -493,10 +493,10 @@ namespace AppClient.Tests
             ok.PerformClick();
             // Only the first frame is queued; the rest follow the unit's acks, not another unit's.
             Assert.InRange(Queued(row), 0, 1);
-            int left = Field<Queue<DataFrame>>(copy, "_tempDic").Count;
+            int left = Field<Queue<DataFrame>>(copy, "_copyQueue").Count;
             Assert.True(left > 30);
             Call(copy, "ReadForAck", "another unit", 0u);
-            Assert.Equal(left, Field<Queue<DataFrame>>(copy, "_tempDic").Count);
+            Assert.Equal(left, Field<Queue<DataFrame>>(copy, "_copyQueue").Count);
             for (int i = 0; i < 500 && copy.Visible; i++)
                 Pump();
             Assert.Equal(DialogResult.OK, copy.DialogResult);
